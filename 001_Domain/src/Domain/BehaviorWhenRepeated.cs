@@ -1,0 +1,9 @@
+namespace Zalvovo.Ecs
+{
+    public enum BehaviorWhenRepeated
+    {
+        Ignore,
+        Replace,
+        Error
+    }
+}

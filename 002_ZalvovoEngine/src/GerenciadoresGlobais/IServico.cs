@@ -1,0 +1,8 @@
+namespace Zalvovo.Engine
+{
+    public interface IServico
+    {
+        void Initialize();
+        void UnloadContent();
+    }
+}

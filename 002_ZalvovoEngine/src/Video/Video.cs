@@ -1,0 +1,15 @@
+namespace Zalvovo.Engine.Video
+{
+    public enum PosicaoViewPort
+    {
+        TelaInteira,
+        Esquerda,
+        Direita,
+        Cima,
+        Baixo,
+        SuperiorEsquerda,
+        SuperiorDireita,
+        InferiorEsquerda,
+        InferiorDireita,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvovo.Engine.CsVorbis
+{
+	internal class PsyLook
+	{
+		private void init(PsyInfo vi, int n, int rate) {}
+	}
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace Zalvovo.Engine.ManuseioEntrada.ExecucaoSequencias
+{
+    public class DepositoSequencias
+    {
+        #region Campos
+
+        /// <summary>
+        /// Sequências guardadas por seus identificadores.
+        /// </summary>
+        protected readonly IDictionary<string, Sequencia> sequenciasPorId;
+
+        #endregion
+
+        #region Métodos construtores
+
+        internal DepositoSequencias(IDictionary<string, Sequencia> sequenciasPorId)
+        {
+            this.sequenciasPorId = sequenciasPorId;
+        }
+
+        #endregion
+    }
+}

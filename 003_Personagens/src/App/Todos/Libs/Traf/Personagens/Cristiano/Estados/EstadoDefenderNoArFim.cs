@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Som;
+using Zalvovo.TrafMinimal.Sparks;
+using Microsoft.Xna.Framework;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
+{
+    public class EstadoDefenderNoArFim : EstadoPersonagem
+    {
+        public EstadoDefenderNoArFim(Personagem personagem) : base("DefenderNoArFim", "DefesaAr02", personagem) { }
+        
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+            {
+                "Especial1NoAr",
+                "TrafBaixoNoAr",
+                "TrafFrenteNoAr",
+                "TrafTrasNoAr",
+                "IniciarVoo",
+                "TrafNoAr",
+                "PuloParedeDaDireita",
+                "PuloParedeDaEsquerda",
+                "DefenderNoArCiclo"
+            };
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+            
+            if (personagem.Posicao.Y < cenario.AlturaChao)
+                return;
+
+            personagem.ControladorEstados.TrocarEstado("Pousando");
+            telaLuta.InserirSpark(new Pouso(personagem));
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+        }
+    }
+}

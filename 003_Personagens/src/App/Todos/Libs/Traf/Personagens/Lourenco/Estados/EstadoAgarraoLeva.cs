@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Microsoft.Xna.Framework;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
+{
+    public class EstadoAgarraoLeva : EstadoPersonagem
+    {
+        public EstadoAgarraoLeva(Personagem personagem) : base("AgarraoLeva", "DanoAgarrao", personagem) { }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+            {
+                "EscaparAgarrao"
+            };
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaNoChao = true;
+            personagem.EstaControlavel = true;
+            personagem.AplicarFisica();
+            personagem.Posicao = new Vector2(personagem.Posicao.X, cenario.AlturaChao);
+            CorrigirLado(false);
+        }
+
+        public override void Update(int frameAtual)
+        {
+            if (AnimacaoChegouAoFim())
+            {
+                personagem.ControladorEstados.TrocarEstado("Gingando");
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
+{
+  public class AcaoTrafFrenteEmPe : AcaoPersonagem
+  {
+    public AcaoTrafFrenteEmPe(Personagem personagem )
+      : base( "TrafFrenteEmPe", "TrafFrenteEmPe", "FrenteTraf", personagem ) {}
+
+    public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+    {
+      ExecucaoAcao execucaoAcao = new ExecucaoAcao() { IdEstado = this.IdEstado};
+      if ( this.personagem.EstaNoChao )
+      {
+        if ( this.personagem.EstaControlavel )
+          execucaoAcao.FoiExecutada = true;
+        else if ( this.PodeCancelarNesteFrame() && ( !EstadoPersonagem.DeAtaque || this.PegouAlgumHit ) && ( EstadoPersonagem.CancelamentoGratis || (double) this.personagem.Gana >= 100.0 ) )
+        {
+          execucaoAcao.FoiExecutada = true;
+          execucaoAcao.OcorreuCancelamento = !EstadoPersonagem.CancelamentoGratis;
+        }
+      }
+      return execucaoAcao;
+    }
+  }
+}

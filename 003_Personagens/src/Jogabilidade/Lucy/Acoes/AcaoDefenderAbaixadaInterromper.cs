@@ -1,0 +1,24 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
+{
+    public class AcaoDefenderAbaixadaInterromper : AcaoPersonagem
+    {
+        public AcaoDefenderAbaixadaInterromper(Personagem personagem)
+            : base("DefenderAbaixadaInterromper", "DefenderAbaixadaFim", "SoltarTras", personagem)
+        {
+        }
+
+        public override bool InverterDirecionalHorizontal => AdversarioEstaNaEsquerda();
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            bool flag = personagem.EstaControlavel && personagem.EstaNoChao;
+            return new ExecucaoAcao()
+            {
+                FoiExecutada = flag,
+                IdEstado = IdEstado
+            };
+        }
+    }
+}

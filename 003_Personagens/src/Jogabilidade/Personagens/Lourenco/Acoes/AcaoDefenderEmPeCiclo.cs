@@ -1,0 +1,24 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New.Utils;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+	public class AcaoDefenderEmPeCiclo : AcaoPersonagem
+	{
+		public AcaoDefenderEmPeCiclo(Personagem personagem) : base("DefenderEmPeCiclo", "DefenderEmPeCiclo", "SegurarTras", personagem)
+		{
+		}
+
+		public override bool InverterDirecionalHorizontal
+		{
+			get { return AdversarioEstaNaEsquerda(); }
+		}
+
+		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+		{
+			var foiExecutada = (personagem.EstaControlavel || personagem.ControladorEstados.EstadoAtual is Estados.EstadoDefenderAbaixadoCiclo) &&
+				personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+			return new ExecucaoAcao { FoiExecutada = foiExecutada, IdEstado = IdEstado };
+		}
+	}
+}

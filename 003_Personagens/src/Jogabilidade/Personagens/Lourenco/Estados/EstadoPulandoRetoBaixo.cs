@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.Personagens;
+using Zalvovo.TrafMinimal.Som;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
+{
+	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
+
+	public class EstadoPulandoRetoBaixo : EstadoPersonagem
+	{
+		public EstadoPulandoRetoBaixo(Personagem personagem) : base("PulandoRetoBaixo", "PuloLeve", personagem)
+		{
+		}
+
+		private float Gravidade { get { return Lourenco.Float("PulandoRetoBaixo.Gravidade"); } }
+		private float ImpulsoVertical { get { return Lourenco.Float("PulandoRetoBaixo.ImpulsoVertical"); } }
+
+		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+		{
+			return new List<string>
+			{
+				"Especial1NoAr",
+				"TrafBaixoNoAr",
+				"TrafFrenteNoAr",
+				"TrafTrasNoAr",
+				"TrafNoAr",
+				"PuloParedeDaDireita",
+				"PuloParedeDaEsquerda",
+				"DefenderNoAr",
+			};
+		}
+
+		protected override void OnInicializar()
+		{
+			personagem.EstaControlavel = true;
+			personagem.EstaNoChao = false;
+			personagem.AplicarFisica(0, ImpulsoVertical, 0, 0, 0, Gravidade);
+			telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
+			Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+		}
+
+		public override void Update(int frameAtual)
+		{
+			personagem.AtualizarFisica();
+			if (personagem.Posicao.Y < telaLuta.Cenario.AlturaChao)
+			{
+				return;
+			}
+			personagem.ControladorEstados.TrocarEstado("Pousando", 1);
+			telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+			Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Algoritmos;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.MVC;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+using System.Collections.Generic;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
+{
+    public class EstadoPulandoTrasBaixo : EstadoPersonagem
+    {
+        public EstadoPulandoTrasBaixo(Personagem personagem)
+            : base("PulandoTrasBaixo", "PulaFraco", personagem)
+        {
+
+        }
+
+        //-----
+
+        private float Gravidade
+        {
+            get
+            {
+                return Constantes.Cristiano.Float("PulandoTrasBaixo.Gravidade");
+            }
+        }
+
+        private float ImpulsoHorizontal
+        {
+            get
+            {
+                return Constantes.Cristiano.Float("PulandoTrasBaixo.ImpulsoHorizontal");
+            }
+        }
+
+        private float ImpulsoVertical
+        {
+            get
+            {
+                return Constantes.Cristiano.Float("PulandoTrasBaixo.ImpulsoVertical");
+            }
+        }
+
+        private float MultiplicadorDash
+        {
+            get
+            {
+                return Constantes.Cristiano.Float("PulandoTrasBaixo.MultiplicadorDash");
+            }
+        }
+
+        //-----
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string> { "Especial1NoAr", "TrafBaixoNoAr", "TrafFrenteNoAr", "TrafTrasNoAr", "IniciarVoo", "TrafNoAr", "PuloParedeDaDireita", "PuloParedeDaEsquerda", "DefenderNoAr" }; 
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = true;
+            personagem.EstaNoChao = false;
+            var impulsoHorizontal = ImpulsoHorizontal;
+
+            if ((personagem.ViradoParaDireita && personagem.Velocidade.X < 0) || (!personagem.ViradoParaDireita && personagem.Velocidade.X > 0))
+                impulsoHorizontal *= MultiplicadorDash;
+
+            personagem.AplicarFisica(impulsoHorizontal, ImpulsoVertical, 0, 0, 0, Gravidade, true);
+
+            telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
+
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if(personagem.Posicao.Y < cenario.AlturaChao)            
+                return;
+
+            personagem.ControladorEstados.TrocarEstado("Pousando");
+
+            telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.MVC;
+using Zalvovo.TrafMinimal.Personagens;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
+{
+    public class EstadoAgarraoEmpurrado : EstadoPersonagem
+    {
+        public EstadoAgarraoEmpurrado(Personagem personagem)
+            : base("AgarraoEmpurrado", "AgarraoEmpurrado", personagem)
+        {
+            
+        }
+
+        //-----
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaNoChao = true;
+            personagem.EstaControlavel = false;
+            personagem.AplicarFisica(0, 0, 0, 0, 0, 0, true);
+        }
+
+        public override void Update(int frameAtual)
+        {            
+            personagem.AtualizarFisica();
+            
+            if (AnimacaoChegouAoFim())
+                personagem.ControladorEstados.TrocarEstado("Gingando");
+        }
+    }
+}

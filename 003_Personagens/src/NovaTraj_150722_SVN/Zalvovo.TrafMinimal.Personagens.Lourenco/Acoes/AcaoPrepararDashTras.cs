@@ -1,0 +1,34 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+    public class AcaoPrepararDashTras : AcaoPersonagem
+    {
+        public AcaoPrepararDashTras(Personagem personagem) : base("PrepararDashTras", "PreparandoDashTras", "TrasTras", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var execucaoAcao = new ExecucaoAcao {IdEstado = this.IdEstado};
+
+            if (personagem.EstaNoChao)
+            {
+                if (personagem.EstaControlavel)
+                {
+                    execucaoAcao.FoiExecutada = true;
+                }
+                else
+                {
+                    if (PodeCancelarNesteFrame() && personagem.Gana >= 100)
+                    {
+                        execucaoAcao.FoiExecutada = true;
+                        execucaoAcao.OcorreuCancelamento = true;
+                    }
+                }
+            }
+
+            return execucaoAcao;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
+{
+    public class EstadoPreparandoPuloFrente : EstadoPersonagem
+    {
+        private bool puloAlto;
+
+        public EstadoPreparandoPuloFrente(Personagem personagem) : base("PreparandoPuloFrente", "PuloAntecipa", personagem)
+        {
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                       {
+                           "TrafCimaEmPe"
+                       };
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = false;
+            CorrigirLado(false);
+        }
+        
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (frameAtual == 3)
+            {
+                puloAlto = GetDirecionalVerticalSegurado() == DirecionalSegurado.Cima;
+            }
+
+            if (frameAtual == 4)
+            {
+                personagem.ControladorEstados.TrocarEstado(puloAlto ? "PulandoFrenteAlto" : "PulandoFrenteBaixo");
+            }
+        }
+    }
+}

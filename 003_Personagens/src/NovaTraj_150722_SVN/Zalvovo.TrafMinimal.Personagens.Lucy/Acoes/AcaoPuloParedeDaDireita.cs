@@ -1,0 +1,23 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
+{
+    public class AcaoPuloParedeDaDireita : AcaoPersonagem
+    {
+        public AcaoPuloParedeDaDireita(Personagem personagem)
+            : base("PuloParedeDaDireita", "PuloParedeDaDireita", "SegurarCimaEsquerda", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var foiExecutada = personagem.EstaControlavel && !personagem.EstaNoChao && personagem.Posicao.X == telaLuta.Cenario.XParedeDireita;
+
+            return new ExecucaoAcao
+                       {
+                           FoiExecutada = foiExecutada,
+                           IdEstado = this.IdEstado
+                       };
+        }
+    }
+}

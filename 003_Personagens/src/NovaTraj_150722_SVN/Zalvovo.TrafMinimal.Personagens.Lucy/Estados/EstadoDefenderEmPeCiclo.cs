@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
+{
+    public class EstadoDefenderEmPeCiclo : EstadoPersonagem
+    {
+        public EstadoDefenderEmPeCiclo(Personagem personagem) : base("DefenderEmPeCiclo", "Defesa01", personagem)
+        {
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                       {
+    "Especial2EmPe",
+                           "Especial1EmPe",
+                           "TrafBaixoTrasEmPe",
+                           "TrafBaixoEmPe",
+                           "TrafCimaEmPe",
+                           "Agarrar",
+                           "ContraAtacar",
+                           "TrafFrenteEmPe",
+                           "TrafTrasEmPe",
+                           "TrafEmPe",
+                           "PrepararDashTras",
+                           "PrepararDashFrente",
+                           "PrepararPuloTras",
+                           "PrepararPuloFrente",
+                           "PrepararPuloReto",
+                           "DefenderAbaixadaCiclo", 
+                           "DefenderEmPeInterromper",
+                           "Abaixar",
+                           "AndarFrente"
+                       };
+        }
+
+        protected override void OnInicializar()
+        {
+            if (personagem.ControladorEstados.EstadoAtual is EstadoDefenderAbaixadaCiclo)
+            {
+                FramesParaFicarControlavel = ((EstadoDefenderAbaixadaCiclo)personagem.ControladorEstados.EstadoAtual).FramesParaFicarControlavel;
+            }
+            else
+            {
+                FramesParaFicarControlavel = 0;
+            }
+        
+            personagem.EstaControlavel = FramesParaFicarControlavel == 0;
+            
+        }
+
+        public int FramesParaFicarControlavel { get; set; }
+
+        protected override void OnDefendendo()
+        {
+            personagem.EstaControlavel = false;
+            FramesParaFicarControlavel = 15;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            if (FramesParaFicarControlavel > 0)
+            {
+                FramesParaFicarControlavel--;
+
+                if (FramesParaFicarControlavel == 0)
+                {
+                    personagem.EstaControlavel = true;
+                }
+            }
+            
+
+            personagem.AtualizarFisica();
+            CorrigirLado(false);
+
+            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            {
+                personagem.ControladorEstados.TrocarEstado("DefenderEmPeFim");
+            }
+        }
+    }
+}

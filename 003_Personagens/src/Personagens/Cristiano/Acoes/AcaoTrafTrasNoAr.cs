@@ -1,0 +1,23 @@
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes {
+	using Jogabilidade;
+
+    public class AcaoTrafTrasNoAr : AcaoPersonagem {
+        public AcaoTrafTrasNoAr(Personagem personagem) : base("TrafTrasNoAr", "TrafTrasNoAr", "TrasTraf", personagem) { }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame() {
+            var execucao = new ExecucaoAcao { IdEstado = IdEstado };
+			if (!personagem.EstaNoChao) {
+				if (personagem.EstaControlavel) execucao.FoiExecutada = true;
+				else if (PodeCancelarNesteFrame()) {
+					if (!EstadoPersonagem.DeAtaque || PegouAlgumHit) {
+						if (EstadoPersonagem.CancelamentoGratis || personagem.Gana >= 100) {
+							execucao.FoiExecutada = true;
+							execucao.OcorreuCancelamento = !EstadoPersonagem.CancelamentoGratis;
+						}
+					}
+				}
+			}
+			return execucao;
+        }
+    }
+}

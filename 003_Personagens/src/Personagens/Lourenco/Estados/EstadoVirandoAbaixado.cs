@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using Zalvovo.Engine.GerenciadoresEntrada;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.Som;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
+{
+    public class EstadoVirandoAbaixado : EstadoPersonagem
+    {
+        #region Construtores
+        public EstadoVirandoAbaixado(Personagem personagem) 
+            : base("VirandoAbaixado", "AbaixaVira", personagem) { }
+        #endregion
+
+        #region Métodos
+
+        #region Overrides
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                   {
+                       "Especial2EmPe",
+                       "Especial1EmPe",
+
+                       "TrafBaixoTrasEmPe",
+                       "TrafBaixoEmPe",
+                       "TrafCimaEmPe",
+                       "Agarrar",
+                       "TrafFrenteEmPe",
+                       "TrafTrasEmPe",
+                       "TrafEmPe",
+
+                       "PrepararDashTras",
+                       "PrepararDashFrente",
+                       "PrepararPuloTras",
+                       "PrepararPuloFrente",
+                       "PrepararPuloReto",
+
+                       "DefenderAbaixado",
+                       "DefenderEmPe",
+                       "AndarFrente",
+                       "AndarTras",
+                       "LevantarAbaixado",
+                   };
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = true;
+            personagem.EstaNoChao = true;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            if (AnimacaoChegouAoFim())
+            {
+                personagem.ControladorEstados.TrocarEstado("Abaixado", 1);
+            }
+            else
+            {
+                CorrigirLado(true);
+            }
+        }
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes {
+	using Jogabilidade;
+
+	public class AcaoTrafFrenteEmPeComplemento : AcaoPersonagem {
+		public AcaoTrafFrenteEmPeComplemento(Personagem personagem) : base("TrafFrenteEmPeComplemento", "TrafFrenteEmPeComplemento1", "FrenteTraf", personagem) { }
+
+		public override ExecucaoAcao ExecucaoAcaoNesteFrame() {
+			var execucao = new ExecucaoAcao { IdEstado = IdEstado };
+			if (EstadoPersonagem.Id == "TrafFrenteEmPe" &&
+				EstadoAdversario.Id == "Dano01" &&
+				EstadoPersonagem.AcertouCorpo &&
+				PodeCancelarNesteFrame()) {
+				execucao.FoiExecutada = true;
+			}
+			return execucao;
+		}
+	}
+}

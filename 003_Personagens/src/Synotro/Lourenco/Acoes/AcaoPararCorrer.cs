@@ -1,0 +1,21 @@
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+    public class AcaoPararCorrer : AcaoPersonagem
+    {
+        public AcaoPararCorrer(Personagem personagem)
+            : base("PararCorrer", "ParandoCorrer", "SoltarFrenteCorrida", personagem)
+        { }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            return new ExecucaoAcao
+            {
+                FoiExecutada = true,
+                IdEstado = IdEstado
+            };
+        }
+    }
+}

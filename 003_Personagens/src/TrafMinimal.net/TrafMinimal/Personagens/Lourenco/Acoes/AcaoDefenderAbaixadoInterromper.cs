@@ -1,0 +1,33 @@
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+    public class AcaoDefenderAbaixadoInterromper : AcaoPersonagem
+    {
+        public AcaoDefenderAbaixadoInterromper(Personagem personagem)
+            : base("DefenderAbaixadoInterromper", "DefenderAbaixadoFim", "SoltarTras", personagem)
+        {
+
+        }
+
+        public override bool InverterDirecionalHorizontal
+        {
+            get
+            {
+                return AdversarioEstaNaEsquerda();
+            }
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao;
+
+            return new ExecucaoAcao()
+            {
+                FoiExecutada = foiExecutada,
+                IdEstado = IdEstado
+            };
+        }
+    }
+}

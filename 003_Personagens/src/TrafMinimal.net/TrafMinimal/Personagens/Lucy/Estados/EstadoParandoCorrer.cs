@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
+{
+    public class EstadoParandoCorrer : EstadoPersonagem
+    {
+        public EstadoParandoCorrer(Personagem personagem)
+            : base("ParandoCorrer", "Dash03CorrePara", personagem)
+        {
+            CancelamentoGratis = true;
+        }
+
+        int FrameControlavel
+        {
+            get
+            {
+                return Constantes.Lucy.Int("ParandoCorrer.FrameControlavel");
+            }
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>()
+            {
+                "Especial2EmPe",
+                "Especial1EmPe",
+                "TrafBaixoTrasEmPe",
+                "TrafBaixoEmPe",
+                "TrafCimaEmPe",
+                "Agarrar",
+                "TrafFrenteEmPe",
+                "TrafTrasEmPe",
+                "TrafEmPe",
+                "PrepararDashTras",
+                "PrepararPuloTras",
+                "PrepararPuloFrente",
+                "PrepararPuloReto",
+                "DefenderAbaixada",
+                "DefenderEmPe",
+                "Abaixar",
+                "AndarFrente",
+                "AndarTras"
+           };
+        }
+
+        public override bool PodeCancelarNesteFrame(int frame)
+        {
+            return true;
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = false;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (frameAtual == FrameControlavel)
+            {
+                personagem.EstaControlavel = true;
+            }
+
+            if (AnimacaoChegouAoFim())
+            {
+                personagem.ControladorEstados.TrocarEstado("Gingando", 1);
+                return;
+            }
+        }
+    }
+}

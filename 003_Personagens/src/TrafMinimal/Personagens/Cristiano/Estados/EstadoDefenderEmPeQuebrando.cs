@@ -1,0 +1,25 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
+{
+    public class EstadoDefenderEmPeQuebrando : EstadoPersonagem
+    {
+        public EstadoDefenderEmPeQuebrando(Personagem personagem)
+            : base("DefenderEmPeQuebrando", "Defesa03Quebra", personagem)
+        {
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = false;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (AnimacaoChegouAoFim())
+                personagem.ControladorEstados.TrocarEstado("Gingando", 1);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
+{
+    public class AcaoDefenderAbaixada : AcaoPersonagem
+    {
+        public AcaoDefenderAbaixada(Personagem personagem)
+            : base("DefenderAbaixada", "DefenderAbaixadaInicio", "SegurarBaixoTras", personagem)
+        {
+        }
+
+        public override bool InverterDirecionalHorizontal
+        {
+            get
+            {
+                return AdversarioEstaNaEsquerda();
+            }
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+
+            return new ExecucaoAcao { FoiExecutada = foiExecutada, IdEstado = IdEstado };
+        }
+    }
+}

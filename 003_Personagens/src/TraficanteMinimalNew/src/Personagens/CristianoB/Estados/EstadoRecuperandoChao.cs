@@ -1,0 +1,46 @@
+using Zalvovo.Engine;
+using Microsoft.Xna.Framework;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+using Zalvovo.TrafMinimal.Telas;
+
+namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
+{
+    public class EstadoRecuperandoChao : EstadoPersonagem
+    {
+        public EstadoRecuperandoChao(Personagem personagem)
+            : base("RecuperandoChao", "RecuperaQueda", personagem)
+        {
+        }
+
+        private float Atrito { get { return Constantes.CristianoB.Float("RecuperandoChao.Atrito"); } }
+        private float ImpulsoHorizontal { get { return Constantes.CristianoB.Float("RecuperandoChao.ImpulsoHorizontal"); } }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaNoChao = true;
+            personagem.EstaControlavel = false;
+            personagem.AplicarFisica(0, 0, 0, 0, 0, 0, true);
+            personagem.Posicao = new Vector2(personagem.Posicao.X, cenario.AlturaChao);
+            CorrigirLado();
+
+            telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+
+            personagem.AplicarFisica(ImpulsoHorizontal, 0, Atrito, 0, 0, 0, true);
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Dash 1").Play();
+            telaLuta.InserirSpark(new Dash(personagem.Posicao, personagem.ViradoParaDireita), PosicaoNaCamada.Frente);
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (AnimacaoChegouAoFim())
+            {
+                personagem.ControladorEstados.TrocarEstado("Gingando");
+            }
+        }
+    }
+}

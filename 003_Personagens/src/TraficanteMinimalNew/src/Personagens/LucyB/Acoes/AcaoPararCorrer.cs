@@ -1,0 +1,22 @@
+using Zalvovo.Engine;
+using Microsoft.Xna.Framework;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.Personagens.Hotaru.Estados;
+using Zalvovo.TrafMinimal.Sparks;
+using Zalvovo.TrafMinimal.New;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
+{
+    public class AcaoPararCorrer : AcaoPersonagem
+    {
+        public AcaoPararCorrer(Personagem personagem)
+            : base("PararCorrer", "ParandoCorrer", "SoltarFrenteCorrida", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            return new ExecucaoAcao() { FoiExecutada = true, IdEstado = IdEstado };
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Zalvovo.Ecs;
+using Zalvovo.TrafMinimal.Personagens.Cristiano.Estados;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes
+{
+    public class AcaoDefenderEmPeCiclo : AcaoPersonagem
+    {
+        public AcaoDefenderEmPeCiclo(Personagem personagem)
+            : base("DefenderEmPeCiclo", "DefenderEmPeCiclo", "SegurarTras", personagem)
+        {
+        }
+
+        public override bool InverterDirecionalHorizontal
+        {
+            get
+            {
+                return AdversarioEstaNaEsquerda();
+            }
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            bool foiExecutada = (personagem.EstaControlavel || personagem.ControladorEstados.EstadoAtual is EstadoDefenderAbaixadoCiclo) && personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
+            return new ExecucaoAcao() { FoiExecutada = foiExecutada, IdEstado = IdEstado };
+        }
+    }
+}

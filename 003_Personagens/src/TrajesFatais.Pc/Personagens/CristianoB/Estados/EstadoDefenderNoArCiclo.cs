@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+
+namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
+{
+    public class EstadoDefenderNoArCiclo : EstadoPersonagem
+    {
+        public EstadoDefenderNoArCiclo(Personagem personagem) : base("DefenderNoArCiclo", "DefesaAr01", personagem)
+        {
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                {
+                    "Especial1NoAr",
+                    "TrafBaixoNoAr",
+                    "TrafFrenteNoAr",
+                    "TrafTrasNoAr",
+                    "IniciarVoo",
+                    "TrafNoAr",
+                    "PuloParedeDaDireita",
+                    "PuloParedeDaEsquerda",
+					"DefenderNoArInterromper"
+                };
+        }
+
+        protected override void OnInicializar()
+        {
+            FramesParaFicarControlavel = 0;
+        }
+
+        public int FramesParaFicarControlavel { get; set; }
+
+        protected override void OnDefendendo()
+        {
+            personagem.EstaControlavel = false;
+            FramesParaFicarControlavel = 15;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            if (FramesParaFicarControlavel > 0)
+            {
+                FramesParaFicarControlavel--;
+                if (FramesParaFicarControlavel == 0)
+                {
+                    personagem.EstaControlavel = true;
+                }
+            }
+
+            personagem.AtualizarFisica();
+
+            // Evita estados anteriores
+            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            {
+                personagem.ControladorEstados.TrocarEstado("DefenderNoArFim");
+            }
+
+            // Aterrissando
+            if (personagem.Posicao.Y >= cenario.AlturaChao)
+            {
+                personagem.ControladorEstados.TrocarEstado("Pousando");
+                telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+                Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using Zalvovo.Engine.GerenciadoresEntrada;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
+{
+	public class EstadoPreparandoPuloFrente : EstadoPersonagem 
+	{
+		#region Atributos
+		private bool puloAlto;
+		#endregion
+
+		#region Construtores
+
+		public EstadoPreparandoPuloFrente(Personagem personagem) 
+			: base("PreparandoPuloFrente", "PulaAntecipa", personagem) { }
+
+		#endregion
+
+		#region Métodos
+
+		#region Overrides
+
+		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+		{
+			return new List<string>
+                   {
+                       "TrafCimaEmPe",
+                   };
+		}
+
+		protected override void OnInicializar()
+		{
+			personagem.EstaControlavel = false;
+			CorrigirLado(false);
+		}
+
+		public override void Update(int frameAtual)
+		{
+			personagem.AtualizarFisica();
+
+			if(frameAtual == 3)
+			{
+				puloAlto = GetDirecionalVerticalSegurado() == DirecionalSegurado.Cima;
+			}
+
+			if(frameAtual == 4)
+			{
+				personagem.ControladorEstados.TrocarEstado(puloAlto ? "PulandoFrenteAlto" : "PulandoFrenteBaixo", 1);
+			}
+		}
+
+		#endregion
+
+		#endregion
+	}
+}

@@ -1,0 +1,9 @@
+namespace Zalvovo.TrafMinimal
+{
+    public enum IndiceJogador
+    {
+        Nenhum,
+        Um,
+        Dois
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zalvovo.TrafMinimal.New
+{
+    public enum PosicaoNaCamada
+    {
+        Tras,
+        Meio,
+        Frente
+    }
+}

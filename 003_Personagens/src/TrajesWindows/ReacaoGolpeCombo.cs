@@ -1,0 +1,10 @@
+namespace Zalvovo.TrafMinimal
+{
+    public enum ReacaoGolpeCombo
+    {
+        Dano01,
+        Dano02,
+        ManterAtual,
+        Alternar
+    }
+}

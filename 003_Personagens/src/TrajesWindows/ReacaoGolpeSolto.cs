@@ -1,0 +1,8 @@
+namespace Zalvovo.TrafMinimal
+{
+    public enum ReacaoGolpeSolto
+    {
+        Dano01,
+        Dano02
+    }
+}

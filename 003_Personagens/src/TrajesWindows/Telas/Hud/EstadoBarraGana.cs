@@ -1,0 +1,11 @@
+namespace Zalvovo.TrafMinimal.Telas.Hud
+{
+    public enum EstadoBarraGana
+    {
+        Surgindo,
+        Enchendo,
+        Completa,
+        Gastando,
+        Morta
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zalvovo.TrafMinimal
+{
+    public enum TipoCaixaColisao
+    {
+        Ataque,
+        Defesa,
+        Corpo,
+        Solida
+    }
+}

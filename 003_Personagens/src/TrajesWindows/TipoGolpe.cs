@@ -1,0 +1,11 @@
+namespace Zalvovo.TrafMinimal
+{
+    public enum TipoGolpe
+    {
+        Fraco,
+        Medio,
+        Forte,
+        Especial,
+        Corte
+    }
+}

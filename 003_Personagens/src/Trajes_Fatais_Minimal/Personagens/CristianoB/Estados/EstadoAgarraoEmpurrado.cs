@@ -1,0 +1,26 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
+{
+	public class EstadoAgarraoEmpurrado : EstadoPersonagem
+	{
+		public EstadoAgarraoEmpurrado(Personagem personagem) :
+			base("AgarraoEmpurrado", "Defesa03Quebra", personagem) { }
+
+		protected override void OnInicializar()
+		{
+			personagem.EstaNoChao = true;
+			personagem.EstaControlavel = false;
+			personagem.AplicarFisica(0.00f, 0f, 0f);
+		}
+
+		public override void Update(int frameAtual)
+		{
+			personagem.AtualizarFisica();
+			if (AnimacaoChegouAoFim())
+			{
+				personagem.ControladorEstados.TrocarEstado("Gingando", 1);
+			}
+		}
+	}
+}

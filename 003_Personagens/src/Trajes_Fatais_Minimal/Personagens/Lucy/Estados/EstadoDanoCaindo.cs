@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
+{
+	public class EstadoDanoCaindo : EstadoPersonagem
+	{
+		public EstadoDanoCaindo(Personagem personagem)
+			: base("DanoCaindo", "DanoCaindo", personagem)
+		{
+		}
+
+		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+		{
+			var ids = new List<string>();
+			ids.Add(Ids.Acoes.Levantando.LevantarTrafTras);
+			ids.Add(Ids.Acoes.Levantando.LevantarTrafFrente);
+			return ids;
+		}
+
+		protected override void OnInicializar()
+		{
+			personagem.EstaControlavel = false;
+			personagem.EstaNoChao = true;
+			personagem.AplicarFisica(0, 0, 0, 0, 0, 0, true);
+			personagem.Posicao = new Vector2(personagem.Posicao.X, cenario.AlturaChao);
+			telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+
+			var aleatorio = Servicos.Get<System.Random>().Next(3);
+			if (aleatorio == 0) 
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Corpo Caindo 1").Play();
+			else if (aleatorio == 1)
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Corpo Caindo 2").Play();
+			else
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Corpo Caindo(alternativo)").Play();
+		}
+		public override void Update(int frameAtual)
+		{
+			if (personagem.Vida <= 0)
+			{
+				if (frameAtual == 60)
+					personagem.EstaMorto = true;
+				return;
+			}
+
+			if (frameAtual == 27)
+				personagem.EstaControlavel = true;
+			if (frameAtual == 38)
+				personagem.ControladorEstados.TrocarEstado(Ids.Estados.Levantando.Levantando, 1);
+		}
+	}
+}

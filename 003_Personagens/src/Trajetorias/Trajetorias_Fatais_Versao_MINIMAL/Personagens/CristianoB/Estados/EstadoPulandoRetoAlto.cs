@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Som;
+using Zalvovo.TrafMinimal.Sparks;
+
+namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
+{
+    public class EstadoPulandoRetoAlto : EstadoPersonagem
+    {
+        public EstadoPulandoRetoAlto(Personagem personagem)
+            : base("PulandoRetoAlto", "PulaForte", personagem)
+        {
+        }
+
+        private float Gravidade
+        {
+            get { return Constantes.CristianoB.Float("PulandoRetoAlto.Gravidade"); }
+        }
+
+        private float ImpultoVertical
+        {
+            get { return Constantes.CristianoB.Float("PulandoRetoAlto.ImpultoVertical"); }
+        }
+
+        protected override IList<FalaEstado> GerarFalasEstado()
+        {
+            return new List<FalaEstado>
+                   {
+                        new FalaEstado("UH6", 2),
+                   };
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                   {
+                       "Especial1NoAr", 
+                       "TrafBaixoNoAr",
+                       "TrafFrenteNoAr", "TrafTrasNoAr", "IniciarVoo", "TrafNoAr",
+                       "PuloParedeDaDireita", "PuloParedeDaEsquerda", 
+                       "DefenderNoAr"
+                   };
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = true;
+            personagem.EstaNoChao = false;
+            personagem.AplicarFisica(
+                impulsoHorizontal: 0,
+                impulsoVertical: ImpultoVertical,
+                aceleracaoHorizontal: 0,
+                aceleracaoVertical: 0,
+                multiplicadorAceleracaoVertical: 0,
+                gravidade: Gravidade);
+
+            telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Forte").Play();
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (personagem.Posicao.Y >= cenario.AlturaChao)
+            {
+                personagem.ControladorEstados.TrocarEstado("Pousando", 1);
+                telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+                Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using Zalvovo.Engine;
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Sparks;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
+{
+    public class EstadoPulandoFrenteBaixo : EstadoPersonagem
+    {
+        public EstadoPulandoFrenteBaixo(Personagem personagem)
+            : base("PulandoFrenteBaixo", "Pular00Baixo", personagem)
+        {
+        }
+
+        private float Gravidade
+        {
+            get { return Constantes.LucyB.Float("PulandoFrenteBaixo.Gravidade"); }
+        }
+
+        private float ImpulsoHorizontal
+        {
+            get { return Constantes.LucyB.Float("PulandoFrenteBaixo.ImpulsoHorizontal"); }
+        }
+
+        private float ImpulsoVertical
+        {
+            get { return Constantes.LucyB.Float("PulandoFrenteBaixo.ImpulsoVertical"); }
+        }
+
+        private float MultiplicadorDash
+        {
+            get { return Constantes.LucyB.Float("PulandoFrenteBaixo.MultiplicadorDash"); }
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                   {
+                       "Especial1NoAr",
+                       "TrafBaixoNoAr",
+                       "TrafFrenteNoAr", "TrafTrasNoAr", "TrafNoAr",
+                       "PuloParedeDaDireita", "PuloParedeDaEsquerda",
+                   };
+        }
+
+        protected override void OnInicializar()
+        {
+            personagem.EstaControlavel = true;
+            personagem.EstaNoChao = false;
+
+            float impulsoHorizontal = ImpulsoHorizontal;
+            if ((personagem.ViradoParaDireita && personagem.Velocidade.X > 0)
+                || (!personagem.ViradoParaDireita && personagem.Velocidade.X < 0))
+            {
+                impulsoHorizontal *= MultiplicadorDash;
+            }
+
+            personagem.AplicarFisica(
+                impulsoHorizontal: impulsoHorizontal,
+                impulsoVertical: ImpulsoVertical,
+                aceleracaoHorizontal: 0,
+                aceleracaoVertical: 0,
+                multiplicadorAceleracaoVertical: 0,
+                gravidade: Gravidade);
+
+            telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+        }
+
+        public override void Update(int frameAtual)
+        {
+            personagem.AtualizarFisica();
+
+            if (personagem.Posicao.Y >= cenario.AlturaChao)
+            {
+                personagem.ControladorEstados.TrocarEstado("Pousando", 1);
+                telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
+                Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            }
+        }
+    }
+}

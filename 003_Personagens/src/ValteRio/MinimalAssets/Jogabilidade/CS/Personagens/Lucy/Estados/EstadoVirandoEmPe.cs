@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
+{
+    public class EstadoVirandoEmPe : EstadoPersonagem
+    {
+        public EstadoVirandoEmPe(Personagem personagem)
+            : base("VirandoEmPe", "Virando", personagem)
+        {
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+                {
+                    "Especial2EmPe",
+                    "Especial1EmPe",
+
+                    "TrafBaixoTrasEmPe",
+                    "TrafBaixoEmPe",
+                    "TrafCimaEmPe",
+                    "Agarrar",
+                    "TrafFrenteEmPe",
+                    "TrafTrasEmPe",
+                    "TrafEmPe",
+
+                    "PrepararDashTras",
+                    "PrepararDashFrente",
+                    "PrepararPuloTras",
+                    "PrepararPuloFrente",
+                    "PrepararPuloReto",
+                    "DefenderAbaixada",
+                    "DefenderEmPe",
+                    "Abaixar",
+                    "AndarFrente",
+                    "AndarTras"
+                };
+        }
+
+        protected override void OnInicializar()
+        {
+            this.personagem.EstaControlavel = true;
+            this.personagem.EstaNoChao = true;
+        }
+
+        public override void Update(int frameAtual)
+        {
+            if (this.AnimacaoChegouAoFim())
+            {
+                this.personagem.ControladorEstados.TrocarEstado("Gingando");
+                return;
+            }
+
+            this.CorrigirLado();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes
+{
+    public class AcaoAbaixar : AcaoPersonagem
+    {
+        public AcaoAbaixar(Personagem personagem)
+            : base("Abaixar", "Abaixando", "SegurarBaixo", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao;
+
+            return new ExecucaoAcao
+                       {
+                           FoiExecutada = foiExecutada,
+                           IdEstado = IdEstado
+                       };
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.Personagens.Cristiano.Estados;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes
+{
+    public class AcaoDefenderAbaixadoCiclo : AcaoPersonagem
+    {
+        public AcaoDefenderAbaixadoCiclo(Personagem personagem)
+            : base("DefenderAbaixadoCiclo", "DefenderAbaixadoCiclo", "SegurarBaixoTras", personagem)
+        {
+        }
+
+        public override bool InverterDirecionalHorizontal
+        {
+            get
+            {
+                return AdversarioEstaNaEsquerda();
+            }
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            var foiExecutada = (personagem.EstaControlavel || personagem.ControladorEstados.EstadoAtual is EstadoDefenderEmPeCiclo) && personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
+
+            return new ExecucaoAcao
+                       {
+                           FoiExecutada = foiExecutada,
+                           IdEstado = IdEstado
+                       };
+        }
+    }
+}

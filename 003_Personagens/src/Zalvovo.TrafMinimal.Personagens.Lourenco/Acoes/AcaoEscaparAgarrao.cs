@@ -1,0 +1,21 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+    public class AcaoEscaparAgarrao : AcaoPersonagem
+    {
+        public AcaoEscaparAgarrao(Personagem personagem)
+            : base("EscaparAgarrao", "AgarraoEscapando", "FrenteTraf", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            return new ExecucaoAcao
+                       {
+                           FoiExecutada = personagem.EstaControlavel && personagem.ControladorEstados.FrameAtual > 1 && personagem.ControladorEstados.FrameAtual < 11,
+                           IdEstado = IdEstado
+                       };
+        }
+    }
+}

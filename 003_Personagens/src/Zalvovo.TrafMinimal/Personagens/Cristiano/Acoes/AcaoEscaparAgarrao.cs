@@ -1,0 +1,23 @@
+using Zalvovo.Core.Personagem;
+using Zalvovo.Core.Personagem.Estados;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes
+{
+    public class AcaoEscaparAgarrao : AcaoPersonagem
+    {
+        public AcaoEscaparAgarrao(Personagem personagem)
+            : base("EscaparAgarrao", "AgarraoEscapando", "FrenteTraf", personagem)
+        {
+        }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            return new ExecucaoAcao
+            {
+                FoiExecutada =
+                    personagem.EstaControlavel && personagem.ControladorEstados.FrameAtual > 1 && personagem.ControladorEstados.FrameAtual < 11, IdEstado = IdEstado
+            };
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
+{
+	public class AcaoPrepararPuloFrente : AcaoPersonagem
+	{
+		public AcaoPrepararPuloFrente(Personagem personagem)
+			: base("PrepararPuloFrente", "PreparandoPuloFrente", "SegurarCimaFrente", personagem)
+		{
+			
+		}
+
+		public override bool InverterDirecionalHorizontal => AdversarioEstaNaEsquerda();
+
+		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+		{
+			// Personagem está controlável e está no chão?
+			var foiExecutada = this.personagem.EstaControlavel && this.personagem.EstaNoChao;
+
+			return new ExecucaoAcao
+			{
+				FoiExecutada = foiExecutada,
+				IdEstado = this.IdEstado
+			};
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
+{
+    public class EstadoPreparandoPuloReto : EstadoPersonagem
+    {
+        private bool puloAlto;
+
+        public EstadoPreparandoPuloReto(Personagem personagem)
+            : base("PreparandoPuloReto", "Pular00Prepara", personagem)
+        {
+        }
+
+        protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
+        {
+            return new List<string>
+            {
+                "TrafCimaEmPe"
+            };
+        }
+        
+        protected override void OnInicializar()
+        {
+            this.personagem.EstaControlavel = false;
+            this.CorrigirLado(false);
+        }
+
+        public override void Update(int frameAtual)
+        {
+            this.personagem.AtualizarFisica();
+
+            if (frameAtual == 3)
+            {
+                this.puloAlto = this.GetDirecionalVerticalSegurado() == DirecionalSegurado.Cima;
+            }
+            else if (frameAtual == 4)
+            {
+                this.personagem.ControladorEstados.TrocarEstado(this.puloAlto ? "PulandoRetoAlto" : "PulandoRetoBaixo", 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
+{
+    public class AcaoAndarFrente : AcaoPersonagem
+    {
+        public AcaoAndarFrente(Personagem personagem) : base("AndarFrente", "AndandoFrente", "SegurarFrente", personagem){}
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            bool foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao;
+
+            return new ExecucaoAcao
+            {
+                FoiExecutada = foiExecutada,
+                IdEstado = IdEstado
+            };
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Zalvovo.TrafMinimal.New;
+using Zalvovo.TrafMinimal.Jogabilidade;
+
+namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
+{
+    public class AcaoPrepararPuloReto : AcaoPersonagem
+    {
+        public AcaoPrepararPuloReto(Personagem personagem) : base("PrepararPuloReto", "PreparandoPuloReto", "SegurarCima", personagem) { }
+
+        public override ExecucaoAcao ExecucaoAcaoNesteFrame()
+        {
+            // Monta a ação que vai retornar
+            bool foiExecutada = (personagem.EstaControlavel && personagem.EstaNoChao);
+
+            return new ExecucaoAcao() { FoiExecutada = foiExecutada, IdEstado = IdEstado };
+        }
+    }
+}
