@@ -4,17 +4,12 @@ using Zalvovo.TrafMinimal.Personagens.LucyB.Acoes;
 using Zalvovo.Engine.Recursos;
 using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Animacao;
 using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets;
-using Zalvovo.Engine.ManuseioSprites;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Personagens.LucyB.Estados;
 using Zalvovo.TrafMinimal.Telas;
-using Zalvovo.Engine.Graficos;
 using Zalvovo.TrafMinimal.Som;
-using Zalvovo.TrafMinimal.Som.Vozes;
-using Zalvovo.TrafMinimal.Efeitos;
 
 namespace Zalvovo.TrafMinimal.Personagens
 {
@@ -68,14 +63,14 @@ namespace Zalvovo.TrafMinimal.Personagens
                 {"ContraAtacar", new EstadoContraAtacar(this)},
 
                 #region Golpes Especiais
-                {"AgarraoComeco", new EstadoAgarraoComeco(this)},
+                {"AgarraoComeco", new Lucy.Estados.EstadoAgarraoComeco(this)},
                 {"AgarraoLeva", new EstadoAgarraoLeva(this)},
-                {"AgarraoContinua", new EstadoAgarraoContinua(this)},
+                {"AgarraoContinua", new Lucy.Estados.EstadoAgarraoContinua(this)},
                 {"AgarraoEmpurrado", new EstadoAgarraoEmpurrado(this)},
                 {"AgarraoEscapando", new EstadoAgarraoEscapando(this)},
                 {"Dano01", new EstadoDano01(this)},
                 {"Dano01Chao", new EstadoDano01Chao(this)},
-                {"Dano02", new EstadoDano02(this)},
+                {"Dano02", new Lucy.Estados.EstadoDano02(this)},
                 {"Dano03", new EstadoDano03(this)},
                 {"DanoCaindo", new EstadoDanoCaindo(this)},
                 {"Levantando", new EstadoLevantando(this)},
@@ -174,7 +169,7 @@ namespace Zalvovo.TrafMinimal.Personagens
         {
             return new DepositoAcoes(new Dictionary<string, Acao>()
             {
-                {"ContraAtacar", new AcaoContraAtacar(this)},
+                {"ContraAtacar", new Lucy.Acoes.AcaoContraAtacar(this)},
 
                 #region Golpes Especiais
                 {"Agarrar", new AcaoAgarrar(this)},
@@ -190,7 +185,7 @@ namespace Zalvovo.TrafMinimal.Personagens
                 {"TrafEmPe", new AcaoTrafEmPe(this)},
                 {"TrafFrenteNoAr", new AcaoTrafFrenteNoAr(this)},
                 {"TrafFrenteNoArComplemento", new AcaoTrafFrenteNoArComplemento(this)},
-                {"TrafTrasNoAr", new AcaoTrafTrasNoAr(this)},
+                {"TrafTrasNoAr", new Lucy.Acoes.AcaoTrafTrasNoAr(this)},
                 {"TrafBaixoNoAr", new AcaoTrafBaixoNoAr(this)},
                 {"TrafNoAr", new AcaoTrafNoAr(this)},
                 {"Especial1EmPe", new AcaoEspecial1EmPe(this)},                
@@ -207,14 +202,14 @@ namespace Zalvovo.TrafMinimal.Personagens
                 #region padrões
                 {"Abaixar", new AcaoAbaixar(this)},
                 {"InterromperAbaixar", new AcaoInterromperAbaixar(this)},
-                {"LevantarAbaixada", new AcaoLevantarAbaixada(this)},
+                {"LevantarAbaixada", new Lucy.Acoes.AcaoLevantarAbaixada(this)},
                 {"InterromperLevantar", new AcaoInterromperLevantar(this)},
                 {"AndarFrente", new AcaoAndarFrente(this)},
                 {"AndarTras", new AcaoAndarTras(this)},
                 {"PrepararPuloTras", new AcaoPrepararPuloTras(this)},
                 {"PrepararPuloFrente", new AcaoPrepararPuloFrente(this)},
-                {"PrepararPuloReto", new AcaoPrepararPuloReto(this)},
-                {"PararAndarFrente", new AcaoPararAndarFrente(this)},
+                {"PrepararPuloReto", new Lucy.Acoes.AcaoPrepararPuloReto(this)},
+                {"PararAndarFrente", new Lucy.Acoes.AcaoPararAndarFrente(this)},
                 {"PararAndarTras", new AcaoPararAndarTras(this)},
                 {"PrepararDashTras", new AcaoPrepararDashTras(this)},
                 {"PrepararDashFrente", new AcaoPrepararDashFrente(this)},
@@ -222,7 +217,7 @@ namespace Zalvovo.TrafMinimal.Personagens
                 {"DefenderAbaixada", new AcaoDefenderAbaixada(this)},
                 {"DefenderAbaixadaCiclo", new AcaoDefenderAbaixadaCiclo(this)},
                 {"DefenderAbaixadaInterromper", new AcaoDefenderAbaixadaInterromper(this)},
-                {"DefenderEmPe", new AcaoDefenderEmPe(this)},
+                {"DefenderEmPe", new Lucy.Acoes.AcaoDefenderEmPe(this)},
                 {"DefenderEmPeCiclo", new AcaoDefenderEmPeCiclo(this)},
                 {"DefenderEmPeInterromper", new AcaoDefenderEmPeInterromper(this)},
                 {"DefenderNoAr", new AcaoDefenderNoAr(this)},

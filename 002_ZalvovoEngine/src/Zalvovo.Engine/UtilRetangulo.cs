@@ -10,7 +10,7 @@ namespace Zalvovo.Engine
         /// Posiciona na tela um retângulo dado pela posição (X, Y) onde fica a sua origem e pelo seu tamanho,
         /// espelhado e rotacionado como o sprite, e espelhado sobre a origem quando virado para a esquerda.
         /// </summary>
-        public static Rectangle TransformarRetangulo(Rectangle retangulo, Vector2 origem, SpriteEffects espelhamento,
+        public static Rectangle TransformarRetangulo(this Rectangle retangulo, Vector2 origem, SpriteEffects espelhamento,
                                                      TipoRotacao tipoRotacao, bool viradoParaDireita)
         {
             float esquerda = espelhamento.PossuiFlag(SpriteEffects.FlipHorizontally) ? origem.X - retangulo.Width : -origem.X;
@@ -47,7 +47,7 @@ namespace Zalvovo.Engine
         /// Espelhamento com que o sprite é desenhado: o do quadro, invertido na horizontal da tela quando virado
         /// para a esquerda (com rotação de 90 graus, a horizontal da tela é a vertical da célula).
         /// </summary>
-        public static SpriteEffects ObterEspelhamentoFinal(SpriteEffects tipoEspelhamento, TipoRotacao tipoRotacao,
+        public static SpriteEffects ObterEspelhamentoFinal(this SpriteEffects tipoEspelhamento, TipoRotacao tipoRotacao,
                                                            bool viradoParaDireita)
         {
             if (viradoParaDireita)

@@ -165,7 +165,7 @@ namespace Zalvovo.TrafMinimal
                     new Rectangle((int) entidade.Posicao.X, (int) entidade.Posicao.Y, (int) quadroChave.Tamanho.X,
                         (int) quadroChave.Tamanho.Y);
                 return UtilRetangulo.TransformarRetangulo(areaEntidade, quadroChave.OrigemFinal, SpriteEffects.None,
-                    TipoRotacao.NenhumaRotacao, entidade.ViradoParaDireita);
+                    TipoRotacao.Nula, entidade.ViradoParaDireita);
             }
         }
     }

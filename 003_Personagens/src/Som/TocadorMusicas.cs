@@ -22,7 +22,7 @@ namespace Zalvovo.TrafMinimal.Som
             musicas.Add(gerenciadorRecursos.Load<SoundEffect>("Conteudo\\Musicas\\Olhar Intenso - Dance Remix_loop.ogg"));
         }
 
-        public void Tocar(int indiceMusica, float volume, bool loop)
+        public void Tocar(int indiceMusica, float volume, bool loop = true)
         {
             if (!Configuracoes.MusicaHabilitada)
                 return;

@@ -154,9 +154,9 @@ namespace Zalvovo.TrafMinimal.Telas
 
             if (dispositivoTeclado.EntradaFoiPressionadaAgora(Keys.Escape)
                 || (gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Baixo)
-                    && gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Especial1))
+                    && gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Select))
                 || (gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Baixo)
-                    && gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Especial1)))
+                    && gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Select)))
             {
                 gerenciadorTelas.TrocarTela("TelaSelecao");
                 return;
@@ -481,7 +481,7 @@ namespace Zalvovo.TrafMinimal.Telas
             }
         }
 
-        public void InserirSpark(Spark spark, PosicaoNaCamada posicaoNaCamada)
+        public void InserirSpark(Spark spark, PosicaoNaCamada posicaoNaCamada = PosicaoNaCamada.Frente)
         {
             switch (posicaoNaCamada)
             {

@@ -62,9 +62,9 @@ namespace Zalvovo.TrafMinimal.Telas
                     .EntradaFoiPressionadaAgora(
                         Microsoft.Xna.Framework.Input.Keys.Space) ||
                 gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador
-                    .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Iniciar) ||
+                    .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Start) ||
                 gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador
-                    .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Iniciar))
+                    .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Start))
             {
                 tocadorMusicas.Tocar(0, 0.75f, true);
                 gerenciadorTelas.TrocarTela(nameof(TelaSelecao));

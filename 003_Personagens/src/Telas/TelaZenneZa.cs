@@ -64,9 +64,9 @@ namespace Zalvovo.TrafMinimal.Telas
                      !gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(
                          Microsoft.Xna.Framework.Input.Keys.Space)) &&
                     (!gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador
-                         .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Iniciar) &&
+                         .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Start) &&
                      !gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador
-                         .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Iniciar)))
+                         .ComandosEstaoPressionados(Zalvovo.Engine.ManuseioEntrada.Controles.Comando.Start)))
                     return;
                 estado = EstadoTela.Sumindo;
             }

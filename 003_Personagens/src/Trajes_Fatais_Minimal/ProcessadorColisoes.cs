@@ -206,11 +206,11 @@ namespace Zalvovo.TrafMinimal
                 else if (deteccaoColisoesAtaque.CaixaColisao.ReacaoGolpeCombo == ReacaoGolpeCombo.Dano02) reacao = "Dano02";
                 else if (deteccaoColisoesAtaque.CaixaColisao.ReacaoGolpeCombo == ReacaoGolpeCombo.ManterAtual)
                 {
-                    reacao = defensor.IdentificadorCombos.UltimaReacaoGolpe == ReacaoGolpeCombo.Dano01 ? "Dano01" : "Dano02";
+                    reacao = defensor.IdentificadorCombos.UltimaReacaoGolpe == ReacaoGolpeSolto.Dano01 ? "Dano01" : "Dano02";
                 }
                 else if (deteccaoColisoesAtaque.CaixaColisao.ReacaoGolpeCombo == ReacaoGolpeCombo.Alternar)
                 {
-                    reacao = defensor.IdentificadorCombos.UltimaReacaoGolpe == ReacaoGolpeCombo.Dano01 ? "Dano02" : "Dano01";
+                    reacao = defensor.IdentificadorCombos.UltimaReacaoGolpe == ReacaoGolpeSolto.Dano01 ? "Dano02" : "Dano01";
                 }
             }
             else if (deteccaoColisoesAtaque.CaixaColisao.ReacaoGolpeSolto == ReacaoGolpeSolto.Dano01)

@@ -123,7 +123,7 @@ namespace Zalvovo.TrafMinimal
 
         public void Draw()
         {
-            renderizador2D.DesenharSprite(this.Celula.SpriteSheet.Textura, this.Celula.Superficie, this.Origem, this.Escala, 0, this.Espelhamento, TipoRotacao.SemRotacao, this.Posicao, this.ViradoParaDireita, this.Cor);
+            renderizador2D.DesenharSprite(this.Celula.SpriteSheet.Textura, this.Celula.Superficie, this.Origem, this.Escala, 0, this.Espelhamento, TipoRotacao.Nula, this.Posicao, this.ViradoParaDireita, this.Cor);
         }
     }
 }

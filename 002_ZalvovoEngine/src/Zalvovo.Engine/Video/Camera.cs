@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Fisica;
 
 namespace Zalvovo.Engine.Video
 {

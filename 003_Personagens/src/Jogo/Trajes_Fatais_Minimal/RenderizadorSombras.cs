@@ -261,7 +261,7 @@ namespace Zalvovo.TrafMinimal
 
         private void AplicarRotacaoNosVertices(QuadroChaveAnimacao quadroChave)
         {
-            if (quadroChave.TipoRotacao == TipoRotacao.Rotacao90GrausAntiHorario)
+            if (quadroChave.TipoRotacao == TipoRotacao.AntiHoraria90)
             {
                 var vertexAux = vertexPositionColorTextureData[LeftTopIndex];
                 vertexPositionColorTextureData[LeftTopIndex] = vertexPositionColorTextureData[RightTopIndex];
@@ -269,7 +269,7 @@ namespace Zalvovo.TrafMinimal
                 vertexPositionColorTextureData[RightBottomIndex] = vertexPositionColorTextureData[LeftBottomIndex];
                 vertexPositionColorTextureData[LeftBottomIndex] = vertexAux;
             }
-            else if (quadroChave.TipoRotacao == TipoRotacao.Rotacao90GrausHorario)
+            else if (quadroChave.TipoRotacao == TipoRotacao.Horaria90)
             {
                 var vertexAux = vertexPositionColorTextureData[LeftTopIndex];
                 vertexPositionColorTextureData[LeftTopIndex] = vertexPositionColorTextureData[LeftBottomIndex];
@@ -417,7 +417,7 @@ namespace Zalvovo.TrafMinimal
         {
             switch (quadroChave.TipoRotacao)
             {
-                case TipoRotacao.Rotacao90GrausAntiHorario:
+                case TipoRotacao.AntiHoraria90:
 
                     switch (espelhamentoFinal)
                     {
@@ -434,7 +434,7 @@ namespace Zalvovo.TrafMinimal
                             return PropriedadeParaApararRetanguloTextura.Width;
                     }
 
-                case TipoRotacao.Rotacao90GrausHorario:
+                case TipoRotacao.Horaria90:
 
                     switch (espelhamentoFinal)
                     {

@@ -1,8 +1,6 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Som;
-using Zalvovo.Engine.Componentes;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 using Microsoft.Xna.Framework;

@@ -1,10 +1,9 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Constantes = Zalvovo.TrafMinimal.New.Constantes.Cristiano;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 {
@@ -13,8 +12,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
         public EstadoDashTrasCurto(Personagem personagem)
             : base("DashTrasCurto", "Dash01", personagem) { }
 
-		private float Atrito { get { return Constantes.Float("DashTrasCurto.Atrito"); } }
-		private float ImpulsoHorizontal { get { return Constantes.Float("DashTrasCurto.ImpulsoHorizontal"); } }
+		private float Atrito { get { return Constantes.Cristiano.Float("DashTrasCurto.Atrito"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Cristiano.Float("DashTrasCurto.ImpulsoHorizontal"); } }
 
 		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
 		{

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
@@ -46,7 +46,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 			}
 
 			personagem.AtualizarFisica();
-			if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+			if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
 				personagem.ControladorEstados.TrocarEstado("DefenderNoArFim", 1);
 
 			if (personagem.Posicao.Y >= cenario.AlturaChao)

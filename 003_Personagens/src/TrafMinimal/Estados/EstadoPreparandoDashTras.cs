@@ -1,7 +1,4 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.GameComponents;
-using Zalvovo.Engine.ManuseioAnimacao.Border;
-using Zalvovo.TrafMinimal.Colisoes;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados

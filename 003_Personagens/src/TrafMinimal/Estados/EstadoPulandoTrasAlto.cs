@@ -1,10 +1,9 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Constantes = Zalvovo.TrafMinimal.New.Constantes.Cristiano;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 {
@@ -13,10 +12,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 		public EstadoPulandoTrasAlto(Personagem personagem) : base("PulandoTrasAlto", "PulaForte", personagem)
 		{ }
 
-		private float Gravidade { get { return Constantes.Float("PulandoTrasAlto.Gravidade"); } }
-		private float ImpulsoHorizontal { get { return Constantes.Float("PulandoTrasAlto.ImpulsoHorizontal"); } }
-		private float ImpulsoVertical { get { return Constantes.Float("PulandoTrasAlto.ImpulsoVertical"); } }
-		private float MultiplicadorDash { get { return Constantes.Float("PulandoTrasAlto.MultiplicadorDash"); } }
+		private float Gravidade { get { return Constantes.Cristiano.Float("PulandoTrasAlto.Gravidade"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Cristiano.Float("PulandoTrasAlto.ImpulsoHorizontal"); } }
+		private float ImpulsoVertical { get { return Constantes.Cristiano.Float("PulandoTrasAlto.ImpulsoVertical"); } }
+		private float MultiplicadorDash { get { return Constantes.Cristiano.Float("PulandoTrasAlto.MultiplicadorDash"); } }
 
 		protected override IList<FalaEstado> GerarFalasEstado()
 		{

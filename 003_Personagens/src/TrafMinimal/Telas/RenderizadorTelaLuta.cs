@@ -4,19 +4,15 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Ecs;
 using Zalvovo.Engine;
-using Zalvovo.Engine.GUI;
 using Zalvovo.Engine.ManuseioAnimacao;
 using Zalvovo.Engine.ManuseioAnimacao.Animacoes;
-using Zalvovo.Engine.ManuseioAnimacao.Sprites;
 using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets;
 using Zalvovo.Engine.Recursos;
-using Zalvovo.Engine.Regras;
 using Zalvovo.Engine.Video;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Telas.Hud;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using Microsoft.Xna.Framework.Input;
-using Zalvovo.Engine.Audio;
 
 namespace Zalvovo.TrafMinimal.Telas
 {
@@ -169,8 +165,8 @@ namespace Zalvovo.TrafMinimal.Telas
             if (telaLuta.Estado != EstadoLuta.Traf && telaLuta.Estado != EstadoLuta.Triunfo && !debugger.DeveOcultarTudo && !debugger.DeveOcultarHud)
             {
                 // Escurecemos a tela quando um dos personagens está realizando seu especial
-                if ((personagemUm.ControladorEstados.EstadoAtual.Especial && !personagemUm.ControladorEstados.EstadoAtual.InibeTelaEscura) ||
-                    (personagemDois.ControladorEstados.EstadoAtual.Especial && !personagemDois.ControladorEstados.EstadoAtual.InibeTelaEscura))
+                if ((((EstadoPersonagem)personagemUm.ControladorEstados.EstadoAtual).Especial && !((EstadoPersonagem)personagemUm.ControladorEstados.EstadoAtual).InibeTelaEscura) ||
+                    (((EstadoPersonagem)personagemDois.ControladorEstados.EstadoAtual).Especial && !((EstadoPersonagem)personagemDois.ControladorEstados.EstadoAtual).InibeTelaEscura))
                 {
                     spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, gerenciadorVideoJogo.MatrizProjecao);
                     renderizador2D.DesenharRetangulo(new Rectangle(0, 0, gerenciadorVideoJogo.LarguraResolucaoNativa, gerenciadorVideoJogo.AlturaResolucaoNativa), corFundoEspecial, true);
@@ -302,7 +298,7 @@ namespace Zalvovo.TrafMinimal.Telas
                 aplicaPaleta.Techniques[0].Passes[0].Apply();
             }
 
-            renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, tipoEspelhamento: quadroChave.TipoEspelhamento, tipoRotacao: quadroChave.TipoRotacao, posicao: entidade.Posicao, viradoParaDireita: entidade.ViradoParaDireita, cor: new Color(255, 255, 255, alpha));
+            renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, tipoEspelhamento: quadroChave.TipoEspelhamento, tipoRotacao: quadroChave.TipoRotacao, posicao: entidade.Posicao, viradoParaDireita: entidade.ViradoParaDireita, cor: new Color(255, 255, 255, (int)alpha));
         }
 
         private void RenderizarPlanoEntidade(PlanoAnimacao plano, Entidade entidade, Texture2D paleta = null, byte alpha = 255)
@@ -438,7 +434,7 @@ namespace Zalvovo.TrafMinimal.Telas
                 if (quadroChaveCaixaColisao == null || quadroChaveCaixaColisao.EstaVazio) continue;
 
                 var caixaColisao = new Rectangle((int)entidade.Posicao.X, (int)entidade.Posicao.Y, (int)quadroChaveCaixaColisao.Tamanho.X, (int)quadroChaveCaixaColisao.Tamanho.Y);
-                caixaColisao = UtilRetangulo.TransformarRetangulo(caixaColisao, quadroChaveCaixaColisao.OrigemFinal, SpriteEffects.None, TipoRotacao.Nenhuma, entidade.ViradoParaDireita);
+                caixaColisao = UtilRetangulo.TransformarRetangulo(caixaColisao, quadroChaveCaixaColisao.OrigemFinal, SpriteEffects.None, TipoRotacao.Nula, entidade.ViradoParaDireita);
 
                 renderizador2D.DesenharRetangulo(caixaColisao, quadroChaveCaixaColisao.Cor);
             }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zalvovo.Ecs;
-using Zalvovo.Engine.Ecs.GameState;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;

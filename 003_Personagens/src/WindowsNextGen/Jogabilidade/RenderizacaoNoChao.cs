@@ -1,6 +1,4 @@
 using Zalvovo.Engine.Recursos;
-using Zalvovo.Engine.Recursos.Sprites;
-using Zalvovo.Engine.Renderizacoes;
 using Zalvovo.TrafMinimal.Personagens;
 using Microsoft.Xna.Framework;
 using System;

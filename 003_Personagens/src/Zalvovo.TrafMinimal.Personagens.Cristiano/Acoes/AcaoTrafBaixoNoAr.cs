@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Fisica;
-using Zalvovo.TrafMinimal.Eventos;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Personagens.Cristiano.Estados;
 using Zalvovo.TrafMinimal.New;

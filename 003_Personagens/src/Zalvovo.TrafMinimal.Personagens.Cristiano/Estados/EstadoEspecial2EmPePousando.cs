@@ -64,8 +64,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 
             telaLuta.InserirSpark(new Pouso(personagem), New.PosicaoNaCamada.Frente);
             telaLuta.InserirSpark(new Dash(personagem.Posicao, !personagem.ViradoParaDireita), New.PosicaoNaCamada.Frente);
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Dash 1").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Dash 1").Play();
         }
 
         public override void Update(int frameAtual)

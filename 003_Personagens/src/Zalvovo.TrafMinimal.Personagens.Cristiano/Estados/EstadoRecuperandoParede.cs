@@ -23,7 +23,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
             personagem.ViradoParaDireita = personagem.Posicao.X <= cenario.XParedeEsquerda;
             personagem.EstaNoChao = false;
             personagem.AplicarFisica(0, 0, 0, 0, 0, 0);
-            Engine.Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+            Engine.Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
         }
 
         public override void Update(int frameAtual)

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.New.Constantes;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados {
     public class EstadoTrafBaixoNoAr : EstadoPersonagem {

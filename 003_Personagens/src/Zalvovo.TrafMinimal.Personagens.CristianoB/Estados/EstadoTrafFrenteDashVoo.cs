@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Fisica;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 

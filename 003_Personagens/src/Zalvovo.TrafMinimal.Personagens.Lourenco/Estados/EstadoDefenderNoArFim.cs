@@ -35,7 +35,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             
             personagem.ControladorEstados.TrocarEstado("Pousando", 1);
             telaLuta.InserirSpark(new Sparks.Pouso(personagem), New.PosicaoNaCamada.Frente);
-            Engine.Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Engine.Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
         }
     }
 }

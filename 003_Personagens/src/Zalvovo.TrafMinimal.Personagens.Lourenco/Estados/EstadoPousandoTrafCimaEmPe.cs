@@ -18,7 +18,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             CorrigirLado(false);
 
             telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
             personagem.EstaNoChao = true;
             personagem.AplicarFisica(0, 0, 0, 0, 0, 0);
             personagem.Posicao = new Microsoft.Xna.Framework.Vector2(personagem.Posicao.X, cenario.AlturaChao);

@@ -56,7 +56,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
             telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
 
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Pulo Forte").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Forte").Play();
         }
 
         public override void Update(int frameAtual)
@@ -70,7 +70,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
             personagem.ControladorEstados.TrocarEstado("Pousando", 1);
             telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
         }
     }
 }

@@ -120,7 +120,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
         {
             if (frameAtual == FrameSom)
             {
-                Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
+                Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
             }
 
             if (frameAtual == FrameControlavel)
@@ -137,7 +137,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             
             personagem.ControladorEstados.TrocarEstado("Pousando", 1);
             telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
-            Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
         }
     }
 }

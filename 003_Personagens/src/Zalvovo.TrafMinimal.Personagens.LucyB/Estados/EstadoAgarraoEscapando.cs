@@ -1,5 +1,4 @@
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Alertas;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
@@ -17,8 +16,8 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
             {
-                new FalaEstado("024", Direcao.Tras),
-                new FalaEstado("016", Direcao.Tras)
+                new FalaEstado("024", 4),
+                new FalaEstado("016", 4)
             };
         }
 

@@ -1,6 +1,5 @@
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Alertas;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 {

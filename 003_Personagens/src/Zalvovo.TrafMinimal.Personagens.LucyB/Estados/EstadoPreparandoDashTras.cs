@@ -12,8 +12,8 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         bool longo;
         private readonly FalaEstado[] falasCancelamento = new[]
         {
-            new FalaEstado("081", Direcao.Frente),
-            new FalaEstado("024", Direcao.Frente)
+            new FalaEstado("081", 2),
+            new FalaEstado("024", 2)
         };
         public EstadoPreparandoDashTras(Personagem personagem) : base("PreparandoDashTras", "Dash00", personagem) { }
         protected override void OnInicializar()

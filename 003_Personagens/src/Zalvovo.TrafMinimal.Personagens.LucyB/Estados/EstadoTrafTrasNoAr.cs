@@ -183,7 +183,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
             if (frameAtual == FrameSom)
             {
-                Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
+                Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
             }
 
             if (frameAtual == FrameImpulso)
@@ -204,7 +204,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
             telaLuta.InserirSpark(new Sparks.Pouso(personagem), New.PosicaoNaCamada.Frente);
             personagem.ControladorEstados.TrocarEstado("Pousando", 1);
-            Engine.Servicos.Get<Depositos.ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
+            Engine.Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Zalvovo.TrafMinimal.Sequencias;
 
 namespace Zalvovo.TrafMinimal.Jogabilidade
 {

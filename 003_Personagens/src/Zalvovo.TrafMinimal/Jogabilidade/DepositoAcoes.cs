@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioAnimacao;
-using Zalvovo.Engine.ManuseioArquivos;
 using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Jogabilidade

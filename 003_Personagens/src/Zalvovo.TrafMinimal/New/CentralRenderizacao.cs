@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Zalvovo.Engine;
 using Zalvovo.Ecs;
-using Zalvovo.Ecs.Componentes.Algoritmos;
 
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;

@@ -5,13 +5,9 @@ using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioAnimacao;
 using Zalvovo.Engine.ManuseioAnimacao.Animacoes;
-using Zalvovo.Engine.ManuseioConteudo;
 using Zalvovo.Engine.ManuseioEntrada.Controles;
 using Zalvovo.Engine.ManuseioEntrada.ExecucaoSequencias;
-using Zalvovo.Engine.ManuseioEntrada.Servicos;
 using Zalvovo.Engine.Recursos;
-using Zalvovo.TrafMinimal.Cameras;
-using Zalvovo.TrafMinimal.Componentes.Renderizacao;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
@@ -19,6 +15,7 @@ using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Telas;
 using Zalvovo.Ecs;
 using Zalvovo.Engine.Video;
+using Sprite = Zalvovo.Engine.ManuseioAnimacao.Sprite;
 
 
 namespace Zalvovo.TrafMinimal
@@ -65,7 +62,7 @@ namespace Zalvovo.TrafMinimal
             get { return null; }
         }
 
-        public Texture PaletaAtual(SpriteEffects espelhamentoFinal)
+        public Texture2D PaletaAtual(SpriteEffects espelhamentoFinal = SpriteEffects.None)
         {
             Paleta8Bits paleta;
             if (framesParaPiscar >= 0)
@@ -245,7 +242,7 @@ namespace Zalvovo.TrafMinimal
         protected ExecucaoAcao execucaoProximoEstado;
         protected bool suspendeuAtualizacao;
 
-        public void AplicarFisica(float velocidadeHorizontalInicial, float velocidadeVerticalInicial, float atritoHorizontal, float atritoVertical, float aceleracaoHorizontal, float aceleracaoVertical, bool considerarLadoHorizontal = true)
+        public void AplicarFisica(float velocidadeHorizontalInicial = 0, float velocidadeVerticalInicial = 0, float atritoHorizontal = 0, float atritoVertical = 0, float aceleracaoHorizontal = 0, float aceleracaoVertical = 0, bool considerarLadoHorizontal = true)
         {
             Atrito = new Vector2(Math.Abs(atritoHorizontal), Math.Abs(atritoVertical));
 

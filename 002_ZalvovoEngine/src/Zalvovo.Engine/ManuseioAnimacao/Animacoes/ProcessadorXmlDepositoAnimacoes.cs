@@ -43,7 +43,7 @@ namespace Zalvovo.Engine.ManuseioAnimacao.Animacoes
         public static DepositoAnimacoes Carregar(string pathArquivoXml)
         {
             XmlDocument arquivoXml = new XmlDocument();
-            arquivoXml.Load(pathArquivoXml);
+            arquivoXml.Load(pathArquivoXml.Replace('\\', Path.DirectorySeparatorChar));
 
             XmlNode tagDepositoAnimacoes = arquivoXml.SelectSingleNode("DepositoAnimacoes");
             if (tagDepositoAnimacoes == null)

@@ -119,7 +119,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.Dispositivos
 
 			foreach (GamePadGenerico controleConectado in GamePadGenerico.GamePadsGenericosConectados)
 			{
-				dispositivosControleGenerico.Add(new DispositivoControleGenerico(controleConectado.Device.DeviceInformation.InstanceGuid));
+				dispositivosControleGenerico.Add(new DispositivoControleGenerico(controleConectado.GuidInstancia));
 			}
 
 			DispositivoTeclado = new DispositivoTeclado();

@@ -15,11 +15,16 @@ namespace Zalvovo.Engine.ManuseioEntrada.ExecucaoSequencias
 
         #region Métodos construtores
 
-        internal DepositoSequencias(IDictionary<string, Sequencia> sequenciasPorId)
+        public DepositoSequencias(IDictionary<string, Sequencia> sequenciasPorId)
         {
             this.sequenciasPorId = sequenciasPorId;
         }
 
         #endregion
+
+        public Sequencia ObterSequencia(string id)
+        {
+            return sequenciasPorId[id];
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 
 namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
 { 
@@ -93,10 +94,10 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
         private void EscanearBotoesComuns(GamePadGenerico gamePadGenerico)
         {
             // obtendo os botões do controle
-            byte[] botoesDoControle = gamePadGenerico.Device.CurrentJoystickState.GetButtons();
+            ButtonState[] botoesDoControle = gamePadGenerico.Estado.Buttons;
 
             // limitando quais serão os limites a serem escaneados
-            int quantidadeBotoesControle = gamePadGenerico.Device.Caps.NumberButtons;
+            int quantidadeBotoesControle = botoesDoControle.Length;
             int cap = (int)Math.Min(quantidadeBotoesControle, QuantidadeBotoesComuns);
 
             // escaneando
@@ -111,7 +112,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
         private void EscanearDirecional(GamePadGenerico gamePadGenerico)
         {
             // obtendo o ângulo do direcional
-            int anguloDirecional = gamePadGenerico.Device.CurrentJoystickState.GetPointOfView()[0];
+            int anguloDirecional = gamePadGenerico.AnguloDirecional;
 
             if (anguloDirecional == -1) return;
 
@@ -135,17 +136,17 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
         private void EscanearSticks(GamePadGenerico gamePadGenerico)
         {
             // obtendo estado do joystick
-            var state = gamePadGenerico.Device.CurrentJoystickState;
+            var state = gamePadGenerico;
             
             StickUm = Vector2.Zero;
             StickDois = Vector2.Zero;
             
             // se não houver analógicos disponíveis, não é preciso continuar
-            var caps = gamePadGenerico.Device.Caps;
-            if (caps.NumberAxes == 0) return;
+            var caps = gamePadGenerico.Capacidades;
+            if (caps.AxisCount == 0) return;
 
             // primeiro stick
-            StickUm = new Vector2((state.X - CentroSticks) / CentroSticks, (state.Y - CentroSticks) / CentroSticks);
+            StickUm = new Vector2((state.Eixo(0) - CentroSticks) / CentroSticks, (state.Eixo(1) - CentroSticks) / CentroSticks);
             
             // escaneando direções do primeiro stick para alimentar botoesPressionados
             if (StickUm.X <= -0.5f)
@@ -158,11 +159,11 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
                 botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoUmBaixo);
 
             // é possível que haja somente o primeiro eixo analógico (ou seja, primeiro stick)
-            if (gamePadGenerico.Device.Caps.NumberAxes < 3)
+            if (caps.AxisCount < 3)
                 return;
             
             // o segundo stick no X é Rz, e no Y é Z
-            StickDois = new Vector2((state.Rz - CentroSticks) / CentroSticks, (state.Z - CentroSticks) / CentroSticks);
+            StickDois = new Vector2((state.Eixo(3) - CentroSticks) / CentroSticks, (state.Eixo(2) - CentroSticks) / CentroSticks);
             
             // escaneando direções do segundo stick para alimentar botoesPressionados
             if (StickDois.X <= -0.5f)

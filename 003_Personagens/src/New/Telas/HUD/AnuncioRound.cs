@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets;
-using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets.Principais;
 using Zalvovo.Engine.Video;
 
 namespace Zalvovo.TrafMinimal.Telas.Hud

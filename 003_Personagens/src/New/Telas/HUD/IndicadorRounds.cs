@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioAnimacao.Animacoes;
 using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets;
-using Zalvovo.Engine.ManuseioAnimacao.SpriteSheets.Principais;
 using Zalvovo.Engine.Video;
 
 namespace Zalvovo.TrafMinimal.Telas.Hud
@@ -56,7 +55,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 
         private void DesenharRound(int distanciaDoMeioDaTela, int distanciaaEntreRounds, int roundsDesenhados, Celula celula)
         {
-            renderizador2D.DesenharSprite(celula.SpriteSheet.Textura, celula.Superficie, celula.OrigemPadrao, 1, 0, SpriteEffects.None, TipoRotacao.NoSprite, new Vector2(320 + distanciaDoMeioDaTela + distanciaaEntreRounds * roundsDesenhados, Altura), esquerda, Color.White);
+            renderizador2D.DesenharSprite(celula.SpriteSheet.Textura, celula.Superficie, celula.OrigemPadrao, 1, 0, SpriteEffects.None, TipoRotacao.Nula, new Vector2(320 + distanciaDoMeioDaTela + distanciaaEntreRounds * roundsDesenhados, Altura), esquerda, Color.White);
         }
     }
 }

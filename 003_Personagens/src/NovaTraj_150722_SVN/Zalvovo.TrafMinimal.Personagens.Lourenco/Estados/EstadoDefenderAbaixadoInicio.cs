@@ -54,7 +54,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             personagem.AtualizarFisica();
             CorrigirLado(false);
 
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
             {
                 personagem.ControladorEstados.TrocarEstado("DefenderAbaixadoFim");
             }

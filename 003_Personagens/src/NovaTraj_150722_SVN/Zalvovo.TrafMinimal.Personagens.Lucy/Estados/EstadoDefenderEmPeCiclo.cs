@@ -74,7 +74,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
             personagem.AtualizarFisica();
             CorrigirLado(false);
 
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
             {
                 personagem.ControladorEstados.TrocarEstado("DefenderEmPeFim");
             }

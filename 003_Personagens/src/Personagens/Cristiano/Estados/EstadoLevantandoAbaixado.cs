@@ -1,8 +1,6 @@
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados {
     using System.Collections.Generic;
-    using Zalvovo.TrafMinimal.Extensoes;
     using Zalvovo.TrafMinimal.Jogabilidade;
-    using Zalvovo.TrafMinimal.Util;
     using Microsoft.Xna.Framework;
     public class EstadoLevantandoAbaixado : EstadoPersonagem {
         public EstadoLevantandoAbaixado(Personagem personagem) : base("LevantandoAbaixado", "AbaixaFim", personagem) { }

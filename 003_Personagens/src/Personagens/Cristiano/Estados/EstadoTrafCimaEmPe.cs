@@ -2,12 +2,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados {
     using System.Collections.Generic;
     using Zalvovo.Engine;
     using Zalvovo.Engine.ManuseioAnimacao.Animacoes;
-    using Zalvovo.TrafMinimal.Extensoes;
     using Zalvovo.TrafMinimal.Jogabilidade;
     using Zalvovo.TrafMinimal.New;
     using Zalvovo.TrafMinimal.Som;
     using Zalvovo.TrafMinimal.Sparks;
-    using Zalvovo.TrafMinimal.Util;
     using Microsoft.Xna.Framework;
     
     public class EstadoTrafCimaEmPe : EstadoPersonagem {

@@ -1,5 +1,4 @@
 using Zalvovo.Engine;
-using Zalvovo.Engine.Matematica;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;

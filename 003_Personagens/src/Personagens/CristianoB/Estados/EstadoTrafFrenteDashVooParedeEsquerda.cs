@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Zalvovo.Engine;
-using Zalvovo.Engine.Matematica;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;

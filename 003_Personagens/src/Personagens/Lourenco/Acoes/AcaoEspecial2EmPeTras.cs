@@ -1,4 +1,3 @@
-using Zalvovo.Core.Personagem;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes

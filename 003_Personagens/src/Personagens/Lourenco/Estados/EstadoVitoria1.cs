@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.Engine.GerenciadoresEntrada;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.Engine.GerenciadoresEntrada;
-using Zalvovo.Engine.Motores.Motor2D;
-using Zalvovo.Engine.ObjetosDesenhaveis;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 

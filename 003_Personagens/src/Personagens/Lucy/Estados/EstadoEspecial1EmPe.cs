@@ -1,12 +1,9 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
 using System.Collections.Generic;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Componentes;
-using Zalvovo.Engine.Grafico;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 

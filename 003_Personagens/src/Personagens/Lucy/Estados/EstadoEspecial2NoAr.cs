@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Grafico;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.Engine.Componentes;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 {

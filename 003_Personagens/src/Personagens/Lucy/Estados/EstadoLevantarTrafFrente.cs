@@ -1,8 +1,7 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
 using System.Collections.Generic;
-using Zalvovo.TrafMinimal.New.Constantes;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Componentes;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 {

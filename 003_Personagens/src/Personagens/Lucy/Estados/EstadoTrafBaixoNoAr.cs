@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Video.Efeitos;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;

@@ -1,15 +1,11 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.Engine;
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Componentes;
-using Zalvovo.Engine.Grafico;
 using Microsoft.Xna.Framework.Audio;
-using Zalvovo.Engine.Colisao;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 {

@@ -1,10 +1,7 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Componentes;
-using Zalvovo.Engine.Grafico;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.New.Constantes;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Sparks;
 using System.Collections.Generic;

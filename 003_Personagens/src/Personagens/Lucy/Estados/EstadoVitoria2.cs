@@ -1,4 +1,3 @@
-using Zalvovo.Engine.GerenciadoresEntrada;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 

@@ -2,8 +2,6 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados {
     using System.Collections.Generic;
     using Jogabilidade;
     using Zalvovo.Engine;
-    using Extensoes;
-    using Itens;
     using Zalvovo.TrafMinimal.New;
     using Som;
     using Sparks;

@@ -148,7 +148,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             }
 
             var ultimaBarra = this.barrasGana.LastOrDefault();
-            if (ultimaBarra != null && ultimaBarra.Estado == EstadoBarraGana.Iniciando)
+            if (ultimaBarra != null && ultimaBarra.Estado == EstadoBarraGana.Surgindo)
             {
                 return;
             }

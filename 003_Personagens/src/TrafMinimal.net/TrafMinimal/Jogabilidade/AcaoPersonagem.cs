@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Zalvovo.TrafMinimal.Sprites;
 using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioEntrada.Controles;
-using Zalvovo.TrafMinimal.Colisoes;
 using Zalvovo.TrafMinimal.Telas;
 
 namespace Zalvovo.TrafMinimal.Jogabilidade

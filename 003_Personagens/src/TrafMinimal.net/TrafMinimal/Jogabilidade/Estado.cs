@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Zalvovo.TrafMinimal.Sprites;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 

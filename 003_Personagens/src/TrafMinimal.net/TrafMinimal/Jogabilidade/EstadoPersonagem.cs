@@ -7,7 +7,6 @@ using Zalvovo.Engine.ManuseioEntrada.Controles;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Personagens.Lucy;
 using Zalvovo.Ecs;
-using Zalvovo.TrafMinimal.Colisoes;
 using Zalvovo.TrafMinimal.Som;
 
 namespace Zalvovo.TrafMinimal.Jogabilidade
@@ -79,7 +78,7 @@ namespace Zalvovo.TrafMinimal.Jogabilidade
 
         }
 
-        protected bool CorrigirLado(bool trocarParaEstadoVirando)
+        protected bool CorrigirLado(bool trocarParaEstadoVirando = false)
         {
             bool corrigiu = false;
 
@@ -120,7 +119,7 @@ namespace Zalvovo.TrafMinimal.Jogabilidade
 
             foreach (var comandoExecutado in gerenciadorControleJogador.BufferComandosExecutados.AindaPressionados)
             {
-                if (comandoExecutado.Comando == Comando.Taf)
+                if (comandoExecutado.Comando == Comando.Traf)
                 {
                     return true;
                 }
@@ -153,8 +152,8 @@ namespace Zalvovo.TrafMinimal.Jogabilidade
 
         protected DirecionalSegurado GetDirecionalHorizontalSegurado()
         {
-            Comando comandoFrente = personagem.ViradoParaDireita ? Comando.Direita : Comando.Esquerda;
-            Comando comandoTras = personagem.ViradoParaDireita ? Comando.Esquerda : Comando.Direita;
+            Comando comandoFrente = personagem.ViradoParaDireita ? Comando.Frente : Comando.Tras;
+            Comando comandoTras = personagem.ViradoParaDireita ? Comando.Tras : Comando.Frente;
 
             var gerenciadorControleJogador = SystemsManager.Get<GerenciadorJogadores>()
                 .PorIndice(entidade.IndiceJogador).GerenciadorControleJogador;

@@ -199,7 +199,7 @@ namespace Zalvovo.TrafMinimal.Telas
             this.TrocarPersonagem();
             this.TrocarPaleta();
 
-            if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Um))
+            if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Traf))
             {
                 this.Selecionado = true;
                 string nomeSom;
@@ -243,7 +243,7 @@ namespace Zalvovo.TrafMinimal.Telas
             Paleta8Bits paletaAtual = this.DepositoPaletas8Bits.PaletasOriginais[this.IndicePaletaSelecionada];
             this.aplicaPaleta.Parameters["PaletaAtual"].SetValue(esquerda ? paletaAtual.TexturaViradaParaEsquerda : paletaAtual.TexturaViradaParaDireita);
             this.aplicaPaleta.Techniques[0].Passes[0].Apply();
-            this.renderizador2D.DesenharSprite(this.CelulaPersonagem, this.CelulaPersonagem.OrigemPadrao, 1, SpriteEffects.None, TipoRotacao.Degrees0, this.posicaoCelulaPersonagem, this.esquerda, Color.White);
+            this.renderizador2D.DesenharSprite(this.CelulaPersonagem, this.CelulaPersonagem.OrigemPadrao, 1, SpriteEffects.None, TipoRotacao.Nula, this.posicaoCelulaPersonagem, this.esquerda, Color.White);
             this.spriteBatch.End();
 
             this.spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
@@ -257,7 +257,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     this.CelulaPersonagem.OrigemPadrao,
                     1,
                     SpriteEffects.None,
-                    TipoRotacao.Degrees0,
+                    TipoRotacao.Nula,
                     this.posicaoCelulaPersonagem,
                     this.esquerda,
                     new Color(0, 0, 0, 150));
@@ -275,7 +275,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     1,
                     0,
                     SpriteEffects.None,
-                    TipoRotacao.Degrees0,
+                    TipoRotacao.Nula,
                     this.esquerda ? this.posicoesCursorEsquerda[this.IndicePersonagemSelecionado] : this.posicoesCursorDireita[this.IndicePersonagemSelecionado],
                     true,
                         Color.White);
@@ -291,7 +291,7 @@ namespace Zalvovo.TrafMinimal.Telas
 
         private void TrocarPersonagem()
         {
-            if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Direita))
+            if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Frente))
             {
                 this.IndicePersonagemSelecionado++;
                 if (this.IndicePersonagemSelecionado >= FabricaPersonagens.DescricoesPersonagens.Count)
@@ -300,7 +300,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     this.IndicePaletaSelecionada = 0;
                 }
             }
-            else if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Esquerda))
+            else if (this.controleJogador.ComandosForamPressionadosAgora(Comando.Tras))
             {
                 this.IndicePersonagemSelecionado--;
                 if (this.IndicePersonagemSelecionado < 0)

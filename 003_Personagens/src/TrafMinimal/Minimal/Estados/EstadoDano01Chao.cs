@@ -1,5 +1,5 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;

@@ -1,10 +1,9 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
@@ -12,15 +11,15 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 	{
 		public EstadoEspecial2EmPeCima(Personagem personagem) : base("Especial2EmPeCima", "Especial02Fin05", personagem) { Especial = true; }
 
-		private float GravidadeDescendo { get { return Constantes.Float("Especial2EmPeCima.GravidadeDescendo"); } }
-		private float GravidadeSubindo { get { return Constantes.Float("Especial2EmPeCima.GravidadeSubindo"); } }
-		private float ImpulsoVertical { get { return Constantes.Float("Especial2EmPeCima.ImpulsoVertical"); } }
-		private float AtritoVertical { get { return Constantes.Float("Especial2EmPeCima.AtritoVertical"); } }
-		private float AtritoHorizontal { get { return Constantes.Float("Especial2EmPeCima.AtritoHorizontal"); } }
-		private int FrameZerarMovimentoVertical { get { return Constantes.Int("Especial2EmPeCima.FrameZerarMovimentoVertical"); } }
-		private int FrameImpulso { get { return Constantes.Int("Especial2EmPeCima.FrameImpulso"); } }
-		private int FrameZerarMovimentoHorizontal { get { return Constantes.Int("Especial2EmPeCima.FrameZerarMovimentoHorizontal"); } }
-		private int FrameControlavel { get { return Constantes.Int("Especial2EmPeCima.FrameControlavel"); } }
+		private float GravidadeDescendo { get { return Constantes.Lourenco.Float("Especial2EmPeCima.GravidadeDescendo"); } }
+		private float GravidadeSubindo { get { return Constantes.Lourenco.Float("Especial2EmPeCima.GravidadeSubindo"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("Especial2EmPeCima.ImpulsoVertical"); } }
+		private float AtritoVertical { get { return Constantes.Lourenco.Float("Especial2EmPeCima.AtritoVertical"); } }
+		private float AtritoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeCima.AtritoHorizontal"); } }
+		private int FrameZerarMovimentoVertical { get { return Constantes.Lourenco.Int("Especial2EmPeCima.FrameZerarMovimentoVertical"); } }
+		private int FrameImpulso { get { return Constantes.Lourenco.Int("Especial2EmPeCima.FrameImpulso"); } }
+		private int FrameZerarMovimentoHorizontal { get { return Constantes.Lourenco.Int("Especial2EmPeCima.FrameZerarMovimentoHorizontal"); } }
+		private int FrameControlavel { get { return Constantes.Lourenco.Int("Especial2EmPeCima.FrameControlavel"); } }
 
 		public override bool DeAtaque { get { return true; } }
 

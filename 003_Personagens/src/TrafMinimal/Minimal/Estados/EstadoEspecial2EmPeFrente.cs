@@ -1,10 +1,9 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
@@ -12,13 +11,13 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 	{
 		public EstadoEspecial2EmPeFrente(Personagem personagem) : base("Especial2EmPeFrente", "Especial02Fin02", personagem) { Especial = true; }
 
-		private float Gravidade { get { return Constantes.Float("Especial2EmPeFrente.Gravidade"); } }
-		private float ImpulsoHorizontal { get { return Constantes.Float("Especial2EmPeFrente.ImpulsoHorizontal"); } }
-		private float ImpulsoVertical { get { return Constantes.Float("Especial2EmPeFrente.ImpulsoVertical"); } }
-		private float AtritoVertical { get { return Constantes.Float("Especial2EmPeFrente.AtritoVertical"); } }
-		private float AtritoHorizontal { get { return Constantes.Float("Especial2EmPeFrente.AtritoHorizontal"); } }
-		private int FrameImpulso { get { return Constantes.Int("Especial2EmPeFrente.FrameImpulso"); } }
-		private int FrameEfeito { get { return Constantes.Int("Especial2EmPeFrente.FrameEfeito"); } }
+		private float Gravidade { get { return Constantes.Lourenco.Float("Especial2EmPeFrente.Gravidade"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeFrente.ImpulsoHorizontal"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("Especial2EmPeFrente.ImpulsoVertical"); } }
+		private float AtritoVertical { get { return Constantes.Lourenco.Float("Especial2EmPeFrente.AtritoVertical"); } }
+		private float AtritoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeFrente.AtritoHorizontal"); } }
+		private int FrameImpulso { get { return Constantes.Lourenco.Int("Especial2EmPeFrente.FrameImpulso"); } }
+		private int FrameEfeito { get { return Constantes.Lourenco.Int("Especial2EmPeFrente.FrameEfeito"); } }
 
 		public override bool DeAtaque { get { return true; } }
 

@@ -1,11 +1,10 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Engine.Servicos;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Personagens.Lourenco.Estados;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
-using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
@@ -13,10 +12,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 	{
 		public EstadoPuloParedeDaDireita(Personagem personagem) : base("PuloParedeDaDireita", "PulaCanto", personagem) { }
 
-		private float Gravidade { get { return Constantes.Float("PuloParedeDaDireita.Gravidade"); } }
-		private float ImpulsoHorizontal { get { return Constantes.Float("PuloParedeDaDireita.ImpulsoHorizontal"); } }
-		private float ImpulsoVertical { get { return Constantes.Float("PuloParedeDaDireita.ImpulsoVertical"); } }
-		private int FrameImpulso { get { return Constantes.Int("PuloParedeDaDireita.FrameImpulso"); } }
+		private float Gravidade { get { return Constantes.Lourenco.Float("PuloParedeDaDireita.Gravidade"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Lourenco.Float("PuloParedeDaDireita.ImpulsoHorizontal"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("PuloParedeDaDireita.ImpulsoVertical"); } }
+		private int FrameImpulso { get { return Constantes.Lourenco.Int("PuloParedeDaDireita.FrameImpulso"); } }
 
 		protected override IList<FalaEstado> GerarFalasEstado()
 		{

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using System;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Sprites;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Telas;

@@ -4,31 +4,13 @@ using System.Diagnostics.CodeAnalysis;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Estruturas;
-using Zalvovo.Engine.Graficos;
 using Zalvovo.Engine.Recursos;
-using Zalvovo.Engine.Recursos.Entidades;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Jogabilidade.Arremesso;
-using Zalvovo.TrafMinimal.Jogabilidade.Defesa;
-using Zalvovo.TrafMinimal.Jogabilidade.Interacoes;
-using Zalvovo.TrafMinimal.Jogabilidade.Luta;
-using Zalvovo.TrafMinimal.Jogabilidade.Luta.Botoes;
-using Zalvovo.TrafMinimal.Jogabilidade.Luta.ParametrosAcao;
-using Zalvovo.TrafMinimal.Jogabilidade.Projetil;
-using Zalvovo.TrafMinimal.Jogabilidade.Projetil.TipoProjetil.Esfera;
-using Zalvovo.TrafMinimal.Jogabilidade.Transicao;
-using Zalvovo.TrafMinimal.Jogabilidade.Transicao.AcaoPara;
-using Zalvovo.TrafMinimal.Jogabilidade.Transicao.AcaoPara.EsperarInterrupcao;
-using Zalvovo.TrafMinimal.Jogabilidade.Transicao.EventosBotoes;
-using Zalvovo.TrafMinimal.Jogabilidade.Transicao.EstadoCondicao;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.Participantes;
 using Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes;
 using Zalvovo.TrafMinimal.Personagens.Cristiano.Estados;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Telas;
-using TamanhoParticipante = Zalvovo.TrafMinimal.Jogabilidade.TamanhoParticipante;
 
 namespace Zalvovo.TrafMinimal.Personagens
 {
@@ -62,90 +44,90 @@ namespace Zalvovo.TrafMinimal.Personagens
         {
             return new DepositoEstados(new Dictionary<string, Estado>
             {
-                { EstadoContraAtacar.ID,                     new EstadoContraAtacar(this) },
-                { EstadoAgarraoComeco.ID,                    new EstadoAgarraoComeco(this) },
-                { EstadoAgarraoLeva.ID,                      new EstadoAgarraoLeva(this) },
-                { EstadoAgarraoContinua.ID,                  new EstadoAgarraoContinua(this) },
-                { EstadoAgarraoEmpurrado.ID,                 new EstadoAgarraoEmpurrado(this) },
-                { EstadoAgarraoEscapando.ID,                 new EstadoAgarraoEscapando(this) },
-                { EstadoDano01.ID,                           new EstadoDano01(this) },
-                { EstadoDano01Chao.ID,                       new EstadoDano01Chao(this) },
-                { EstadoDano02.ID,                           new EstadoDano02(this) },
-                { EstadoDano03.ID,                           new EstadoDano03(this) },
-                { EstadoDanoCaindo.ID,                       new EstadoDanoCaindo(this) },
-                { EstadoLevantando.ID,                       new EstadoLevantando(this) },
-                { EstadoVitoria1.ID,                         new EstadoVitoria1(this) },
-                { EstadoVitoria2.ID,                         new EstadoVitoria2(this) },
-                { EstadoApresentacao1.ID,                    new EstadoApresentacao1(this) },
-                { EstadoApresentacao2.ID,                    new EstadoApresentacao2(this) },
-                { EstadoGingando.ID,                         new EstadoGingando(this) },
-                { EstadoVirandoEmPe.ID,                      new EstadoVirandoEmPe(this) },
-                { EstadoLevantarTrafFrente.ID,               new EstadoLevantarTrafFrente(this) },
-                { EstadoLevantarTrafTras.ID,                 new EstadoLevantarTrafTras(this) },
-                { EstadoTrafFrenteEmPe.ID,                   new EstadoTrafFrenteEmPe(this) },
-                { EstadoTrafTrasEmPe.ID,                     new EstadoTrafTrasEmPe(this) },
-                { EstadoTrafBaixoEmPe.ID,                    new EstadoTrafBaixoEmPe(this) },
-                { EstadoTrafBaixoTrasEmPe.ID,                new EstadoTrafBaixoTrasEmPe(this) },
-                { EstadoTrafCimaEmPe.ID,                     new EstadoTrafCimaEmPe(this) },
-                { EstadoCancelarTrafCimaEmPe.ID,             new EstadoCancelarTrafCimaEmPe(this) },
-                { EstadoTrafEmPe.ID,                         new EstadoTrafEmPe(this) },
-                { EstadoTrafFrenteNoAr.ID,                   new EstadoTrafFrenteNoAr(this) },
-                { EstadoTrafTrasNoAr.ID,                     new EstadoTrafTrasNoAr(this) },
-                { EstadoTrafBaixoNoAr.ID,                    new EstadoTrafBaixoNoAr(this) },
-                { EstadoTrafBaixoNoArPousando.ID,            new EstadoTrafBaixoNoArPousando(this) },
-                { EstadoTrafNoAr.ID,                         new EstadoTrafNoAr(this) },
-                { EstadoEspecial1EmPe.ID,                    new EstadoEspecial1EmPe(this) },
-                { EstadoEspecial1EmPePousando.ID,            new EstadoEspecial1EmPePousando(this) },
-                { EstadoEspecial2EmPe.ID,                    new EstadoEspecial2EmPe(this) },
-                { EstadoEspecial2EmPeAtaque.ID,              new EstadoEspecial2EmPeAtaque(this) },
-                { EstadoEspecial2EmPePousando.ID,            new EstadoEspecial2EmPePousando(this) },
-                { EstadoEspecial1NoAr.ID,                    new EstadoEspecial1NoAr(this) },
-                { EstadoEspecial1NoArParede.ID,              new EstadoEspecial1NoArParede(this) },
-                { EstadoIniciarVoo.ID,                       new EstadoIniciarVoo(this) },
-                { EstadoImpulsoVoo.ID,                       new EstadoImpulsoVoo(this) },
-                { EstadoVoando.ID,                           new EstadoVoando(this) },
-                { EstadoPararVoo.ID,                         new EstadoPararVoo(this) },
-                { EstadoPousarVoo.ID,                        new EstadoPousarVoo(this) },
-                { EstadoPuloParedeDaDireita.ID,              new EstadoPuloParedeDaDireita(this) },
-                { EstadoPuloParedeDaEsquerda.ID,             new EstadoPuloParedeDaEsquerda(this) },
-                { EstadoAbaixando.ID,                        new EstadoAbaixando(this) },
-                { EstadoAbaixado.ID,                         new EstadoAbaixado(this) },
-                { EstadoLevantandoAbaixado.ID,               new EstadoLevantandoAbaixado(this) },
-                { EstadoVirandoAbaixado.ID,                  new EstadoVirandoAbaixado(this) },
-                { EstadoAndandoFrente.ID,                    new EstadoAndandoFrente(this) },
-                { EstadoAndandoTras.ID,                      new EstadoAndandoTras(this) },
-                { EstadoPreparandoPuloReto.ID,               new EstadoPreparandoPuloReto(this) },
-                { EstadoPulandoRetoBaixo.ID,                 new EstadoPulandoRetoBaixo(this) },
-                { EstadoPulandoRetoAlto.ID,                  new EstadoPulandoRetoAlto(this) },
-                { EstadoPreparandoPuloTras.ID,               new EstadoPreparandoPuloTras(this) },
-                { EstadoPulandoTrasBaixo.ID,                 new EstadoPulandoTrasBaixo(this) },
-                { EstadoPulandoTrasAlto.ID,                  new EstadoPulandoTrasAlto(this) },
-                { EstadoPreparandoPuloFrente.ID,             new EstadoPreparandoPuloFrente(this) },
-                { EstadoPulandoFrenteBaixo.ID,               new EstadoPulandoFrenteBaixo(this) },
-                { EstadoPulandoFrenteAlto.ID,                new EstadoPulandoFrenteAlto(this) },
-                { EstadoPousando.ID,                         new EstadoPousando(this) },
-                { EstadoParandoAndar.ID,                     new EstadoParandoAndar(this) },
-                { EstadoPreparandoDashTras.ID,               new EstadoPreparandoDashTras(this) },
-                { EstadoDashTrasCurto.ID,                    new EstadoDashTrasCurto(this) },
-                { EstadoDashTrasLongo.ID,                    new EstadoDashTrasLongo(this) },
-                { EstadoPreparandoDashFrente.ID,             new EstadoPreparandoDashFrente(this) },
-                { EstadoDashFrenteCurto.ID,                  new EstadoDashFrenteCurto(this) },
-                { EstadoDashFrenteLongo.ID,                  new EstadoDashFrenteLongo(this) },
-                { EstadoCorrendoFrente.ID,                   new EstadoCorrendoFrente(this) },
-                { EstadoParandoCorrer.ID,                    new EstadoParandoCorrer(this) },
-                { EstadoDefenderAbaixadoInicio.ID,           new EstadoDefenderAbaixadoInicio(this) },
-                { EstadoDefenderAbaixadoCiclo.ID,            new EstadoDefenderAbaixadoCiclo(this) },
-                { EstadoDefenderAbaixadoFim.ID,              new EstadoDefenderAbaixadoFim(this) },
-                { EstadoDefenderEmPeInicio.ID,               new EstadoDefenderEmPeInicio(this) },
-                { EstadoDefenderEmPeCiclo.ID,                new EstadoDefenderEmPeCiclo(this) },
-                { EstadoDefenderEmPeFim.ID,                  new EstadoDefenderEmPeFim(this) },
-                { EstadoDefenderEmPeQuebrando.ID,            new EstadoDefenderEmPeQuebrando(this) },
-                { EstadoDefenderNoArInicio.ID,               new EstadoDefenderNoArInicio(this) },
-                { EstadoDefenderNoArCiclo.ID,                new EstadoDefenderNoArCiclo(this) },
-                { EstadoDefenderNoArFim.ID,                  new EstadoDefenderNoArFim(this) },
-                { EstadoDefenderNoArQuebrando.ID,            new EstadoDefenderNoArQuebrando(this) },
-                { EstadoRecuperandoParede.ID,                new EstadoRecuperandoParede(this) },
-                { EstadoRecuperandoChao.ID,                  new EstadoRecuperandoChao(this) }
+                { "ContraAtacar",                     new EstadoContraAtacar(this) },
+                { "AgarraoComeco",                    new EstadoAgarraoComeco(this) },
+                { "AgarraoLeva",                      new EstadoAgarraoLeva(this) },
+                { "AgarraoContinua",                  new EstadoAgarraoContinua(this) },
+                { "AgarraoEmpurrado",                 new EstadoAgarraoEmpurrado(this) },
+                { "AgarraoEscapando",                 new EstadoAgarraoEscapando(this) },
+                { "Dano01",                           new EstadoDano01(this) },
+                { "Dano01Chao",                       new EstadoDano01Chao(this) },
+                { "Dano02",                           new EstadoDano02(this) },
+                { "Dano03",                           new EstadoDano03(this) },
+                { "DanoCaindo",                       new EstadoDanoCaindo(this) },
+                { "Levantando",                       new EstadoLevantando(this) },
+                { "Vitoria1",                         new EstadoVitoria1(this) },
+                { "Vitoria2",                         new EstadoVitoria2(this) },
+                { "Apresentacao1",                    new EstadoApresentacao1(this) },
+                { "Apresentacao2",                    new EstadoApresentacao2(this) },
+                { "Gingando",                         new EstadoGingando(this) },
+                { "VirandoEmPe",                      new EstadoVirandoEmPe(this) },
+                { "LevantarTrafFrente",               new EstadoLevantarTrafFrente(this) },
+                { "LevantarTrafTras",                 new EstadoLevantarTrafTras(this) },
+                { "TrafFrenteEmPe",                   new EstadoTrafFrenteEmPe(this) },
+                { "TrafTrasEmPe",                     new EstadoTrafTrasEmPe(this) },
+                { "TrafBaixoEmPe",                    new EstadoTrafBaixoEmPe(this) },
+                { "TrafBaixoTrasEmPe",                new EstadoTrafBaixoTrasEmPe(this) },
+                { "TrafCimaEmPe",                     new EstadoTrafCimaEmPe(this) },
+                { "CancelarTrafCimaEmPe",             new EstadoCancelarTrafCimaEmPe(this) },
+                { "TrafEmPe",                         new EstadoTrafEmPe(this) },
+                { "TrafFrenteNoAr",                   new EstadoTrafFrenteNoAr(this) },
+                { "TrafTrasNoAr",                     new EstadoTrafTrasNoAr(this) },
+                { "TrafBaixoNoAr",                    new EstadoTrafBaixoNoAr(this) },
+                { "TrafBaixoNoArPousando",            new EstadoTrafBaixoNoArPousando(this) },
+                { "TrafNoAr",                         new EstadoTrafNoAr(this) },
+                { "Especial1EmPe",                    new EstadoEspecial1EmPe(this) },
+                { "Especial1EmPePousando",            new EstadoEspecial1EmPePousando(this) },
+                { "Especial2EmPe",                    new EstadoEspecial2EmPe(this) },
+                { "Especial2EmPeAtaque",              new EstadoEspecial2EmPeAtaque(this) },
+                { "Especial2EmPePousando",            new EstadoEspecial2EmPePousando(this) },
+                { "Especial1NoAr",                    new EstadoEspecial1NoAr(this) },
+                { "Especial1NoArParede",              new EstadoEspecial1NoArParede(this) },
+                { "IniciarVoo",                       new EstadoIniciarVoo(this) },
+                { "ImpulsoVoo",                       new EstadoImpulsoVoo(this) },
+                { "Voando",                           new EstadoVoando(this) },
+                { "PararVoo",                         new EstadoPararVoo(this) },
+                { "PousarVoo",                        new EstadoPousarVoo(this) },
+                { "PuloParedeDaDireita",              new EstadoPuloParedeDaDireita(this) },
+                { "PuloParedeDaEsquerda",             new EstadoPuloParedeDaEsquerda(this) },
+                { "Abaixando",                        new EstadoAbaixando(this) },
+                { "Abaixado",                         new EstadoAbaixado(this) },
+                { "LevantandoAbaixado",               new EstadoLevantandoAbaixado(this) },
+                { "VirandoAbaixado",                  new EstadoVirandoAbaixado(this) },
+                { "AndandoFrente",                    new EstadoAndandoFrente(this) },
+                { "AndandoTras",                      new EstadoAndandoTras(this) },
+                { "PreparandoPuloReto",               new EstadoPreparandoPuloReto(this) },
+                { "PulandoRetoBaixo",                 new EstadoPulandoRetoBaixo(this) },
+                { "PulandoRetoAlto",                  new EstadoPulandoRetoAlto(this) },
+                { "PreparandoPuloTras",               new EstadoPreparandoPuloTras(this) },
+                { "PulandoTrasBaixo",                 new EstadoPulandoTrasBaixo(this) },
+                { "PulandoTrasAlto",                  new EstadoPulandoTrasAlto(this) },
+                { "PreparandoPuloFrente",             new EstadoPreparandoPuloFrente(this) },
+                { "PulandoFrenteBaixo",               new EstadoPulandoFrenteBaixo(this) },
+                { "PulandoFrenteAlto",                new EstadoPulandoFrenteAlto(this) },
+                { "Pousando",                         new EstadoPousando(this) },
+                { "ParandoAndar",                     new EstadoParandoAndar(this) },
+                { "PreparandoDashTras",               new EstadoPreparandoDashTras(this) },
+                { "DashTrasCurto",                    new EstadoDashTrasCurto(this) },
+                { "DashTrasLongo",                    new EstadoDashTrasLongo(this) },
+                { "PreparandoDashFrente",             new EstadoPreparandoDashFrente(this) },
+                { "DashFrenteCurto",                  new EstadoDashFrenteCurto(this) },
+                { "DashFrenteLongo",                  new EstadoDashFrenteLongo(this) },
+                { "CorrendoFrente",                   new EstadoCorrendoFrente(this) },
+                { "ParandoCorrer",                    new EstadoParandoCorrer(this) },
+                { "DefenderAbaixadoInicio",           new EstadoDefenderAbaixadoInicio(this) },
+                { "DefenderAbaixadoCiclo",            new EstadoDefenderAbaixadoCiclo(this) },
+                { "DefenderAbaixadoFim",              new EstadoDefenderAbaixadoFim(this) },
+                { "DefenderEmPeInicio",               new EstadoDefenderEmPeInicio(this) },
+                { "DefenderEmPeCiclo",                new EstadoDefenderEmPeCiclo(this) },
+                { "DefenderEmPeFim",                  new EstadoDefenderEmPeFim(this) },
+                { "DefenderEmPeQuebrando",            new EstadoDefenderEmPeQuebrando(this) },
+                { "DefenderNoArInicio",               new EstadoDefenderNoArInicio(this) },
+                { "DefenderNoArCiclo",                new EstadoDefenderNoArCiclo(this) },
+                { "DefenderNoArFim",                  new EstadoDefenderNoArFim(this) },
+                { "DefenderNoArQuebrando",            new EstadoDefenderNoArQuebrando(this) },
+                { "RecuperandoParede",                new EstadoRecuperandoParede(this) },
+                { "RecuperandoChao",                  new EstadoRecuperandoChao(this) }
             });
         }
 
@@ -153,73 +135,73 @@ namespace Zalvovo.TrafMinimal.Personagens
         {
             return new DepositoAcoes(new Dictionary<string, Acao>
             {
-                { AcaoContraAtacar.ID,                        new AcaoContraAtacar(this) },
-                { AcaoAgarrar.ID,                             new AcaoAgarrar(this) },
-                { AcaoEscaparAgarrao.ID,                      new AcaoEscaparAgarrao(this) },
+                { "ContraAtacar",                        new AcaoContraAtacar(this) },
+                { "Agarrar",                             new AcaoAgarrar(this) },
+                { "EscaparAgarrao",                      new AcaoEscaparAgarrao(this) },
 
-                { AcaoLevantarTrafFrente.ID,                  new AcaoLevantarTrafFrente(this) },
-                { AcaoLevantarTrafTras.ID,                    new AcaoLevantarTrafTras(this) },
-                { AcaoTrafFrenteEmPe.ID,                      new AcaoTrafFrenteEmPe(this) },
-                { AcaoTrafTrasEmPe.ID,                        new AcaoTrafTrasEmPe(this) },
-                { AcaoTrafBaixoEmPe.ID,                       new AcaoTrafBaixoEmPe(this) },
-                { AcaoTrafBaixoTrasEmPe.ID,                   new AcaoTrafBaixoTrasEmPe(this) },
-                { AcaoTrafCimaEmPe.ID,                        new AcaoTrafCimaEmPe(this) },
-                { AcaoTrafEmPe.ID,                            new AcaoTrafEmPe(this) },
+                { "LevantarTrafFrente",                  new AcaoLevantarTrafFrente(this) },
+                { "LevantarTrafTras",                    new AcaoLevantarTrafTras(this) },
+                { "TrafFrenteEmPe",                      new AcaoTrafFrenteEmPe(this) },
+                { "TrafTrasEmPe",                        new AcaoTrafTrasEmPe(this) },
+                { "TrafBaixoEmPe",                       new AcaoTrafBaixoEmPe(this) },
+                { "TrafBaixoTrasEmPe",                   new AcaoTrafBaixoTrasEmPe(this) },
+                { "TrafCimaEmPe",                        new AcaoTrafCimaEmPe(this) },
+                { "TrafEmPe",                            new AcaoTrafEmPe(this) },
 
-                { AcaoTrafFrenteNoAr.ID,                      new AcaoTrafFrenteNoAr(this) },
-                { AcaoTrafTrasNoAr.ID,                        new AcaoTrafTrasNoAr(this) },
-                { AcaoTrafBaixoNoAr.ID,                       new AcaoTrafBaixoNoAr(this) },
-                { AcaoTrafNoAr.ID,                            new AcaoTrafNoAr(this) },
+                { "TrafFrenteNoAr",                      new AcaoTrafFrenteNoAr(this) },
+                { "TrafTrasNoAr",                        new AcaoTrafTrasNoAr(this) },
+                { "TrafBaixoNoAr",                       new AcaoTrafBaixoNoAr(this) },
+                { "TrafNoAr",                            new AcaoTrafNoAr(this) },
 
-                { AcaoEspecial1EmPe.ID,                       new AcaoEspecial1EmPe(this) },
-                { AcaoEspecial2EmPe.ID,                       new AcaoEspecial2EmPe(this) },
-                { AcaoEspecial2EmPeAtaque.ID,                 new AcaoEspecial2EmPeAtaque(this) },
-                { AcaoEspecial1NoAr.ID,                       new AcaoEspecial1NoAr(this) },
+                { "Especial1EmPe",                       new AcaoEspecial1EmPe(this) },
+                { "Especial2EmPe",                       new AcaoEspecial2EmPe(this) },
+                { "Especial2EmPeAtaque",                 new AcaoEspecial2EmPeAtaque(this) },
+                { "Especial1NoAr",                       new AcaoEspecial1NoAr(this) },
 
-                { AcaoIniciarVoo.ID,                          new AcaoIniciarVoo(this) },
-                { AcaoImpulsoVoo.ID,                          new AcaoImpulsoVoo(this) },
+                { "IniciarVoo",                          new AcaoIniciarVoo(this) },
+                { "ImpulsoVoo",                          new AcaoImpulsoVoo(this) },
 
-                { AcaoPuloParedeDaDireita.ID,                 new AcaoPuloParedeDaDireita(this) },
-                { AcaoPuloParedeDaEsquerda.ID,                new AcaoPuloParedeDaEsquerda(this) },
+                { "PuloParedeDaDireita",                 new AcaoPuloParedeDaDireita(this) },
+                { "PuloParedeDaEsquerda",                new AcaoPuloParedeDaEsquerda(this) },
 
-                { AcaoAbaixar.ID,                             new AcaoAbaixar(this) },
-                { AcaoInterromperAbaixar.ID,                  new AcaoInterromperAbaixar(this) },
-                { AcaoLevantarAbaixado.ID,                    new AcaoLevantarAbaixado(this) },
-                { AcaoInterromperLevantar.ID,                 new AcaoInterromperLevantar(this) },
+                { "Abaixar",                             new AcaoAbaixar(this) },
+                { "InterromperAbaixar",                  new AcaoInterromperAbaixar(this) },
+                { "LevantarAbaixado",                    new AcaoLevantarAbaixado(this) },
+                { "InterromperLevantar",                 new AcaoInterromperLevantar(this) },
 
-                { AcaoAndarFrente.ID,                         new AcaoAndarFrente(this) },
-                { AcaoAndarTras.ID,                           new AcaoAndarTras(this) },
-                { AcaoPrepararPuloTras.ID,                    new AcaoPrepararPuloTras(this) },
-                { AcaoPrepararPuloFrente.ID,                  new AcaoPrepararPuloFrente(this) },
-                { AcaoPrepararPuloReto.ID,                    new AcaoPrepararPuloReto(this) },
-                { AcaoPararAndarFrente.ID,                    new AcaoPararAndarFrente(this) },
-                { AcaoPararAndarTras.ID,                      new AcaoPararAndarTras(this) },
-                { AcaoPrepararDashTras.ID,                    new AcaoPrepararDashTras(this) },
-                { AcaoPrepararDashFrente.ID,                  new AcaoPrepararDashFrente(this) },
-                { AcaoPararCorrer.ID,                         new AcaoPararCorrer(this) },
+                { "AndarFrente",                         new AcaoAndarFrente(this) },
+                { "AndarTras",                           new AcaoAndarTras(this) },
+                { "PrepararPuloTras",                    new AcaoPrepararPuloTras(this) },
+                { "PrepararPuloFrente",                  new AcaoPrepararPuloFrente(this) },
+                { "PrepararPuloReto",                    new AcaoPrepararPuloReto(this) },
+                { "PararAndarFrente",                    new AcaoPararAndarFrente(this) },
+                { "PararAndarTras",                      new AcaoPararAndarTras(this) },
+                { "PrepararDashTras",                    new AcaoPrepararDashTras(this) },
+                { "PrepararDashFrente",                  new AcaoPrepararDashFrente(this) },
+                { "PararCorrer",                         new AcaoPararCorrer(this) },
 
-                { AcaoDefenderAbaixado.ID,                    new AcaoDefenderAbaixado(this) },
-                { AcaoDefenderAbaixadoCiclo.ID,               new AcaoDefenderAbaixadoCiclo(this) },
-                { AcaoDefenderAbaixadoInterromper.ID,         new AcaoDefenderAbaixadoInterromper(this) },
-                { AcaoDefenderEmPe.ID,                        new AcaoDefenderEmPe(this) },
-                { AcaoDefenderEmPeCiclo.ID,                   new AcaoDefenderEmPeCiclo(this) },
-                { AcaoDefenderEmPeInterromper.ID,             new AcaoDefenderEmPeInterromper(this) },
-                { AcaoDefenderNoAr.ID,                        new AcaoDefenderNoAr(this) },
-                { AcaoDefenderNoArCiclo.ID,                   new AcaoDefenderNoArCiclo(this) },
-                { AcaoDefenderNoArInterromper.ID,             new AcaoDefenderNoArInterromper(this) },
+                { "DefenderAbaixado",                    new AcaoDefenderAbaixado(this) },
+                { "DefenderAbaixadoCiclo",               new AcaoDefenderAbaixadoCiclo(this) },
+                { "DefenderAbaixadoInterromper",         new AcaoDefenderAbaixadoInterromper(this) },
+                { "DefenderEmPe",                        new AcaoDefenderEmPe(this) },
+                { "DefenderEmPeCiclo",                   new AcaoDefenderEmPeCiclo(this) },
+                { "DefenderEmPeInterromper",             new AcaoDefenderEmPeInterromper(this) },
+                { "DefenderNoAr",                        new AcaoDefenderNoAr(this) },
+                { "DefenderNoArCiclo",                   new AcaoDefenderNoArCiclo(this) },
+                { "DefenderNoArInterromper",             new AcaoDefenderNoArInterromper(this) },
 
-                { AcaoRecuperar.ID,                           new AcaoRecuperar(this) },
+                { "Recuperar",                           new AcaoRecuperar(this) },
             });
         }
 
         public override string IdEstadoGingando(TelaLuta telaLuta)
         {
-            return EstadoGingando.ID;
+            return "Gingando";
         }
 
         public override string IdEstadoApresentacao(TelaLuta telaLuta)
         {
-            return IndiceJogador == IndiceJogador.Um ? EstadoApresentacao1.ID : EstadoApresentacao2.ID;
+            return IndiceJogador == IndiceJogador.Um ? "Apresentacao1" : "Apresentacao2";
         }
 
         public override string IdEstadoVitoria(TelaLuta telaLuta)
@@ -228,7 +210,7 @@ namespace Zalvovo.TrafMinimal.Personagens
             int numero;
             random = Servicos.Get<Random>();
             numero = random.Next(2);
-            return numero == 0 ? EstadoVitoria1.ID : EstadoVitoria2.ID;
+            return numero == 0 ? "Vitoria1" : "Vitoria2";
         }
 
         public override string IdEstadoPerderTempo(TelaLuta telaLuta)

@@ -16,7 +16,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
                 (personagem.EstaControlavel || 
                     personagem.ControladorEstados.EstadoAtual is EstadoDefenderEmPeCiclo)&& 
                 personagem.EstaNoChao && 
-                Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+                ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
             return new ExecucaoAcao {FoiExecutada = foiExecutada, IdEstado = IdEstado};
         }
     }

@@ -27,8 +27,8 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
             {
-                new FalaEstado("029", durabilidade: 4),
-                new FalaEstado("030", durabilidade: 4)
+                new FalaEstado("029", 4),
+                new FalaEstado("030", 4)
             };
         }
 

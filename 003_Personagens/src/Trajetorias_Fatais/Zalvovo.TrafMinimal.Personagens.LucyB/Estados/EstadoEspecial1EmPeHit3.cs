@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
@@ -29,7 +28,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
             {
-                new FalaEstado("026", durabilidade: 4)
+                new FalaEstado("026", 4)
             };
         }
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
@@ -52,10 +51,10 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
             {
-                new FalaEstado("001", durabilidade: 2),
-                new FalaEstado("002", durabilidade: 2),
-                new FalaEstado("003", durabilidade: 2),
-                new FalaEstado("004", durabilidade: 2)
+                new FalaEstado("001", 2),
+                new FalaEstado("002", 2),
+                new FalaEstado("003", 2),
+                new FalaEstado("004", 2)
             };
         }
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
@@ -39,7 +38,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
             {
-                new FalaEstado("038", durabilidade: 3)
+                new FalaEstado("038", 3)
             };
         }
 

@@ -8,12 +8,12 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 {
     public class EstadoVitoria1 : EstadoPersonagem
     {
-        private readonly FalaEstado falaNormal = new FalaEstado("042", durabilidade: 4);
+        private readonly FalaEstado falaNormal = new FalaEstado("042", 4);
 
         private readonly FalaEstado[] falasLucy = new FalaEstado[]
         {
-            new FalaEstado("044", durabilidade: 4),
-            new FalaEstado("045", durabilidade: 4)
+            new FalaEstado("044", 4),
+            new FalaEstado("045", 4)
         };
 
         public EstadoVitoria1(Personagem personagem) : base("Vitoria1", "XVitoria01", personagem) { }

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.TrafMinimal.Componentes.Renderizacao;
 
 namespace Zalvovo.TrafMinimal
 {

@@ -31,7 +31,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.Controles
 
             foreach (Comando comando in Enum.GetValues(typeof(Comando)))
             {
-                if (comando != Comando.NENHUM && !EnumExtension.CompostoPorCombinacoes(comando))
+                if (comando != Comando.Nenhum && !EnumExtension.CompostoPorCombinacoes(comando))
                 {
                     entradasPorComando.Add((Comando) Enum.Parse(typeof (Comando), comando.ToString()), null);
                 }

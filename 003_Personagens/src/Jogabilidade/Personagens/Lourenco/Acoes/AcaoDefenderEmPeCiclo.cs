@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.New.Utils;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
 {
@@ -17,7 +16,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{
 			var foiExecutada = (personagem.EstaControlavel || personagem.ControladorEstados.EstadoAtual is Estados.EstadoDefenderAbaixadoCiclo) &&
-				personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+				personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
 			return new ExecucaoAcao { FoiExecutada = foiExecutada, IdEstado = IdEstado };
 		}
 	}

@@ -7,7 +7,6 @@ using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoEspecial1EmPe : EstadoPersonagem
 	{
@@ -16,24 +15,24 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			Especial = true;
 		}
 
-		private float AtritoUm { get { return Lourenco.Float("Especial1EmPe.AtritoUm"); } }
-		private float ImpulsoHorizontalUm { get { return Lourenco.Float("Especial1EmPe.ImpulsoHorizontalUm"); } }
-		private float AtritoDois { get { return Lourenco.Float("Especial1EmPe.AtritoDois"); } }
-		private float ImpulsoHorizontalDois { get { return Lourenco.Float("Especial1EmPe.ImpulsoHorizontalDois"); } }
-		private float AtritoTres { get { return Lourenco.Float("Especial1EmPe.AtritoTres"); } }
-		private float ImpulsoHorizontalTres { get { return Lourenco.Float("Especial1EmPe.ImpulsoHorizontalTres"); } }
-		private int PrimeiroFrameCancelUm { get { return Lourenco.Int("Especial1EmPe.PrimeiroFrameCancelUm"); } }
-		private int UltimoFrameCancelUm { get { return Lourenco.Int("Especial1EmPe.UltimoFrameCancelUm"); } }
-		private int PrimeiroFrameCancelDois { get { return Lourenco.Int("Especial1EmPe.PrimeiroFrameCancelDois"); } }
-		private int UltimoFrameCancelDois { get { return Lourenco.Int("Especial1EmPe.UltimoFrameCancelDois"); } }
-		private int FrameImpulsoUm { get { return Lourenco.Int("Especial1EmPe.FrameImpulsoUm"); } }
-		private int FrameSomUm { get { return Lourenco.Int("Especial1EmPe.FrameSomUm"); } }
-		private int FrameImpulsoDois { get { return Lourenco.Int("Especial1EmPe.FrameImpulsoDois"); } }
-		private int FrameSomDois { get { return Lourenco.Int("Especial1EmPe.FrameSomDois"); } }
-		private int FrameImpulsoTres { get { return Lourenco.Int("Especial1EmPe.FrameImpulsoTres"); } }
-		private int TotalFrames { get { return Lourenco.Int("Especial1EmPe.TotalFrames"); } }
-		private int InicioPausa { get { return Lourenco.Int("Especial1EmPe.InicioPausa"); } }
-		private int FimPausa { get { return Lourenco.Int("Especial1EmPe.FimPausa"); } }
+		private float AtritoUm { get { return Constantes.Lourenco.Float("Especial1EmPe.AtritoUm"); } }
+		private float ImpulsoHorizontalUm { get { return Constantes.Lourenco.Float("Especial1EmPe.ImpulsoHorizontalUm"); } }
+		private float AtritoDois { get { return Constantes.Lourenco.Float("Especial1EmPe.AtritoDois"); } }
+		private float ImpulsoHorizontalDois { get { return Constantes.Lourenco.Float("Especial1EmPe.ImpulsoHorizontalDois"); } }
+		private float AtritoTres { get { return Constantes.Lourenco.Float("Especial1EmPe.AtritoTres"); } }
+		private float ImpulsoHorizontalTres { get { return Constantes.Lourenco.Float("Especial1EmPe.ImpulsoHorizontalTres"); } }
+		private int PrimeiroFrameCancelUm { get { return Constantes.Lourenco.Int("Especial1EmPe.PrimeiroFrameCancelUm"); } }
+		private int UltimoFrameCancelUm { get { return Constantes.Lourenco.Int("Especial1EmPe.UltimoFrameCancelUm"); } }
+		private int PrimeiroFrameCancelDois { get { return Constantes.Lourenco.Int("Especial1EmPe.PrimeiroFrameCancelDois"); } }
+		private int UltimoFrameCancelDois { get { return Constantes.Lourenco.Int("Especial1EmPe.UltimoFrameCancelDois"); } }
+		private int FrameImpulsoUm { get { return Constantes.Lourenco.Int("Especial1EmPe.FrameImpulsoUm"); } }
+		private int FrameSomUm { get { return Constantes.Lourenco.Int("Especial1EmPe.FrameSomUm"); } }
+		private int FrameImpulsoDois { get { return Constantes.Lourenco.Int("Especial1EmPe.FrameImpulsoDois"); } }
+		private int FrameSomDois { get { return Constantes.Lourenco.Int("Especial1EmPe.FrameSomDois"); } }
+		private int FrameImpulsoTres { get { return Constantes.Lourenco.Int("Especial1EmPe.FrameImpulsoTres"); } }
+		private int TotalFrames { get { return Constantes.Lourenco.Int("Especial1EmPe.TotalFrames"); } }
+		private int InicioPausa { get { return Constantes.Lourenco.Int("Especial1EmPe.InicioPausa"); } }
+		private int FimPausa { get { return Constantes.Lourenco.Int("Especial1EmPe.FimPausa"); } }
 
 		private bool acertouCorpo;
 		private DeteccaoColisoesAtaque deteccaoColisoesAtaque;

@@ -6,7 +6,6 @@ using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoEspecial2EmPeFrentePousando : EstadoPersonagem
 	{
@@ -15,10 +14,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			Especial = true;
 		}
 
-		private float ImpulsoHorizontal { get { return Lourenco.Float("Especial2EmPeFrentePousando.ImpulsoHorizontal"); } }
-		private float AtritoHorizontal { get { return Lourenco.Float("Especial2EmPeFrentePousando.AtritoHorizontal"); } }
-		private int FrameEfeitoPouso { get { return Lourenco.Int("Especial2EmPeFrentePousando.FrameEfeitoPouso"); } }
-		private int FrameEfeitoRasteira { get { return Lourenco.Int("Especial2EmPeFrentePousando.FrameEfeitoRasteira"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeFrentePousando.ImpulsoHorizontal"); } }
+		private float AtritoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeFrentePousando.AtritoHorizontal"); } }
+		private int FrameEfeitoPouso { get { return Constantes.Lourenco.Int("Especial2EmPeFrentePousando.FrameEfeitoPouso"); } }
+		private int FrameEfeitoRasteira { get { return Constantes.Lourenco.Int("Especial2EmPeFrentePousando.FrameEfeitoRasteira"); } }
 
 		public override bool DeAtaque { get { return true;} }
 

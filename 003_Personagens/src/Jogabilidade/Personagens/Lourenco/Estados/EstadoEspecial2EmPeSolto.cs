@@ -10,7 +10,6 @@ using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoEspecial2EmPeSolto : EstadoPersonagem
 	{
@@ -19,13 +18,13 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			Especial = true;
 		}
 
-		private float Gravidade { get { return Lourenco.Float("Especial2EmPeSolto.Gravidade"); } }
-		private float ImpulsoHorizontal { get { return Lourenco.Float("Especial2EmPeSolto.ImpulsoHorizontal"); } }
-		private float ImpulsoVertical { get { return Lourenco.Float("Especial2EmPeSolto.ImpulsoVertical"); } }
-		private int QuantidadeDefesas { get { return Lourenco.Int("Especial2EmPeSolto.QuantidadeDefesas"); } }
-		private int FrameSom { get { return Lourenco.Int("Especial2EmPeSolto.FrameSom"); } }
-		private int FrameControlavel { get { return Lourenco.Int("Especial2EmPeSolto.FrameControlavel"); } }
-		private float AcrescimoVelocidadeHorizontal { get { return Lourenco.Float("Especial2EmPeSolto.AcrescimoVelocidadeHorizontal"); } }
+		private float Gravidade { get { return Constantes.Lourenco.Float("Especial2EmPeSolto.Gravidade"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeSolto.ImpulsoHorizontal"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("Especial2EmPeSolto.ImpulsoVertical"); } }
+		private int QuantidadeDefesas { get { return Constantes.Lourenco.Int("Especial2EmPeSolto.QuantidadeDefesas"); } }
+		private int FrameSom { get { return Constantes.Lourenco.Int("Especial2EmPeSolto.FrameSom"); } }
+		private int FrameControlavel { get { return Constantes.Lourenco.Int("Especial2EmPeSolto.FrameControlavel"); } }
+		private float AcrescimoVelocidadeHorizontal { get { return Constantes.Lourenco.Float("Especial2EmPeSolto.AcrescimoVelocidadeHorizontal"); } }
 
 		private readonly FalaEstado[] falas =
 		{
@@ -107,7 +106,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		private void AjustarVelocidadeHorizontal()
 		{
 			DirecaoSegurada direcao = GetDirecaoHorizontalSegurada();
-			if (direcao == DirecaoSegurada.Nada)
+			if (direcao == DirecaoSegurada.Nenhuma)
 			{
 				return;
 			}

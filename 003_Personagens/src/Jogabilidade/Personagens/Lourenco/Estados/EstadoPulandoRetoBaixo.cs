@@ -8,7 +8,6 @@ using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoPulandoRetoBaixo : EstadoPersonagem
 	{
@@ -16,8 +15,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		{
 		}
 
-		private float Gravidade { get { return Lourenco.Float("PulandoRetoBaixo.Gravidade"); } }
-		private float ImpulsoVertical { get { return Lourenco.Float("PulandoRetoBaixo.ImpulsoVertical"); } }
+		private float Gravidade { get { return Constantes.Lourenco.Float("PulandoRetoBaixo.Gravidade"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("PulandoRetoBaixo.ImpulsoVertical"); } }
 
 		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
 		{

@@ -7,7 +7,6 @@ using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoTrafBaixoTrasEmPe : EstadoPersonagem
 	{
@@ -16,9 +15,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			CancelamentoGratis = true;
 		}
 
-		private int PrimeiroFrameCancel { get { return Lourenco.Int("TrafBaixoTrasEmPe.PrimeiroFrameCancel"); } }
-		private int UltimoFrameCancel { get { return Lourenco.Int("TrafBaixoTrasEmPe.UltimoFrameCancel"); } }
-		private int FrameSom { get { return Lourenco.Int("TrafBaixoTrasEmPe.FrameSom"); } }
+		private int PrimeiroFrameCancel { get { return Constantes.Lourenco.Int("TrafBaixoTrasEmPe.PrimeiroFrameCancel"); } }
+		private int UltimoFrameCancel { get { return Constantes.Lourenco.Int("TrafBaixoTrasEmPe.UltimoFrameCancel"); } }
+		private int FrameSom { get { return Constantes.Lourenco.Int("TrafBaixoTrasEmPe.FrameSom"); } }
 
 		public override bool DeAtaque
 		{

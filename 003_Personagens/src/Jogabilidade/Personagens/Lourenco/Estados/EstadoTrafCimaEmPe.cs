@@ -10,7 +10,6 @@ using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 {
-	using Lourenco = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
 	public class EstadoTrafCimaEmPe : EstadoPersonagem
 	{
@@ -22,17 +21,17 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		private bool acertouCorpo;
 		private DeteccaoColisoesAtaque deteccaoColisoesAtaque;
 
-		private float GravidadeSubida { get { return Lourenco.Float("TrafCimaEmPe.GravidadeSubida"); } }
-		private float ImpulsoVertical { get { return Lourenco.Float("TrafCimaEmPe.ImpulsoVertical"); } }
-		private float ImpulsoHorizontal { get { return Lourenco.Float("TrafCimaEmPe.ImpulsoHorizontal"); } }
-		private float AtritoHorizontal { get { return Lourenco.Float("TrafCimaEmPe.AtritoHorizontal"); } }
-		private float GravidadeDescida { get { return Lourenco.Float("TrafCimaEmPe.GravidadeDescida"); } }
-		private float GravidadeCancelamento { get { return Lourenco.Float("TrafCimaEmPe.GravidadeCancelamento"); } }
+		private float GravidadeSubida { get { return Constantes.Lourenco.Float("TrafCimaEmPe.GravidadeSubida"); } }
+		private float ImpulsoVertical { get { return Constantes.Lourenco.Float("TrafCimaEmPe.ImpulsoVertical"); } }
+		private float ImpulsoHorizontal { get { return Constantes.Lourenco.Float("TrafCimaEmPe.ImpulsoHorizontal"); } }
+		private float AtritoHorizontal { get { return Constantes.Lourenco.Float("TrafCimaEmPe.AtritoHorizontal"); } }
+		private float GravidadeDescida { get { return Constantes.Lourenco.Float("TrafCimaEmPe.GravidadeDescida"); } }
+		private float GravidadeCancelamento { get { return Constantes.Lourenco.Float("TrafCimaEmPe.GravidadeCancelamento"); } }
 
-		private int PrimeiroFrameCancel { get { return Lourenco.Int("TrafCimaEmPe.PrimeiroFrameCancel"); } }
-		private int UltimoFrameCancel { get { return Lourenco.Int("TrafCimaEmPe.UltimoFrameCancel"); } }
-		private int FrameFinta { get { return Lourenco.Int("TrafCimaEmPe.FrameFinta"); } }
-		private int FrameImpulso { get { return Lourenco.Int("TrafCimaEmPe.FrameImpulso"); } }
+		private int PrimeiroFrameCancel { get { return Constantes.Lourenco.Int("TrafCimaEmPe.PrimeiroFrameCancel"); } }
+		private int UltimoFrameCancel { get { return Constantes.Lourenco.Int("TrafCimaEmPe.UltimoFrameCancel"); } }
+		private int FrameFinta { get { return Constantes.Lourenco.Int("TrafCimaEmPe.FrameFinta"); } }
+		private int FrameImpulso { get { return Constantes.Lourenco.Int("TrafCimaEmPe.FrameImpulso"); } }
 
 		public override bool DeAtaque { get { return true; } }
 

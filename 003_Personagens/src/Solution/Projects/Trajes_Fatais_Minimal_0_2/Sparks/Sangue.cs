@@ -1,7 +1,6 @@
 namespace Zalvovo.TrafMinimal.Sparks
 {
     using Engine;
-    using Engine.Interpoladores.Y;
     using Engine.Video;
     using Microsoft.Xna.Framework;
     using New;

@@ -136,7 +136,7 @@ namespace Zalvovo.TrafMinimal.Telas
             {
                 foreach (BotoesGenericos botao in botoesGenericos)
                 {
-                    if (botao == BotoesGenericos.Nenhum) continue;
+                    if (botao == BotoesGenericos.Nulo) continue;
 
                     if (dispositivoControleGenerico.EntradaFoiPressionadaAgora(botao))
                     {
@@ -207,10 +207,10 @@ namespace Zalvovo.TrafMinimal.Telas
                 entradaTraf = novaEntrada;
 
                 controleJogador.EntradasPorComando[Comando.Cima] = entradaCima;
-                controleJogador.EntradasPorComando[Comando.Esquerda] = entradaEsquerda;
+                controleJogador.EntradasPorComando[Comando.Tras] = entradaEsquerda;
                 controleJogador.EntradasPorComando[Comando.Baixo] = entradaBaixo;
-                controleJogador.EntradasPorComando[Comando.Direita] = entradaDireita;
-                controleJogador.EntradasPorComando[Comando.Trafegar] = entradaTraf;
+                controleJogador.EntradasPorComando[Comando.Frente] = entradaDireita;
+                controleJogador.EntradasPorComando[Comando.Traf] = entradaTraf;
 
                 var gerenciadorJogadores = SystemsManager.Get<GerenciadorJogadores>();
                 ProcessadorXmlControleJogador.Salvar(Diretorio.XmlConfiguracoes, PlayerIndex.One, gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador);
@@ -245,10 +245,10 @@ namespace Zalvovo.TrafMinimal.Telas
             DesenharQuadradoEdicao();
 
             DesenharEntrada(Comando.Cima);
-            DesenharEntrada(Comando.Esquerda);
+            DesenharEntrada(Comando.Tras);
             DesenharEntrada(Comando.Baixo);
-            DesenharEntrada(Comando.Direita);
-            DesenharEntrada(Comando.Trafegar);
+            DesenharEntrada(Comando.Frente);
+            DesenharEntrada(Comando.Traf);
 
             if (PodeEditar)
             {
@@ -306,7 +306,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     break;
                 }
 
-                case Comando.Esquerda:
+                case Comando.Tras:
                 {
                     origem = esquerda ? posicaoEsquerdaEntradaEsquerda : posicaoDireitaEntradaEsquerda;
                     break;
@@ -318,13 +318,13 @@ namespace Zalvovo.TrafMinimal.Telas
                     break;
                 }
 
-                case Comando.Direita:
+                case Comando.Frente:
                 {
                     origem = esquerda ? posicaoEsquerdaEntradaDireita : posicaoDireitaEntradaDireita;
                     break;
                 }
 
-                case Comando.Trafegar:
+                case Comando.Traf:
                 {
                     origem = esquerda ? posicaoEsquerdaEntradaTraf : posicaoDireitaEntradaTraf;
                     break;
@@ -343,7 +343,7 @@ namespace Zalvovo.TrafMinimal.Telas
                         break;
                     }
 
-                    case Comando.Esquerda:
+                    case Comando.Tras:
                     {
                         texto = entradaEsquerda != null ? entradaEsquerda.EnumEntrada.ToString() : string.Empty;
                         break;
@@ -355,13 +355,13 @@ namespace Zalvovo.TrafMinimal.Telas
                         break;
                     }
 
-                    case Comando.Direita:
+                    case Comando.Frente:
                     {
                         texto = entradaDireita != null ? entradaDireita.EnumEntrada.ToString() : string.Empty;
                         break;
                     }
 
-                    case Comando.Trafegar:
+                    case Comando.Traf:
                     {
                         texto = entradaTraf != null ? entradaTraf.EnumEntrada.ToString() : string.Empty;
                         break;

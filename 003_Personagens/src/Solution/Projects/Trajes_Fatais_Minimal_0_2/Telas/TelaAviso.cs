@@ -8,7 +8,6 @@ namespace Zalvovo.TrafMinimal.Telas
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
-    using Sprites;
 
     public class TelaAviso : Tela
     {
@@ -76,8 +75,8 @@ namespace Zalvovo.TrafMinimal.Telas
                         gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Enter) ||
                         gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Escape) ||
                         gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Space) ||
-                        gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Engine.ManuseioEntrada.Controles.Comando.Trafegar) ||
-                        gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Engine.ManuseioEntrada.Controles.Comando.Trafegar))
+                        gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Engine.ManuseioEntrada.Controles.Comando.Traf) ||
+                        gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Engine.ManuseioEntrada.Controles.Comando.Traf))
                     {
                         estado = EstadoTela.Sumindo;
                     }

@@ -19,7 +19,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
 
         public override ExecucaoAcao ExecucaoAcaoNesteFrame()
         {
-            var foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+            var foiExecutada = personagem.EstaControlavel && personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
 
             return new ExecucaoAcao { FoiExecutada = foiExecutada, IdEstado = IdEstado };
         }

@@ -17,7 +17,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes
         {
             var foiExecutada = personagem.EstaControlavel &&
                                !personagem.EstaNoChao &&
-                               Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+                               ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
             return new ExecucaoAcao { FoiExecutada = foiExecutada, IdEstado = IdEstado };
         }
     }

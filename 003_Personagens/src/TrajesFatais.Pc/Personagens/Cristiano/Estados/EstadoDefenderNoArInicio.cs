@@ -45,7 +45,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
             personagem.AtualizarFisica();
 
             // Evita estados anteriores
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
             {
                 personagem.ControladorEstados.TrocarEstado("DefenderNoArFim");
             }

@@ -41,7 +41,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
         protected override void OnDefendendo()
         {
             personagem.ControladorEstados.TrocarEstado("DefenderAbaixadoCiclo");
-            personagem.ControladorEstados.EstadoAtual.Defendeu = true;
+            ((EstadoPersonagem)personagem.ControladorEstados.EstadoAtual).Defendeu = true;
             personagem.EstaControlavel = false;
             ((EstadoDefenderAbaixadoCiclo) personagem.ControladorEstados.EstadoAtual).FramesParaFicarControlavel = 15;
             personagem.Sprite.ControladorAnimacoes.Update();
@@ -53,7 +53,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
             CorrigirLado(false);
 
             // Evita estados anteriores
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
             {
                 personagem.ControladorEstados.TrocarEstado("DefenderAbaixadoFim");
             }

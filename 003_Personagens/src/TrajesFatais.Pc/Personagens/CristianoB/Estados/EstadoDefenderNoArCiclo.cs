@@ -55,7 +55,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
             personagem.AtualizarFisica();
 
             // Evita estados anteriores
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
             {
                 personagem.ControladorEstados.TrocarEstado("DefenderNoArFim");
             }

@@ -1,6 +1,5 @@
 using System;
 using Zalvovo.Ecs;
-using Zalvovo.Solicitar;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes

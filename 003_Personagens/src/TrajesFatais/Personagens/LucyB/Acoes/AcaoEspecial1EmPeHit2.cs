@@ -1,5 +1,4 @@
 using Zalvovo.Ecs;
-using Zalvovo.Solicitar;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes

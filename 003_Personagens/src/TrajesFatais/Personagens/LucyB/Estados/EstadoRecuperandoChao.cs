@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
-using Zalvovo.Server.Entities.Lucy;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;

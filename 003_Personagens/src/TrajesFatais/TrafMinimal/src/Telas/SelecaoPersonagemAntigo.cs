@@ -64,7 +64,7 @@ namespace Zalvovo.TrafMinimal.Telas
             posicaoCelulaPersonagem = esquerda ? new Vector2(DistanciaNomePersonagemDoCanto + celulaFundo.Superficie.Width - 1, posicaoCelulaFundo.Y + celulaFundo.Superficie.Height - 1) : new Vector2(gerenciadorVideoJogo.LarguraResolucaoNativa - DistanciaNomePersonagemDoCanto - 1, posicaoCelulaFundo.Y + celulaFundo.Superficie.Height - 1);
             IndicePersonagemSelecionado = 0;
             IndicePaletaSelecionada = 0;
-            IndiceJogador indiceJogador = esquerda ? IndiceJogador.Esquerda : IndiceJogador.Direita;
+            IndiceJogador indiceJogador = esquerda ? IndiceJogador.Um : IndiceJogador.Dois;
             controleJogador = SystemsManager.Get<GerenciadorJogadores>().PorIndice(indiceJogador).GerenciadorControleJogador.ControleJogador;
 
             if (!esquerda)
@@ -82,7 +82,7 @@ namespace Zalvovo.TrafMinimal.Telas
                 return;
             TrocarPersonagem();
             TrocarPaleta();
-            if (controleJogador.ComandosForamPressionadosAgora(Comando.Pulo))
+            if (controleJogador.ComandosForamPressionadosAgora(Comando.Traf))
             {
                 Selecionado = true;
                 string id;
@@ -104,7 +104,7 @@ namespace Zalvovo.TrafMinimal.Telas
 
         private void TrocarPersonagem()
         {
-            if (controleJogador.ComandosForamPressionadosAgora(Comando.Direita))
+            if (controleJogador.ComandosForamPressionadosAgora(Comando.Frente))
             {
                 IndicePersonagemSelecionado++;
                 if (IndicePersonagemSelecionado >= FabricaPersonagens.DescricoesPersonagens.Count)
@@ -113,7 +113,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     IndicePaletaSelecionada = 0;
                 }
             }
-            else if (controleJogador.ComandosForamPressionadosAgora(Comando.Esquerda))
+            else if (controleJogador.ComandosForamPressionadosAgora(Comando.Tras))
             {
                 IndicePersonagemSelecionado--;
                 if (IndicePersonagemSelecionado < 0)

@@ -10,6 +10,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
     using Zalvovo.Engine.ManuseioAnimacao.Paletas;
 
     using Zalvovo.TrafMinimal.New;
+    using Sprite = Zalvovo.Engine.ManuseioAnimacao.Sprite;
 
     public class BolaLife
     {
@@ -280,7 +281,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
                 1,
                 0f,
                 SpriteEffects.None,
-                Zalvovo.Engine.ManuseioAnimacao.Animacoes.TipoRotacao.Z,
+                Zalvovo.Engine.ManuseioAnimacao.Animacoes.TipoRotacao.Nula,
                 posicaoFinal,
                 this.esquerda,
                 Microsoft.Xna.Framework.Color.White);

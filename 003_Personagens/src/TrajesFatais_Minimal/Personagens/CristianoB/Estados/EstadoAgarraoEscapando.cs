@@ -1,4 +1,3 @@
-using Zalvovo.Engine.GerenciadoresEntrada;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 {

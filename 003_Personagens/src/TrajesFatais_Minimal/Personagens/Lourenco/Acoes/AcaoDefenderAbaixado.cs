@@ -15,7 +15,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
 
         public override ExecucaoAcao ExecucaoAcaoNesteFrame()
         {
-            bool Executada = personagem.EstaControlavel && personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+            bool Executada = personagem.EstaControlavel && personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
 
             return new ExecucaoAcao
             {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Zalvovo.Engine;
-using Zalvovo.Engine.Som;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.Engine.Video;

@@ -17,22 +17,22 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
 			ids.Add("Especial2EmPe");
 			ids.Add("Especial1EmPe");
-			ids.Add(Ids.Acoes.Andando.TrafBaixoTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafBaixoEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafCimaEmPe);
-			ids.Add(Ids.Acoes.Andando.Agarrar);
-			ids.Add(Ids.Acoes.Andando.ContraAtacar);
-			ids.Add(Ids.Acoes.Andando.TrafFrenteEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafEmPe);
-			ids.Add(Ids.Acoes.Andando.PrepararDashTras);
-			ids.Add(Ids.Acoes.Andando.PrepararDashFrente);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloTras);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloFrente);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloReto);
-			ids.Add(Ids.Acoes.Andando.AndarFrente);
-			ids.Add(Ids.Acoes.Andando.DefenderEmPeCiclo);
-			ids.Add(Ids.Acoes.Andando.DefenderAbaixadoInterromper);
+			ids.Add("TrafBaixoTrasEmPe");
+			ids.Add("TrafBaixoEmPe");
+			ids.Add("TrafCimaEmPe");
+			ids.Add("Agarrar");
+			ids.Add("ContraAtacar");
+			ids.Add("TrafFrenteEmPe");
+			ids.Add("TrafTrasEmPe");
+			ids.Add("TrafEmPe");
+			ids.Add("PrepararDashTras");
+			ids.Add("PrepararDashFrente");
+			ids.Add("PrepararPuloTras");
+			ids.Add("PrepararPuloFrente");
+			ids.Add("PrepararPuloReto");
+			ids.Add("AndarFrente");
+			ids.Add("DefenderEmPeCiclo");
+			ids.Add("DefenderAbaixadoInterromper");
 
 			return ids;
 		}
@@ -65,8 +65,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			}
 			personagem.AtualizarFisica();
 			CorrigirLado(false);
-			if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
-				personagem.ControladorEstados.TrocarEstado(Ids.Estados.Defesa.DefenderAbaixadoFim, 1);
+			if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
+				personagem.ControladorEstados.TrocarEstado("DefenderAbaixadoFim", 1);
 		}
 	}
 }

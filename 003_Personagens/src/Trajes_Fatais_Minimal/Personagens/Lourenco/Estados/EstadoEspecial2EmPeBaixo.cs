@@ -60,11 +60,11 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		{
 			var ids = new List<string>();
 
-			ids.Add(Ids.Acoes.NoAr.Especial1NoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafBaixoNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafFrenteNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafTrasNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafNoAr);
+			ids.Add("Especial1NoAr");
+			ids.Add("TrafBaixoNoAr");
+			ids.Add("TrafFrenteNoAr");
+			ids.Add("TrafTrasNoAr");
+			ids.Add("TrafNoAr");
 			return ids;
 		}
 		protected override void OnInicializar()
@@ -87,7 +87,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 				personagem.AplicarFisica(0, 0, 0, 0, 0, 0, true);
 				personagem.Posicao = new Vector2(personagem.Posicao.X, cenario.AlturaChao);
 				personagem.ControladorEstados.TrocarEstado(
-					Ids.Estados.Levantando.Especial2EmPeBaixoPousando, 1);
+					"Especial2EmPeBaixoPousando", 1);
 				telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
 				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
 			}

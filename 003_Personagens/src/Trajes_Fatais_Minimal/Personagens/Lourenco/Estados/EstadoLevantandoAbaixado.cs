@@ -17,22 +17,22 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
 			ids.Add("Especial2EmPe");
 			ids.Add("Especial1EmPe");
-			ids.Add(Ids.Acoes.Andando.TrafBaixoTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafBaixoEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafCimaEmPe);
-			ids.Add(Ids.Acoes.Andando.Agarrar);
-			ids.Add(Ids.Acoes.Andando.TrafFrenteEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafEmPe);
-			ids.Add(Ids.Acoes.Andando.PrepararDashFrente);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloTras);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloFrente);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloReto);
-			ids.Add(Ids.Acoes.Andando.DefenderAbaixado);
-			ids.Add(Ids.Acoes.Andando.DefenderEmPe);
-			ids.Add(Ids.Acoes.Andando.AndarFrente);
-			ids.Add(Ids.Acoes.Andando.AndarTras);
-			ids.Add(Ids.Acoes.Andando.InterromperLevantar);
+			ids.Add("TrafBaixoTrasEmPe");
+			ids.Add("TrafBaixoEmPe");
+			ids.Add("TrafCimaEmPe");
+			ids.Add("Agarrar");
+			ids.Add("TrafFrenteEmPe");
+			ids.Add("TrafTrasEmPe");
+			ids.Add("TrafEmPe");
+			ids.Add("PrepararDashFrente");
+			ids.Add("PrepararPuloTras");
+			ids.Add("PrepararPuloFrente");
+			ids.Add("PrepararPuloReto");
+			ids.Add("DefenderAbaixado");
+			ids.Add("DefenderEmPe");
+			ids.Add("AndarFrente");
+			ids.Add("AndarTras");
+			ids.Add("InterromperLevantar");
 
 			return ids;
 		}
@@ -46,7 +46,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		{
 			CorrigirLado(false);
 			if(AnimacaoChegouAoFim())
-				personagem.ControladorEstados.TrocarEstado(Ids.Estados.Gingando.Gingando, 1);
+				personagem.ControladorEstados.TrocarEstado("Gingando", 1);
 		}
 	}
 }

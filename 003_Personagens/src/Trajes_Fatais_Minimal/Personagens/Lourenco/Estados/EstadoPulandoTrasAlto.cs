@@ -45,14 +45,14 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 		{
 			var ids = new List<string>();
 
-			ids.Add(Ids.Acoes.NoAr.Especial1NoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafBaixoNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafFrenteNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafTrasNoAr);
-			ids.Add(Ids.Acoes.NoAr.TrafNoAr);
-			ids.Add(Ids.Acoes.NoAr.PuloParedeDaDireita);
-			ids.Add(Ids.Acoes.NoAr.PuloParedeDaEsquerda);
-			ids.Add(Ids.Acoes.NoAr.DefenderNoAr);
+			ids.Add("Especial1NoAr");
+			ids.Add("TrafBaixoNoAr");
+			ids.Add("TrafFrenteNoAr");
+			ids.Add("TrafTrasNoAr");
+			ids.Add("TrafNoAr");
+			ids.Add("PuloParedeDaDireita");
+			ids.Add("PuloParedeDaEsquerda");
+			ids.Add("DefenderNoAr");
 
 			return ids;
 		}
@@ -74,7 +74,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 			personagem.AtualizarFisica();
 			if(personagem.Posicao.Y >= cenario.AlturaChao)
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estados.NoAr.Pousando, 1);
+				personagem.ControladorEstados.TrocarEstado("Pousando", 1);
 				telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
 				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
 			}

@@ -19,7 +19,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{
 			var foiExecutada = ((personagem.EstaControlavel || personagem.ControladorEstados.EstadoAtual is EstadoDefenderAbaixadaCiclo))
-				&& personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+				&& personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
 			return new ExecucaoAcao() { FoiExecutada = foiExecutada, IdEstado = IdEstado };
 
 		}

@@ -29,7 +29,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 		{
 			personagem.AtualizarFisica();
 			if (AnimacaoChegouAoFim())
-				personagem.ControladorEstados.TrocarEstado(Ids.Estados.Gingando.Gingando, 1);
+				personagem.ControladorEstados.TrocarEstado("Gingando", 1);
 		}
 	}
 }

@@ -47,16 +47,16 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 
 			ids.Add("Especial2EmPe");
 			ids.Add("Especial1EmPe");
-			ids.Add(Ids.Acoes.Andando.TrafBaixoTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafBaixoEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafCimaEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafFrenteEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafTrasEmPe);
-			ids.Add(Ids.Acoes.Andando.TrafEmPe);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloTras);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloFrente);
-			ids.Add(Ids.Acoes.Andando.PrepararPuloReto);
-			ids.Add(Ids.Acoes.Andando.PararCorrer);
+			ids.Add("TrafBaixoTrasEmPe");
+			ids.Add("TrafBaixoEmPe");
+			ids.Add("TrafCimaEmPe");
+			ids.Add("TrafFrenteEmPe");
+			ids.Add("TrafTrasEmPe");
+			ids.Add("TrafEmPe");
+			ids.Add("PrepararPuloTras");
+			ids.Add("PrepararPuloFrente");
+			ids.Add("PrepararPuloReto");
+			ids.Add("PararCorrer");
 
 			return ids;
 		}

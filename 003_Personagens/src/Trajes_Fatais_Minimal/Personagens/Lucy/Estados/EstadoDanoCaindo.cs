@@ -17,8 +17,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
 		{
 			var ids = new List<string>();
-			ids.Add(Ids.Acoes.Levantando.LevantarTrafTras);
-			ids.Add(Ids.Acoes.Levantando.LevantarTrafFrente);
+			ids.Add("LevantarTrafTras");
+			ids.Add("LevantarTrafFrente");
 			return ids;
 		}
 
@@ -50,7 +50,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 			if (frameAtual == 27)
 				personagem.EstaControlavel = true;
 			if (frameAtual == 38)
-				personagem.ControladorEstados.TrocarEstado(Ids.Estados.Levantando.Levantando, 1);
+				personagem.ControladorEstados.TrocarEstado("Levantando", 1);
 		}
 	}
 }

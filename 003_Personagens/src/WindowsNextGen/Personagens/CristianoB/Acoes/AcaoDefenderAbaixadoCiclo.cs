@@ -1,6 +1,5 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Estados;
-using Zalvovo.TrafMinimal.Personagens.CristianoB.Sprites;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
 {

@@ -1,6 +1,5 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Estados;
-using Zalvovo.TrafMinimal.Personagens.CristianoB.Sprites;
 using Microsoft.Xna.Framework;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes

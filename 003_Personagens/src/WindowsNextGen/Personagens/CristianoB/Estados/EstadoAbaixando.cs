@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Personagens.CristianoB.Sprites;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes;
 using System.Collections.Generic;
 

@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Personagens.CristianoB.Sprites;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes;
 using System;
 using System.Collections.Generic;
-using Zalvovo.TrafMinimal.New.Constantes;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 {

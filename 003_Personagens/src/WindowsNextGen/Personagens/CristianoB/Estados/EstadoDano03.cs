@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Comum.Cenarios;
-using Zalvovo.TrafMinimal.Personagens.CristianoB.Sprites;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 

@@ -1,5 +1,4 @@
 using Microsoft.Xna.Framework;
-using Zalvovo.Core.Personagem;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;

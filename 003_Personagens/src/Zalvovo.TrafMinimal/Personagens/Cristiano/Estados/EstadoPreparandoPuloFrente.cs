@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.Core.Personagem;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados

@@ -1,5 +1,3 @@
-using Zalvovo.Core.Personagem;
-using Zalvovo.Core.Personagem.Estados;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes

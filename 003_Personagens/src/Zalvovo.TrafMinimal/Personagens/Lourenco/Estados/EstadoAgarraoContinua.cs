@@ -1,4 +1,3 @@
-using Zalvovo.Core.Personagem;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 

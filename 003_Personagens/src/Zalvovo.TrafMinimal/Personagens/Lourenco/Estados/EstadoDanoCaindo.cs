@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Zalvovo.Core.Personagem;
-using Zalvovo.Core.Personagem.Estados;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.Sistemas.MaquinaDeEstados;
 using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados

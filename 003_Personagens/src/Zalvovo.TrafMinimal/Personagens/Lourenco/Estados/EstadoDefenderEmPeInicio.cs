@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.Core.Personagem;
-using Zalvovo.Core.Personagem.Estados;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados

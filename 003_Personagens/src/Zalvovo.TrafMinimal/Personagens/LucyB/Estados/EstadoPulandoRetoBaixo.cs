@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.Core.Personagem;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.New;

@@ -57,8 +57,8 @@ namespace Zalvovo.TrafMinimal.Telas
             bool avancar = gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaFoiPressionadaAgora(Keys.Enter) ||
                 gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaFoiPressionadaAgora(Keys.Escape) ||
                 gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaFoiPressionadaAgora(Keys.Space) ||
-                gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosForamPressionadosAgora(Comandos.Tiro) ||
-                gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosForamPressionadosAgora(Comandos.Tiro);
+                gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosForamPressionadosAgora(Comando.Traf) ||
+                gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosForamPressionadosAgora(Comando.Traf);
 
             if (avancar)
             {

@@ -25,7 +25,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Acoes
 
         public override ExecucaoAcao ExecucaoAcaoNesteFrame()
         {
-            var executar = personagem.EstaControlavel && !personagem.EstaNoChao && Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+            var executar = personagem.EstaControlavel && !personagem.EstaNoChao && ((EstadoPersonagem)Adversario.ControladorEstados.EstadoAtual).DeAtaque;
 
             var execucaoAcao = new ExecucaoAcao()
             {

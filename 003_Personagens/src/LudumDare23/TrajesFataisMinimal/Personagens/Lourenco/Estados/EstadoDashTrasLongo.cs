@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;

@@ -1,7 +1,5 @@
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Algoritmos;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Personagens;
 using Zalvovo.TrafMinimal.Sparks;

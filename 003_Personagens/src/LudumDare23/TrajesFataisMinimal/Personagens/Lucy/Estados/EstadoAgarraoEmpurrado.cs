@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
 using Zalvovo.TrafMinimal.Personagens;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados

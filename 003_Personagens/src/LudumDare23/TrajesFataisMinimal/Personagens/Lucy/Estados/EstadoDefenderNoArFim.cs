@@ -1,6 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
-using Zalvovo.TrafMinimal.Algoritmos;
 using Zalvovo.Engine;
 using System.Collections.Generic;
 

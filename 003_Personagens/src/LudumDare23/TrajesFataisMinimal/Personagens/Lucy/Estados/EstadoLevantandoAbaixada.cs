@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
 using System.Collections.Generic;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados

@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.MVC;
 using Zalvovo.TrafMinimal.Sparks;
 using System.Collections.Generic;
 using Zalvovo.TrafMinimal.Personagens;

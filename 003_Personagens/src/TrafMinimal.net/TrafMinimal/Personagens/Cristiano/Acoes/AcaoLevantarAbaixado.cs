@@ -4,7 +4,6 @@ using Zalvovo.Engine;
 using Zalvovo.Ecs;
 using Zalvovo.Engine.ManuseioEntrada.Controles;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.Sprites;
 using Zalvovo.TrafMinimal.Telas;
 using Zalvovo.TrafMinimal.Jogabilidade;
 

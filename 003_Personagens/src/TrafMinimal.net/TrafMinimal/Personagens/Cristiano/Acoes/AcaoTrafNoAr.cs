@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.Sprites;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes

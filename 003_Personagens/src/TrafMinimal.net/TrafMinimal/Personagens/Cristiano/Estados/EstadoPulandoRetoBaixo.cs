@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Zalvovo.TrafMinimal.Personagens.Estados;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Sparks;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zalvovo.TrafMinimal.Personagens.Estados;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Jogabilidade;

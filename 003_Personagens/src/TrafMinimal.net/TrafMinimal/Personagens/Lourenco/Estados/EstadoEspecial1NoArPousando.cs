@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Zalvovo.TrafMinimal.Personagens.Estados;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Jogabilidade;

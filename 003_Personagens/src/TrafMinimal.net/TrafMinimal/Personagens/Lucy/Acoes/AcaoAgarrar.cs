@@ -1,6 +1,5 @@
 using System;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Sprites;
 
 namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
 {

@@ -1,10 +1,8 @@
 using System;
-using Zalvovo.TrafMinimal.Personagens.Estados;
 using Zalvovo.Engine.ManuseioEntrada.Controles;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.New;
 using Zalvovo.Ecs;
-using Zalvovo.TrafMinimal.Colisoes;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 

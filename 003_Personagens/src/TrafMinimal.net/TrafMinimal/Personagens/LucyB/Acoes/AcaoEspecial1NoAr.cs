@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Sprites;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Zalvovo.Engine;
-using Zalvovo.TrafMinimal.Personagens.Estados;
-using Zalvovo.TrafMinimal.New.Times;
 using Zalvovo.TrafMinimal.New;
-using Zalvovo.TrafMinimal.Sprites;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 

@@ -1,7 +1,6 @@
 using Zalvovo.Engine;
 using Microsoft.Xna.Framework;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Personagens.Hotaru.Estados;
 using Zalvovo.TrafMinimal.Sparks;
 using Zalvovo.TrafMinimal.New;
 

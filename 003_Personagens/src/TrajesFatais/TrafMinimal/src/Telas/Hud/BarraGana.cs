@@ -103,7 +103,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
         {
             if (Estado == EstadoBarraGana.Enchendo)
             {
-                renderizador2D.DesenharSprite(celulaMoldeBarra.SpriteSheet.Textura, celulaMoldeBarra.Superficie, celulaMoldeBarra.OrigemPadrao, 1, 0, SpriteEffects.None, TipoRotacao.Nenhuma, Posicao, esquerda, Color.White);
+                renderizador2D.DesenharSprite(celulaMoldeBarra.SpriteSheet.Textura, celulaMoldeBarra.Superficie, celulaMoldeBarra.OrigemPadrao, 1, 0, SpriteEffects.None, TipoRotacao.Nula, Posicao, esquerda, Color.White);
             }
             QuadroChaveAnimacao quadro = (QuadroChaveAnimacao)((Plano)spriteBarra.ControladorAnimacoes.AnimacaoAtual.PlanoMeio).Camadas.First().QuadroChavePorFrame(spriteBarra.ControladorAnimacoes.FrameAtual);
             Rectangle superficie = quadro.Celula.Superficie;

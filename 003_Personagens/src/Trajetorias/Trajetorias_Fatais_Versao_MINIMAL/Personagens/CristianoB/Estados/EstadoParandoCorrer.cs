@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 {

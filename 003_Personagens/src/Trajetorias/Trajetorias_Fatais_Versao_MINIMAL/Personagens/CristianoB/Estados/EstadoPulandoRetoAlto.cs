@@ -49,12 +49,12 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
             personagem.EstaControlavel = true;
             personagem.EstaNoChao = false;
             personagem.AplicarFisica(
-                impulsoHorizontal: 0,
-                impulsoVertical: ImpultoVertical,
-                aceleracaoHorizontal: 0,
-                aceleracaoVertical: 0,
-                multiplicadorAceleracaoVertical: 0,
-                gravidade: Gravidade);
+                0,
+                ImpultoVertical,
+                0,
+                0,
+                0,
+                Gravidade);
 
             telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
             Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Forte").Play();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 {
@@ -33,12 +34,12 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             personagem.EstaControlavel = true;
             personagem.AplicarFisica(
-                impulsoHorizontal: VelocidadeHorizontal,
-                impulsoVertical: 0,
-                aceleracaoHorizontal: 0,
-                aceleracaoVertical: 0,
-                multiplicadorAceleracaoVertical: 0,
-                gravidade: 0);
+                VelocidadeHorizontal,
+                0,
+                0,
+                0,
+                0,
+                0);
         }
 
         public override void Finalizar()

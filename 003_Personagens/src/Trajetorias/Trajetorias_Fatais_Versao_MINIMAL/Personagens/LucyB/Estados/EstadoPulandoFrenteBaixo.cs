@@ -57,12 +57,12 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
             }
 
             personagem.AplicarFisica(
-                impulsoHorizontal: impulsoHorizontal,
-                impulsoVertical: ImpulsoVertical,
-                aceleracaoHorizontal: 0,
-                aceleracaoVertical: 0,
-                multiplicadorAceleracaoVertical: 0,
-                gravidade: Gravidade);
+                impulsoHorizontal,
+                ImpulsoVertical,
+                0,
+                0,
+                0,
+                Gravidade);
 
             telaLuta.InserirSpark(new Pulo(personagem), PosicaoNaCamada.Frente);
             Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();

@@ -1,5 +1,6 @@
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 using System.Collections.Generic;
 
@@ -48,14 +49,14 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
 		{
 			if (frameAtual == FrameSom)
 			{
-				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.CortarAr2).Play();
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
 			}
 
 			personagem.AtualizarFisica();
 
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

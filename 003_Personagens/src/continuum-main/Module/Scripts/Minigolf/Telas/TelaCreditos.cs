@@ -64,8 +64,8 @@ namespace Zalvovo.TrafMinimal.Telas
 				if (gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Enter) ||
 					gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Escape) ||
 					gerenciadorDispositivosEntrada.DispositivoTeclado.EntradaEstaPressionada(Keys.Space) ||
-					gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.EntrarLuta) ||
-					gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.EntrarLuta))
+					gerenciadorJogadores.JogadorUm.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Start) ||
+					gerenciadorJogadores.JogadorDois.GerenciadorControleJogador.ControleJogador.ComandosEstaoPressionados(Comando.Start))
 				{
 					gerenciadorTelas.TrocarTela("TelaZalvovo");
 				}

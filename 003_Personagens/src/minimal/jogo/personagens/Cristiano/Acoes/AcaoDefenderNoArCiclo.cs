@@ -12,7 +12,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Acoes {
         }
 
         public override ExecucaoAcao ExecucaoAcaoNesteFrame() {
-            var retorno = personagem.EstaControlavel && !personagem.EstaNoChao && this.Adversario.ControladorEstados.EstadoAtual.DeAtaque;
+            var retorno = personagem.EstaControlavel && !personagem.EstaNoChao && ((EstadoPersonagem)this.Adversario.ControladorEstados.EstadoAtual).DeAtaque;
             return new ExecucaoAcao {
                 FoiExecutada = retorno,
                 IdEstado = this.IdEstado

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados {
 

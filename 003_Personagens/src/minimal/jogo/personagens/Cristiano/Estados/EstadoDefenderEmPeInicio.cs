@@ -47,7 +47,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados {
             personagem.AtualizarFisica();
             this.CorrigirLado(false);
 
-            if (!this.adversario.ControladorEstados.EstadoAtual.DeAtaque) {
+            if (!((EstadoPersonagem)this.adversario.ControladorEstados.EstadoAtual).DeAtaque) {
                 personagem.ControladorEstados.TrocarEstado("DefenderEmPeFim", 1);
             }
         }

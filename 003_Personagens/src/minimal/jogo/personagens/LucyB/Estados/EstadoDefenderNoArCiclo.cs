@@ -47,7 +47,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados {
 
             personagem.AtualizarFisica();
 
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque) {
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque) {
                 personagem.ControladorEstados.TrocarEstado("DefenderNoArFim", 1);
             }
 

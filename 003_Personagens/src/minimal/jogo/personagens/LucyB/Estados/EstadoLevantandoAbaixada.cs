@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
-using Zalvovo.TrafMinimal.Eventos;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados {
 

@@ -6,7 +6,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
 
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Cristiano;
    
    using Zalvovo.TrafMinimal.Sparks;
 

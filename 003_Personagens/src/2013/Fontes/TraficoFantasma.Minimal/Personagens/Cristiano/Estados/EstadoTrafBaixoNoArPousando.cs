@@ -8,7 +8,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
    
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Cristiano;
    using Zalvovo.TrafMinimal.Sparks;
 
    public class EstadoTrafBaixoNoArPousando : EstadoPersonagem
@@ -17,7 +16,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
 
       private int FrameControlavel
       {
-         get { return Constantes.Int("TrafBaixoNoArPousando.FrameControlavel"); }
+         get { return Constantes.Cristiano.Int("TrafBaixoNoArPousando.FrameControlavel"); }
       }
 
       protected override ICollection<string> GerarIdsProximasAcoesPossiveis()

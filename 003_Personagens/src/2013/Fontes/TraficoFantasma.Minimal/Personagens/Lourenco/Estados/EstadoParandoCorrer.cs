@@ -6,7 +6,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
    
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lourenco;
 
    public class EstadoParandoCorrer : EstadoPersonagem
    {
@@ -17,7 +16,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
       private float FrameControlavel
       {
-         get { return Constantes.Float("ParandoCorrer.FrameControlavel"); }
+         get { return Constantes.Lourenco.Float("ParandoCorrer.FrameControlavel"); }
       }
 
       protected override ICollection<string> GerarIdsProximasAcoesPossiveis()

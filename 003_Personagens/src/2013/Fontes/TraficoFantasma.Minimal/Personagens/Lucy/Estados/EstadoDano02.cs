@@ -8,7 +8,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
    using Zalvovo.TrafMinimal.Som;
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lucy;
    
 
    public class EstadoDano02 : EstadoPersonagem

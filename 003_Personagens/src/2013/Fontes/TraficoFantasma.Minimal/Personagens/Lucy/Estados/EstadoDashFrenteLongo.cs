@@ -6,7 +6,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
 
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lucy;
    using Zalvovo.TrafMinimal.Sparks;
 
    public class EstadoDashFrenteLongo : EstadoPersonagem

@@ -8,7 +8,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
 
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lucy;
    using Zalvovo.TrafMinimal.Sparks;
    using Zalvovo.TrafMinimal.Som;
 
@@ -23,42 +22,42 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
       #region Constantes
       private float Gravidade
       {
-         get { return Constantes.Float("Especial2EmPe.Gravidade"); }
+         get { return Constantes.Lucy.Float("Especial2EmPe.Gravidade"); }
       }
 
       private float ImpulsoHorizontal
       {
-         get { return Constantes.Float("Especial2EmPe.ImpulsoHorizontal"); }
+         get { return Constantes.Lucy.Float("Especial2EmPe.ImpulsoHorizontal"); }
       }
 
       private float ImpulsoVertical
       {
-         get { return Constantes.Float("Especial2EmPe.ImpulsoVertical"); }
+         get { return Constantes.Lucy.Float("Especial2EmPe.ImpulsoVertical"); }
       }
 
       private int PrimeiroFrameCancel
       {
-         get { return Constantes.Int("Especial2EmPe.PrimeiroFrameCancel"); }
+         get { return Constantes.Lucy.Int("Especial2EmPe.PrimeiroFrameCancel"); }
       }
 
       private int FrameImpulso
       {
-         get { return Constantes.Int("Especial2EmPe.FrameImpulso"); }
+         get { return Constantes.Lucy.Int("Especial2EmPe.FrameImpulso"); }
       }
 
       private int TotalFrames
       {
-         get { return Constantes.Int("Especial2EmPe.TotalFrames"); }
+         get { return Constantes.Lucy.Int("Especial2EmPe.TotalFrames"); }
       }
 
       private int InicioPausa
       {
-         get { return Constantes.Int("Especial2EmPe.InicioPausa"); }
+         get { return Constantes.Lucy.Int("Especial2EmPe.InicioPausa"); }
       }
 
       private int FimPausa
       {
-         get { return Constantes.Int("Especial2EmPe.FimPausa"); }
+         get { return Constantes.Lucy.Int("Especial2EmPe.FimPausa"); }
       }
       #endregion
       

@@ -8,7 +8,6 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
    using Zalvovo.TrafMinimal.New;
    using Zalvovo.TrafMinimal.Jogabilidade;
 
-   using Constantes = Zalvovo.TrafMinimal.New.Constantes.Lucy;
    using Zalvovo.TrafMinimal.Sparks;
 
    public class EstadoPulandoFrenteBaixo : EstadoPersonagem
@@ -18,22 +17,22 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Estados
       #region Constantes
       private float Gravidade
       {
-         get { return Constantes.Float("PulandoFrenteBaixo.Gravidade"); }
+         get { return Constantes.Lucy.Float("PulandoFrenteBaixo.Gravidade"); }
       }
 
       private float ImpulsoHorizontal
       {
-         get { return Constantes.Float("PulandoFrenteBaixo.ImpulsoHorizontal"); }
+         get { return Constantes.Lucy.Float("PulandoFrenteBaixo.ImpulsoHorizontal"); }
       }
 
       private float ImpulsoVertical
       {
-         get { return Constantes.Float("PulandoFrenteBaixo.ImpulsoVertical"); }
+         get { return Constantes.Lucy.Float("PulandoFrenteBaixo.ImpulsoVertical"); }
       }
 
       private float MultiplicadorDash
       {
-         get { return Constantes.Float("PulandoFrenteBaixo.MultiplicadorDash"); }
+         get { return Constantes.Lucy.Float("PulandoFrenteBaixo.MultiplicadorDash"); }
       }
       #endregion
 

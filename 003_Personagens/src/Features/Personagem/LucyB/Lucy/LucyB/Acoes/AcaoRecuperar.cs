@@ -12,7 +12,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
     {
       ExecucaoAcao execucaoAcao = new ExecucaoAcao() { FoiExecutada = false};
       if ( this.EstadoPersonagem.Id == "Dano02" )
-        ((EstadoDano02)  this.EstadoPersonagem).TentandoRecuperar();
+        ((Lucy.Estados.EstadoDano02)  this.EstadoPersonagem).TentandoRecuperar();
       return execucaoAcao;
     }
   }

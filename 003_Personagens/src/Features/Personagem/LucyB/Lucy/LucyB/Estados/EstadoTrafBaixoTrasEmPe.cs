@@ -35,7 +35,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
     {
       this.CorrigirLado(false);
       this.personagem.EstaControlavel = false;
-      this.personagem.Gana += 10f;
+      this.personagem.Gana += 10;
     }
 
     public override void Update( int frameAtual)

@@ -46,14 +46,14 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
         {
             return new List<string>()
             {
-                AcoesPersonagem.Especial2EmPe,
-                AcoesPersonagem.Especial1EmPe,
-                AcoesPersonagem.PrepararDashTras,
-                AcoesPersonagem.PrepararDashFrente,
-                AcoesPersonagem.TrafCimaEmPe,
-                AcoesPersonagem.TrafFrenteEmPe,
-                AcoesPersonagem.TrafTrasEmPe,
-                AcoesPersonagem.TrafEmPe
+                "Especial2EmPe",
+                "Especial1EmPe",
+                "PrepararDashTras",
+                "PrepararDashFrente",
+                "TrafCimaEmPe",
+                "TrafFrenteEmPe",
+                "TrafTrasEmPe",
+                "TrafEmPe"
             };
         }
 

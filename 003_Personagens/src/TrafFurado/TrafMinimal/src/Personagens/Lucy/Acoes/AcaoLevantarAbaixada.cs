@@ -6,9 +6,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
     {
         public AcaoLevantarAbaixada(Personagem personagem) : base
             (
-                AcoesPersonagem.LevantarAbaixada,
-                AcoesPersonagem.LevantandoAbaixada,
-                AcoesPersonagem.SoltarBaixo,
+                "LevantarAbaixada",
+                "LevantandoAbaixada",
+                "SoltarBaixo",
                 personagem
             )
         { }

@@ -5,9 +5,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
     public class AcaoPararAndarFrente : AcaoPersonagem
     {
         public AcaoPararAndarFrente(Personagem personagem) : base(
-            AcoesPersonagem.PararAndarFrente, 
-            AcoesPersonagem.ParandoAndarFrente, 
-            AcoesPersonagem.SoltarFrente, 
+            "PararAndarFrente", 
+            "ParandoAndarFrente", 
+            "SoltarFrente", 
             personagem) 
         { }
 

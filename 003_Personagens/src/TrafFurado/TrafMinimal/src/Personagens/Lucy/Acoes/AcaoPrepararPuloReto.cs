@@ -5,9 +5,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
     public class AcaoPrepararPuloReto : AcaoPersonagem
     {
         public AcaoPrepararPuloReto(Personagem personagem) : base(
-            AcoesPersonagem.PrepararPuloReto, 
-            AcoesPersonagem.PreparandoPuloReto, 
-            AcoesPersonagem.SegurarCima, 
+            "PrepararPuloReto", 
+            "PreparandoPuloReto", 
+            "SegurarCima", 
             personagem) 
         { }
 

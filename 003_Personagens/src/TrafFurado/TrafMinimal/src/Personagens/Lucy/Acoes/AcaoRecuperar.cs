@@ -6,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
 {
     public class AcaoRecuperar : AcaoPersonagem
     {
-        public AcaoRecuperar(Personagem personagem) : base(AcoesPersonagem.Recuperar, null, AcoesPersonagem.TrafRecuperar, personagem) { }
+        public AcaoRecuperar(Personagem personagem) : base("Recuperar", null, "TrafRecuperar", personagem) { }
 
         #region Métodos
         public override ExecucaoAcao ExecucaoAcaoNesteFrame()

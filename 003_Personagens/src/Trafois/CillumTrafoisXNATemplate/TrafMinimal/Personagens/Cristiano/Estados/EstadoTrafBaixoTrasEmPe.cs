@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 
 namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados

@@ -3,6 +3,7 @@ using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Microsoft.Xna.Framework;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados

@@ -1,5 +1,4 @@
 using Zalvovo.Ecs;
-using Zalvovo.TrafMinimal.Gatalho;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes

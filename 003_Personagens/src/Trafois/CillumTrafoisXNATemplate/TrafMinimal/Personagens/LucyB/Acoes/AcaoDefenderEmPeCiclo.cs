@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Input;
 using Zalvovo.Ecs;
 using Zalvovo.TrafMinimal.Personagens.LucyB.Estados;
-using Zalvovo.TrafMinimal.Gatalho;
 using Zalvovo.TrafMinimal.Jogabilidade;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Zalvovo.Ecs;
 using Microsoft.Xna.Framework.Input;
-using Zalvovo.TrafMinimal.Gatalho;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Sparks;
 

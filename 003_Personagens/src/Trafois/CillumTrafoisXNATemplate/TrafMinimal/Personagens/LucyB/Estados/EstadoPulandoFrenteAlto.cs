@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Microsoft.Xna.Framework;
-using Zalvovo.TrafMinimal.Gatalho;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.New;

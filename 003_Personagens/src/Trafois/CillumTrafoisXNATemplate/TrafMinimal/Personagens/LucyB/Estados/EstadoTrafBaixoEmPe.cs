@@ -3,8 +3,8 @@ using Zalvovo.Ecs;
 using Zalvovo.Engine;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
-using Zalvovo.Sprites;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 using Zalvovo.TrafMinimal.Sparks;
 

@@ -5,7 +5,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
 	public class AcaoLevantarAbaixado : AcaoPersonagem
 	{
 		public AcaoLevantarAbaixado(Personagem personagem)
-			: base(Ids.Acao.LevantarAbaixado, "LevantandoAbaixado", "SoltarBaixo", personagem) { }
+			: base("LevantarAbaixado", "LevantandoAbaixado", "SoltarBaixo", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{

@@ -1,4 +1,3 @@
-using Zalvovo.Engine.Entradas;
 using Zalvovo.TrafMinimal.Jogabilidade;
 using Zalvovo.TrafMinimal.Personagens.CristianoB.Estados;
 using Zalvovo.TrafMinimal.Som;
@@ -8,13 +7,13 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
 	public class AcaoRecuperar : AcaoPersonagem
 	{
 		public AcaoRecuperar(Personagem personagem)
-			: base(Ids.Acao.Recuperar, null, Ids.Animacao.TrafRecuperar, personagem) { }
+			: base("Recuperar", null, "TrafRecuperar", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{
 			var execucao = new ExecucaoAcao { FoiExecutada = false };
 
-			if (EstadoPersonagem.Id == Ids.Estado.Dano02)
+			if (EstadoPersonagem.Id == "Dano02")
 			{
 				(EstadoPersonagem as EstadoDano02).TentandoRecuperar();
 			}

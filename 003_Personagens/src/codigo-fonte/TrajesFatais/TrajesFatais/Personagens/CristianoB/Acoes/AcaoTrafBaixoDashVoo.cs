@@ -1,6 +1,4 @@
-using Zalvovo.Engine.Entradas;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Jogabilidade.CondicoesCancelamento;
 using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
@@ -8,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
 	public class AcaoTrafBaixoDashVoo : AcaoPersonagem
 	{
 		public AcaoTrafBaixoDashVoo(Personagem personagem)
-			: base(Ids.Acao.TrafBaixoDashVoo, Ids.Estado.TrafBaixoDashVoo, Ids.Animacao.BaixoTraf, personagem) { }
+			: base("TrafBaixoDashVoo", "TrafBaixoDashVoo", "BaixoTraf", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{

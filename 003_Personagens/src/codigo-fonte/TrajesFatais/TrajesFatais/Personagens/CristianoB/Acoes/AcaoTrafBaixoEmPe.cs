@@ -1,6 +1,4 @@
-using Zalvovo.Engine.Entradas;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Jogabilidade.CondicoesCancelamento;
 using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
@@ -8,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Acoes
 	public class AcaoTrafBaixoEmPe : AcaoPersonagem
 	{
 		public AcaoTrafBaixoEmPe(Personagem personagem)
-			: base(Ids.Acao.TrafBaixoEmPe, Ids.Estado.TrafBaixoEmPe, Ids.Animacao.BaixoTraf, personagem) { }
+			: base("TrafBaixoEmPe", "TrafBaixoEmPe", "BaixoTraf", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{

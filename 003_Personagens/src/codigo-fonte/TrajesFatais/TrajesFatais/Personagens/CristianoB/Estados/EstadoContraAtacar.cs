@@ -1,5 +1,6 @@
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 {
@@ -36,14 +37,14 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 		{
 			if (frameAtual == FrameSom)
 			{
-				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.CortarAr1).Play();
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 1").Play();
 			}
 
 			personagem.AtualizarFisica();
 
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

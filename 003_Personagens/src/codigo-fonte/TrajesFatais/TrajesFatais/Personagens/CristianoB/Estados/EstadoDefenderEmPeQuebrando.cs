@@ -6,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 	{
 		
 		public EstadoDefenderEmPeQuebrando(Personagem personagem)
-			: base("DefenderEmPeQuebrando", Ids.Animacao.Defesa03Quebra, personagem) { }
+			: base("DefenderEmPeQuebrando", "Defesa03Quebra", personagem) { }
 
 		/* Métodos Herdados */
 
@@ -21,7 +21,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

@@ -14,7 +14,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
 		protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
 		{
-			return new List<string> { Ids.Acao.TrafCimaEmPe };
+			return new List<string> { "TrafCimaEmPe" };
 		}
 
 		protected override void OnInicializar()
@@ -36,7 +36,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 			if (frameAtual == 4)
 			{
 				personagem.ControladorEstados.TrocarEstado(puloAlto ?
-					Ids.Estado.PulandoRetoAlto : Ids.Estado.PulandoRetoBaixo);
+					"PulandoRetoAlto" : "PulandoRetoBaixo");
 			}
 		}
 	}

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Zalvovo.Engine;
 using Zalvovo.TrafMinimal.Jogabilidade;
+using Zalvovo.TrafMinimal.New;
 using Zalvovo.TrafMinimal.Som;
 
 namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
@@ -42,7 +43,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 			personagem.EstaNoChao = false;
 			personagem.AplicarFisica(ImpulsoHorizontal, ImpulsoVertical, 0f, 0f, 0f, Gravidade);
 
-			Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.CortarAr2).Play();
+			Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
 		}
 
 		public override void Update(int frameAtual)
@@ -54,11 +55,11 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 					(personagem as PersonagemCristianoB).FramesSeMantemVoando = 0;
 					(personagem as PersonagemCristianoB).FramesSoltouTraf = 0;
 
-					Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.PuloFraco).Play();
-					personagem.ControladorEstados.TrocarEstado(Ids.Estado.Voando);
+					Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+					personagem.ControladorEstados.TrocarEstado("Voando");
 
-					if (personagem.ControladorEstados.EstadoAtual.Id == Ids.Estado.Voando ||
-						personagem.ControladorEstados.EstadoAtual.Id == Ids.Estado.VirandoVoo)
+					if (personagem.ControladorEstados.EstadoAtual.Id == "Voando" ||
+						personagem.ControladorEstados.EstadoAtual.Id == "VirandoVoo")
 					{
 						personagem.AplicarFisica(0f, 0f, 0f, 0f, 0f, 0f);
 					}
@@ -66,7 +67,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
 				else
 				{
-					personagem.ControladorEstados.TrocarEstado(Ids.Estado.PararVoo);
+					personagem.ControladorEstados.TrocarEstado("PararVoo");
 				}
 
 				return;

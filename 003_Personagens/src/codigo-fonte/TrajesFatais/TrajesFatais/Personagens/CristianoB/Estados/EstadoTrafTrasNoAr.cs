@@ -94,8 +94,8 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 		{
 			return new List<string>
 			{
-				Ids.Acao.Especial1NoAr, Ids.Acao.TrafBaixoNoAr,
-				Ids.Acao.TrafFrenteNoAr, Ids.Acao.IniciarVoo, Ids.Acao.TrafNoAr
+				"Especial1NoAr", "TrafBaixoNoAr",
+				"TrafFrenteNoAr", "IniciarVoo", "TrafNoAr"
 			};
 		}
 
@@ -125,11 +125,11 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 					(personagem as PersonagemCristianoB).FramesSeMantemVoando = 0;
 					(personagem as PersonagemCristianoB).FramesSoltouTraf = 0;
 
-					Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.PuloFraco).Play();
-					personagem.ControladorEstados.TrocarEstado(Ids.Estado.Voando);
+					Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Pulo Fraco").Play();
+					personagem.ControladorEstados.TrocarEstado("Voando");
 
-					if (personagem.ControladorEstados.EstadoAtual.Id == Ids.Estado.Voando ||
-						personagem.ControladorEstados.EstadoAtual.Id == Ids.Estado.VirandoVoo)
+					if (personagem.ControladorEstados.EstadoAtual.Id == "Voando" ||
+						personagem.ControladorEstados.EstadoAtual.Id == "VirandoVoo")
 					{
 						personagem.AplicarFisica(0f, 0f, 0f, 0f, 0f, 0f);
 					}
@@ -137,7 +137,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
 				else
 				{
-					personagem.ControladorEstados.TrocarEstado(Ids.Estado.PararVoo);
+					personagem.ControladorEstados.TrocarEstado("PararVoo");
 				}
 
 				return;
@@ -152,7 +152,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
 			if (frameAtual == FrameSom)
 			{
-				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.CortarAr2).Play();
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Cortar o Ar 2").Play();
 			}
 
 			if (frameAtual == FrameImpulso)
@@ -171,8 +171,8 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 			{
 				telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
 
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Pousando);
-				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.Aterrissagem).Play();
+				personagem.ControladorEstados.TrocarEstado("Pousando");
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
 			}
 		}
 	}

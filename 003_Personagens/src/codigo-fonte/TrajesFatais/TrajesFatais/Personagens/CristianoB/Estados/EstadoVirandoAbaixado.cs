@@ -12,13 +12,13 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 		{
 			return new List<string>
 			{
-				Ids.Acao.Especial2EmPe, Ids.Acao.Especial1EmPe,
-				Ids.Acao.TrafBaixoTrasEmPe, Ids.Acao.TrafBaixoEmPe, Ids.Acao.TrafCimaEmPe,
-				Ids.Acao.Agarrar, Ids.Acao.TrafFrenteEmPe, Ids.Acao.TrafTrasEmPe, Ids.Acao.TrafEmPe,
-				Ids.Acao.PrepararDashTras, Ids.Acao.PrepararDashFrente,
-				Ids.Acao.PrepararPuloTras, Ids.Acao.PrepararPuloFrente, Ids.Acao.PrepararPuloReto,
-				Ids.Acao.DefenderAbaixado, Ids.Acao.DefenderEmPe,
-				Ids.Acao.AndarFrente, Ids.Acao.AndarTras, Ids.Acao.LevantarAbaixado
+				"Especial2EmPe", "Especial1EmPe",
+				"TrafBaixoTrasEmPe", "TrafBaixoEmPe", "TrafCimaEmPe",
+				"Agarrar", "TrafFrenteEmPe", "TrafTrasEmPe", "TrafEmPe",
+				"PrepararDashTras", "PrepararDashFrente",
+				"PrepararPuloTras", "PrepararPuloFrente", "PrepararPuloReto",
+				"DefenderAbaixado", "DefenderEmPe",
+				"AndarFrente", "AndarTras", "LevantarAbaixado"
 			};
 		}
 
@@ -32,7 +32,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 		{
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Abaixado);
+				personagem.ControladorEstados.TrocarEstado("Abaixado");
 				return;
 			}
 

@@ -1,5 +1,4 @@
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Jogabilidade.CondicoesCancelamento;
 using Zalvovo.TrafMinimal.Sparks;
 
 namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
@@ -7,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
 	public class AcaoEspecial1EmPe : AcaoPersonagem
 	{
 		public AcaoEspecial1EmPe(Personagem personagem)
-			: base(Ids.Acao.Especial1EmPe, Ids.Estado.Especial1EmPe, Ids.Animacao.BaixoBaixoTraf, personagem) { }
+			: base("Especial1EmPe", "Especial1EmPe", "BaixoBaixoTraf", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{

@@ -5,7 +5,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
 	public class AcaoLevantarTrafFrente : AcaoPersonagem
 	{
 		public AcaoLevantarTrafFrente(Personagem personagem)
-			: base(Ids.Acao.LevantarTrafFrente, Ids.Estado.LevantarTrafFrente, Ids.Animacao.FrenteTraf, personagem) { }
+			: base("LevantarTrafFrente", "LevantarTrafFrente", "FrenteTraf", personagem) { }
 
 		public override ExecucaoAcao ExecucaoAcaoNesteFrame()
 		{

@@ -48,7 +48,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

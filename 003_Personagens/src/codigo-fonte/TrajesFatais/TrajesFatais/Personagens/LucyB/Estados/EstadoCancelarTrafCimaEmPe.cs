@@ -7,7 +7,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 	public class EstadoCancelarTrafCimaEmPe : EstadoPersonagem
 	{
 		public EstadoCancelarTrafCimaEmPe(Personagem personagem)
-			: base("CancelarTrafCimaEmPe", Ids.Animacao.XCimaTrafCancela, personagem) { }
+			: base("CancelarTrafCimaEmPe", "XCimaTrafCancela", personagem) { }
 
 		/* Outros */
 
@@ -32,7 +32,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

@@ -12,13 +12,13 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 		{
 			return new List<string>
 			{
-				Ids.Acao.Especial2EmPe, Ids.Acao.Especial1EmPe,
-				Ids.Acao.TrafBaixoTrasEmPe, Ids.Acao.TrafBaixoEmPe, Ids.Acao.TrafCimaEmPe,
-				Ids.Acao.Agarrar, Ids.Acao.TrafFrenteEmPe, Ids.Acao.TrafTrasEmPe, Ids.Acao.TrafEmPe,
-				Ids.Acao.PrepararDashTras, Ids.Acao.PrepararDashFrente,
-				Ids.Acao.PrepararPuloTras, Ids.Acao.PrepararPuloFrente, Ids.Acao.PrepararPuloReto,
-				"DefenderAbaixada", Ids.Acao.DefenderEmPe,
-				Ids.Acao.Abaixar, Ids.Acao.AndarFrente, Ids.Acao.AndarTras
+				"Especial2EmPe", "Especial1EmPe",
+				"TrafBaixoTrasEmPe", "TrafBaixoEmPe", "TrafCimaEmPe",
+				"Agarrar", "TrafFrenteEmPe", "TrafTrasEmPe", "TrafEmPe",
+				"PrepararDashTras", "PrepararDashFrente",
+				"PrepararPuloTras", "PrepararPuloFrente", "PrepararPuloReto",
+				"DefenderAbaixada", "DefenderEmPe",
+				"Abaixar", "AndarFrente", "AndarTras"
 			};
 		}
 
@@ -32,7 +32,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 		{
 			if (AnimacaoChegouAoFim())
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Gingando);
+				personagem.ControladorEstados.TrocarEstado("Gingando");
 			}
 		}
 	}

@@ -38,10 +38,10 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 		{
 			return new List<string>
 			{
-				Ids.Acao.Especial1NoAr, Ids.Acao.TrafBaixoNoAr,
-				Ids.Acao.TrafFrenteNoAr, Ids.Acao.TrafTrasNoAr, Ids.Acao.TrafNoAr,
-				Ids.Acao.PuloParedeDaDireita, Ids.Acao.PuloParedeDaEsquerda,
-				Ids.Acao.DefenderNoAr
+				"Especial1NoAr", "TrafBaixoNoAr",
+				"TrafFrenteNoAr", "TrafTrasNoAr", "TrafNoAr",
+				"PuloParedeDaDireita", "PuloParedeDaEsquerda",
+				"DefenderNoAr"
 			};
 		}
 
@@ -63,10 +63,10 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 			// note que o pulo está sempre ocorrendo sobre o chão
 			if (personagem.Posicao.Y >= cenario.AlturaChao)
 			{
-				personagem.ControladorEstados.TrocarEstado(Ids.Estado.Pousando);
+				personagem.ControladorEstados.TrocarEstado("Pousando");
 
 				telaLuta.InserirSpark(new Pouso(personagem), PosicaoNaCamada.Frente);
-				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom(Ids.Som.Aterrissagem).Play();
+				Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom("Aterrissagem").Play();
 			}
 		}
 	}

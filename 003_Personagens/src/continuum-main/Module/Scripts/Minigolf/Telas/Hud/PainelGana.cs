@@ -292,11 +292,11 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 			Rectangle posicaoMascaraAtualizado = new Rectangle((int)posicaoMascara.X, (int)posicaoMascara.Y, (int)tamanhoBarra, (int)tamanhoMascara.Y);
 			if (!esquerda)
 			{
-				posicaoMascaraAtualizado = UtilRetangulo.TransformarRetangulo(posicaoMascaraAtualizado, Vector2.Zero, SpriteEffects.None, TipoRotacao.Nenhuma, false);
+				posicaoMascaraAtualizado = UtilRetangulo.TransformarRetangulo(posicaoMascaraAtualizado, Vector2.Zero, SpriteEffects.None, TipoRotacao.Nula, false);
 			}
 			Matrix matrizProjecao = gerenciadorVideoJogo.MatrizProjecao;
 			SpriteEffects flippedFX = esquerda ? SpriteEffects.None : SpriteEffects.FlipHorizontally;
-			renderizador2D.DesenharSprite(celulaFundo.SpriteSheet.Textura, celulaFundo.Superficie, Vector2.Zero, 1.0f, 0.0f, SpriteEffects.None, TipoRotacao.Nenhuma, posicaoFundo, esquerda, Color.White);
+			renderizador2D.DesenharSprite(celulaFundo.SpriteSheet.Textura, celulaFundo.Superficie, Vector2.Zero, 1.0f, 0.0f, SpriteEffects.None, TipoRotacao.Nula, posicaoFundo, esquerda, Color.White);
 			spriteBatch.End();
 
 			// Mascara
@@ -307,7 +307,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 			// Mascarado
 			spriteBatch.Begin(SpriteSortMode.Immediate, null, gerenciadorVideoJogo.SamplerState, depthStencilStateMascarado, null, null, matrizProjecao);
 			renderizador2D.DesenharSprite(celulaFundoMascarado.SpriteSheet.Textura, celulaFundoMascarado.Superficie, Vector2.Zero, 1.0f, 0.0f, SpriteEffects.None,
-										  TipoRotacao.Nenhuma, posicaoFundo, esquerda, Color.White);
+										  TipoRotacao.Nula, posicaoFundo, esquerda, Color.White);
 
 			DesenharFluidos();
 			spriteBatch.End();
@@ -397,7 +397,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 				QuadroChaveAnimacao quadroChave = camadaAnimacao.QuadroChavePorFrame(sprite.ControladorAnimacoes.FrameAtual);
 				if (!quadroChave.EstaVazio)
 				{
-					renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, 1.0f, 0.0f, SpriteEffects.None, TipoRotacao.Nenhuma, posicao, esquerda, alpha == 255 ? Color.White : new Color(255, 255, 255, alpha));
+					renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, 1.0f, 0.0f, SpriteEffects.None, TipoRotacao.Nula, posicao, esquerda, alpha == 255 ? Color.White : new Color(255, 255, 255, alpha));
 				}
 			}
 		}

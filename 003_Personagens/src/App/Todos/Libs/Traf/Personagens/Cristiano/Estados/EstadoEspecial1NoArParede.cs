@@ -26,10 +26,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
         {
             return new List<FalaEstado>
 						{
-								new FalaEstado("RA2", AnimacaoInicio+3),
-								new FalaEstado("RA5", AnimacaoInicio+3),
-								new FalaEstado("RA8", AnimacaoInicio+3),
-								new FalaEstado("RA9", AnimacaoInicio+3)
+								new FalaEstado("RA2", 3),
+								new FalaEstado("RA5", 3),
+								new FalaEstado("RA8", 3),
+								new FalaEstado("RA9", 3)
 						};
         }
 

@@ -22,10 +22,10 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
         {
             return new List<FalaEstado>
 						{
-								new FalaEstado("RA2", AnimacaoInicio+2),
-								new FalaEstado("RA5", AnimacaoInicio+2),
-								new FalaEstado("RA8", AnimacaoInicio+2),
-								new FalaEstado("RA9", AnimacaoInicio+2)
+								new FalaEstado("RA2", 2),
+								new FalaEstado("RA5", 2),
+								new FalaEstado("RA8", 2),
+								new FalaEstado("RA9", 2)
 						};
         }
 

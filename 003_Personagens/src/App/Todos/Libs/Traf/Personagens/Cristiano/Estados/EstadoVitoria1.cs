@@ -12,8 +12,8 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
         {
             return new List<FalaEstado>
 						{
-								new FalaEstado("AMEM", AnimacaoInicio+5),
-								new FalaEstado("NAOQUERIAFAZERISSO", AnimacaoInicio+5)
+								new FalaEstado("AMEM", 5),
+								new FalaEstado("NAOQUERIAFAZERISSO", 5)
 						};
         }
 

@@ -22,7 +22,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
         {
             return new List<FalaEstado>
 						{
-								new FalaEstado("053", AnimacaoInicio+2)
+								new FalaEstado("053", 2)
 						};
         }
 

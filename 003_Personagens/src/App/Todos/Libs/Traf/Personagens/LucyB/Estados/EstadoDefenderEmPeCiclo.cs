@@ -64,7 +64,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
             personagem.AtualizarFisica();
             CorrigirLado(false);
 
-            if (!adversario.ControladorEstados.EstadoAtual.DeAtaque)
+            if (!((EstadoPersonagem)adversario.ControladorEstados.EstadoAtual).DeAtaque)
                 personagem.ControladorEstados.TrocarEstado("DefenderEmPeFim", 1);
         }
     }

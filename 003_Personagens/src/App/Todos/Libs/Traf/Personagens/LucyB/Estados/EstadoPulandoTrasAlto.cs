@@ -20,7 +20,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
         {
             return new List<FalaEstado>
 						{
-								new FalaEstado("014", AnimacaoInicio+1)
+								new FalaEstado("014", 1)
 						};
         }
 
