@@ -10,6 +10,7 @@ using Zalvovo.Engine.Recursos;
 
 namespace Zalvovo.Tests.Engine
 {
+    [Collection(Jogo.ColecaoJogo.Nome)]
     public class AnimacaoTests
     {
         private const string PlanosVazios = "<PlanoTras><Camadas/></PlanoTras><PlanoFrente><Camadas/></PlanoFrente>";

@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
@@ -15,45 +12,13 @@ using Zalvovo.Engine.Recursos;
 
 namespace Zalvovo.Tests.Engine
 {
-    // Run under xvfb-run -a: a hidden MonoGame Game owns a real GraphicsDevice on one dedicated thread (MonoGame's GL thread).
+    // Run under xvfb-run -a: the game under test owns the real GraphicsDevice on its own thread (MonoGame's GL thread).
     internal static class DispositivoGraficoTeste
     {
-        private static readonly BlockingCollection<Action> fila = new BlockingCollection<Action>();
-        private static Game jogo;
-
+        /// <summary>Executa na thread do jogo em teste, com o seu GraphicsDevice.</summary>
         public static void Executar(Action<Game> acao)
         {
-            if (jogo == null)
-            {
-                new Thread(() => { foreach (Action item in fila.GetConsumingEnumerable()) item(); }) { IsBackground = true }.Start();
-                jogo = Enfileirar(_ =>
-                {
-                    var novoJogo = new Game();
-                    new GraphicsDeviceManager(novoJogo);
-                    ((IGraphicsDeviceManager)novoJogo.Services.GetService(typeof(IGraphicsDeviceManager))).CreateDevice();
-                    return novoJogo;
-                });
-            }
-
-            Enfileirar(jogoAtual => { acao(jogoAtual); return jogoAtual; });
-        }
-
-        private static Game Enfileirar(Func<Game, Game> acao)
-        {
-            Exception erro = null;
-            Game resultado = null;
-            using (var feito = new ManualResetEventSlim())
-            {
-                fila.Add(() =>
-                {
-                    try { resultado = acao(jogo); }
-                    catch (Exception e) { erro = e; }
-                    finally { feito.Set(); }
-                });
-                feito.Wait();
-            }
-            if (erro != null) ExceptionDispatchInfo.Capture(erro).Throw();
-            return resultado;
+            Jogo.JogoEmTeste.Executar(jogo => acao(jogo));
         }
 
         public static string Pasta([CallerFilePath] string arquivo = "")
@@ -62,6 +27,7 @@ namespace Zalvovo.Tests.Engine
         }
     }
 
+    [Collection(Jogo.ColecaoJogo.Nome)]
     public class RecursosTests
     {
         private static readonly Color Chave = new Color(0, 255, 0);

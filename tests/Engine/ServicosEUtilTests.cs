@@ -70,6 +70,27 @@ namespace Zalvovo.Tests.Engine
         }
 
         [Fact]
+        public void LeitorDeAnimacoesLevantaAExcecaoQueNomeiaATagOuOAtributoQueFalta()
+        {
+            string caminho = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllText(caminho, "<DepositoAnimacoes></DepositoAnimacoes>");
+                var tagFaltando = Assert.Throws<TagInexistenteException>(() => ProcessadorXmlDepositoAnimacoes.Carregar(caminho));
+                Assert.Equal("Animacoes", tagFaltando.NomeTag);
+
+                System.IO.File.WriteAllText(caminho, "<DepositoAnimacoes><Animacoes><Animacao /></Animacoes></DepositoAnimacoes>");
+                var atributoFaltando = Assert.Throws<AtributoInexistenteException>(() => ProcessadorXmlDepositoAnimacoes.Carregar(caminho));
+                Assert.Contains("Id", atributoFaltando.Message);
+                Assert.Contains("Animacao", atributoFaltando.Message);
+            }
+            finally
+            {
+                System.IO.File.Delete(caminho);
+            }
+        }
+
+        [Fact]
         public void FlagsSomamSeTestamEReconhecemCombinacoes()
         {
             var botoes = BotoesGenericos.Nulo.AdicionarFlag(EnumExtension.FlagUnicaPorIndice<BotoesGenericos>(1));

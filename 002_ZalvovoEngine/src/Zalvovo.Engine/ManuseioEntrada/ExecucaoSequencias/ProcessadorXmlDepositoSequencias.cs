@@ -12,7 +12,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.ExecucaoSequencias
         {
             var xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            xmlDoc.Load(pathArquivoXml);
+            xmlDoc.Load(pathArquivoXml.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
             var tagDepositoSequencias = xmlDoc.SelectSingleNode("DepositoSequencias");
             if (tagDepositoSequencias == null)
