@@ -11,7 +11,10 @@ using Microsoft.Xna.Framework;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using Zalvovo.Ecs;
+using Zalvovo.Engine;
 using Zalvovo.TrafMinimal;
+using Zalvovo.TrafMinimal.Telas;
 
 [assembly: TestCollectionOrderer("Zalvovo.Tests.Jogo.OrdemColecoes", "Zalvovo.Tests")]
 
@@ -102,6 +105,26 @@ namespace Zalvovo.Tests.Jogo
             {
                 if (Frames > limite) throw new XunitException("O jogo não chegou a: " + descricao);
             }
+        }
+
+        /// <summary>
+        /// Escolhe os personagens (índices de FabricaPersonagens) na TelaSelecao, como os jogadores ao confirmar, e
+        /// espera a TelaLuta chegar à luta propriamente dita.
+        /// </summary>
+        public static TelaLuta IniciarLuta(int indicePersonagemUm, int indicePersonagemDois)
+        {
+            Executar(j =>
+            {
+                SystemsManager.Get<GerenciadorTelas>().TrocarTela("TelaSelecao");
+                var telaSelecao = Servicos.Get<TelaSelecao>();
+                telaSelecao.SelecaoPersonagemEsquerda.IndicePersonagemSelecionado = indicePersonagemUm;
+                telaSelecao.SelecaoPersonagemDireita.IndicePersonagemSelecionado = indicePersonagemDois;
+                telaSelecao.SelecaoPersonagemEsquerda.Selecionado = true;
+                telaSelecao.SelecaoPersonagemDireita.Selecionado = true;
+            });
+            EsperarAte(j => Servicos.Get<TelaLuta>().Estado == EstadoLuta.Luta
+                            && SystemsManager.Get<GerenciadorTelas>().TelaAtual is TelaLuta, 3000, "a luta");
+            return Executar(j => Servicos.Get<TelaLuta>());
         }
 
         public static void EsperarFrames(int quantidade)

@@ -81,8 +81,8 @@ namespace Zalvovo.TrafMinimal.Telas
                 new Rectangle(0, 0, gerenciadorVideoJogo.LarguraResolucaoNativa,
                               gerenciadorVideoJogo.AlturaResolucaoNativa), corFundo, true);
 
-            textoAperteEsc.Draw();
             SpriteFundo.Draw();
+            textoAperteEsc.Draw();
             configuradorControleJogadorEsquerda.Draw(frameJogo);
             configuradorControleJogadorDireita.Draw(frameJogo);
 

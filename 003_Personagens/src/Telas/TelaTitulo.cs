@@ -87,6 +87,9 @@ namespace Zalvovo.TrafMinimal.Telas
                 new Rectangle(0, 0, gerenciadorVideoJogo.LarguraResolucaoNativa,
                     gerenciadorVideoJogo.AlturaResolucaoNativa), corFundo, true);
             spriteTitulo.Draw();
+            textoTitulo.Draw();
+            textoAperteEspaco.Draw();
+            textoAperteC.Draw();
             spriteBatch.End();
         }
     }

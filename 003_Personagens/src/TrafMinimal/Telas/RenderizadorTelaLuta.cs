@@ -132,7 +132,7 @@ namespace Zalvovo.TrafMinimal.Telas
         {
             var personagem = (telaLuta.PersonagemDoisFoiGolpeado ? telaLuta.PersonagemUm : telaLuta.PersonagemDois);
 
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, gerenciadorVideoJogo.MatrizProjecao);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, gerenciadorVideoJogo.MatrizProjecao);
 
             var celula = personagem.CelulaPortraitVitoria;
             var texturaPaleta = telaLuta.VitoriasUm == 2 ? telaLuta.PersonagemUm.PaletaAtual() : telaLuta.PersonagemDois.PaletaAtual();
@@ -211,7 +211,7 @@ namespace Zalvovo.TrafMinimal.Telas
                 spriteBatch.End();
             }
 
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, camera.Matriz);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, camera.Matriz);
             {
                 // Camadas de trás
                 RenderizarPlanoEntidade(personagemDois.Sprite.ControladorAnimacoes.AnimacaoAtual.PlanoTras, personagemDois, paletaDois);
@@ -236,7 +236,7 @@ namespace Zalvovo.TrafMinimal.Telas
                     }
                     spriteBatch.End();
 
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, camera.Matriz);
+                    spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, gerenciadorVideoJogo.SamplerState, null, null, null, camera.Matriz);
                 }
 
                 // Camadas do meio e da frente

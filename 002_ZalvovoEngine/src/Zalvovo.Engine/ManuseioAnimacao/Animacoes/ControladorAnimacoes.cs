@@ -30,6 +30,7 @@ namespace Zalvovo.Engine.ManuseioAnimacao.Animacoes
 		public ControladorAnimacoes(DepositoAnimacoes depositoAnimacoes)
 		{
 			this.depositoAnimacoes = depositoAnimacoes;
+			AnimacaoEncerrada = true;
 		}
 
 		/// <summary>

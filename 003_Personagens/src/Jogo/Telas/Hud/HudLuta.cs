@@ -103,11 +103,11 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             nomePersonagemDireita.Draw();
             spriteBatch.End();
 
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
             portraitEsquerda.Draw();
             spriteBatch.End();
 
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
             portraitDireita.Draw();
             spriteBatch.End();
 

@@ -235,6 +235,11 @@ namespace Zalvovo.TrafMinimal.Telas
         {
             Matrix matrizProjecao = this.gerenciadorVideoJogo.MatrizProjecao;
 
+            if (!this.esquerda)
+            {
+                this.posicaoNomePersonagem.X = this.gerenciadorVideoJogo.LarguraResolucaoNativa - this.fonteNomePersonagem.MeasureString(this.NomePersonagem).X - SelecaoPersonagem.DistanciaNomePersonagemDoCanto;
+            }
+
             this.spriteBatch.Begin(SpriteSortMode.Deferred, null, null, null, null, null, matrizProjecao);
             this.spriteBatch.DrawString(this.fonteNomePersonagem, this.NomePersonagem, this.posicaoNomePersonagem, this.corTexto);
             this.spriteBatch.End();

@@ -258,6 +258,8 @@ namespace Zalvovo.TrafMinimal.Telas
                 {
                     return;
                 }
+
+                spriteBatch.DrawString(fonteConfigurarControle, texto, new Vector2(esquerda ? 191 : 459, 300), Color.Black, 0, fonteConfigurarControle.MeasureString(texto) / 2, 1, SpriteEffects.None, 0);
             }
         }
 

@@ -395,7 +395,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 			foreach (CamadaAnimacao camadaAnimacao in sprite.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas)
 			{
 				QuadroChaveAnimacao quadroChave = camadaAnimacao.QuadroChavePorFrame(sprite.ControladorAnimacoes.FrameAtual);
-				if (!quadroChave.EstaVazio)
+				if (quadroChave != null && !quadroChave.EstaVazio)
 				{
 					renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, 1.0f, 0.0f, SpriteEffects.None, TipoRotacao.Nula, posicao, esquerda, alpha == 255 ? Color.White : new Color(255, 255, 255, alpha));
 				}

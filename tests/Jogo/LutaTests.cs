@@ -1,0 +1,115 @@
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Xunit;
+using Zalvovo.Ecs;
+using Zalvovo.TrafMinimal;
+using Zalvovo.TrafMinimal.Telas;
+
+namespace Zalvovo.Tests.Jogo
+{
+    /// <summary>A luta (TelaLuta) como a TelaSelecao a começa: golpes, defesa, fim de round e de partida.</summary>
+    [Collection(ColecaoJogo.Nome)]
+    public class LutaTests
+    {
+        // Lucy (jogador um, F = Traf) diante de Lourenço (jogador dois), ao alcance do golpe.
+        private static TelaLuta LutaCorpoACorpo()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(1, 2);
+            JogoEmTeste.Executar(j => luta.PersonagemDois.Posicao = luta.PersonagemUm.Posicao + new Vector2(70, 0));
+            JogoEmTeste.EsperarFrames(2);
+            return luta;
+        }
+
+        private static int DanoDaCaixaQueAcertou(TelaLuta luta, bool defesa)
+        {
+            return JogoEmTeste.Executar(j =>
+            {
+                CaixaColisao caixa = luta.PersonagemUm.CaixasColisaoAtaque.First(c => !c.EstaViva);
+                return defesa ? caixa.DanoDefesa : caixa.Dano;
+            });
+        }
+
+        [Fact]
+        public void GolpeTiraDaVidaODanoDaCaixa()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            JogoEmTeste.Pressionar("f");
+            JogoEmTeste.EsperarAte(j => luta.PersonagemDois.Vida < 100, 120, "o golpe acertar");
+            int dano = DanoDaCaixaQueAcertou(luta, false);
+            Assert.True(dano > 0);
+            Assert.Equal(100 - dano, JogoEmTeste.Executar(j => luta.PersonagemDois.Vida));
+        }
+
+        [Fact]
+        public void GolpeNaDefesaTiraNoMaximoODanoDefesa()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            JogoEmTeste.Xdotool("keydown Right"); // Tras do jogador dois, virado para a esquerda
+            try
+            {
+                JogoEmTeste.EsperarFrames(5);
+                JogoEmTeste.Pressionar("f");
+                JogoEmTeste.EsperarAte(j => luta.PersonagemUm.CaixasColisaoAtaque.Any(c => !c.EstaViva), 120, "o golpe chegar");
+            }
+            finally
+            {
+                JogoEmTeste.Xdotool("keyup Right");
+            }
+            Assert.StartsWith("Defender", JogoEmTeste.Executar(j => luta.PersonagemDois.ControladorEstados.EstadoAtual.Id));
+            int danoDefesa = DanoDaCaixaQueAcertou(luta, true);
+            Assert.True(danoDefesa < DanoDaCaixaQueAcertou(luta, false));
+            Assert.InRange(JogoEmTeste.Executar(j => luta.PersonagemDois.Vida), 100 - danoDefesa, 100);
+        }
+
+        // Põe Lourenço a um golpe do fim e acerta; espera a vitória ser contada.
+        private static void Nocautear(TelaLuta luta)
+        {
+            int vitorias = JogoEmTeste.Executar(j => luta.VitoriasUm);
+            JogoEmTeste.Executar(j =>
+            {
+                luta.PersonagemDois.Posicao = luta.PersonagemUm.Posicao + new Vector2(70, 0);
+                luta.PersonagemDois.Vida = 1;
+            });
+            JogoEmTeste.EsperarFrames(2);
+            JogoEmTeste.Pressionar("f");
+            JogoEmTeste.EsperarAte(j => luta.PersonagemDois.Vida == 0, 120, "o golpe final");
+            JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
+            try
+            {
+                JogoEmTeste.EsperarAte(j => luta.VitoriasUm > vitorias, 3000, "a vitória de Lucy");
+            }
+            finally
+            {
+                JogoEmTeste.Executar(j => j.IsFixedTimeStep = true);
+            }
+        }
+
+        [Fact]
+        public void VidaZeradaEncerraORoundComVitoriaDoOutro()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            Nocautear(luta);
+            Assert.Equal(1, JogoEmTeste.Executar(j => luta.VitoriasUm));
+            Assert.Equal(0, JogoEmTeste.Executar(j => luta.VitoriasDois));
+            Assert.True(JogoEmTeste.Executar(j => luta.PersonagemDois.EstaMorto));
+        }
+
+        [Fact]
+        public void PartidaAcabaComAsVitoriasNecessariasEVoltaASelecao()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            int totalVitorias = JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorJogadores>().JogadorUm.TotalVitorias);
+            Nocautear(luta);
+            JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
+            JogoEmTeste.EsperarAte(j => luta.RoundAtual == 2 && luta.Estado == EstadoLuta.Luta, 3000, "o segundo round");
+            JogoEmTeste.Executar(j => j.IsFixedTimeStep = true);
+            Assert.Equal("TelaLuta", JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual.Id));
+            Nocautear(luta);
+            JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
+            JogoEmTeste.EsperarAte(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual is TelaSelecao, 3000, "a volta à seleção");
+            JogoEmTeste.Executar(j => j.IsFixedTimeStep = true);
+            Assert.Equal(2, JogoEmTeste.Executar(j => luta.VitoriasUm));
+            Assert.Equal(totalVitorias + 1, JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorJogadores>().JogadorUm.TotalVitorias));
+        }
+    }
+}
