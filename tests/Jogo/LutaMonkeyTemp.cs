@@ -13,24 +13,34 @@ namespace Zalvovo.Tests.Jogo
         private readonly ITestOutputHelper saida;
         public LutaMonkeyTemp(ITestOutputHelper saida) { this.saida = saida; }
 
-        [Theory]
-        [InlineData(0, 1)] [InlineData(1, 2)] [InlineData(2, 3)] [InlineData(3, 0)]
-        [InlineData(0, 2)] [InlineData(1, 3)] [InlineData(2, 0)] [InlineData(3, 1)]
-        [InlineData(0, 0)] [InlineData(1, 1)] [InlineData(2, 2)] [InlineData(3, 3)]
-        public void Macaco(int um, int dois)
+        private static void Foto(string nome)
         {
-            var r = new Random(um * 7 + dois);
-            string[] k1 = { "w", "a", "s", "d", "f", "f", "f" };
-            string[] k2 = { "Up", "Left", "Down", "Right", "l", "l", "l" };
-            TelaLuta luta = JogoEmTeste.IniciarLuta(um, dois);
-            for (int i = 0; i < 150; i++)
+            using (var p = System.Diagnostics.Process.Start("sh", "-c \"xwd -root -silent | convert xwd:- -crop 640x384+0+0 /tmp/" + nome + ".png\"")) p.WaitForExit();
+        }
+
+        [Fact]
+        public void Fotos()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(1, 2);
+            JogoEmTeste.Executar(j => luta.PersonagemDois.Posicao = luta.PersonagemUm.Posicao + new Microsoft.Xna.Framework.Vector2(70, 0));
+            JogoEmTeste.Executar(j => { luta.VitoriasUm = 1; luta.PersonagemDois.Vida = 1; });
+            JogoEmTeste.EsperarFrames(10);
+            JogoEmTeste.Pressionar("f");
+            for (int i = 0; i < 22; i++) { JogoEmTeste.EsperarFrames(25); Foto("d_v" + i.ToString("00")); saida.WriteLine(i + " " + JogoEmTeste.Executar(j => luta.Estado + " " + luta.FramesEstado)); }
+        }
+
+        [Fact]
+        public void Diag()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(1, 2);
+            JogoEmTeste.Xdotool("keydown d");
+            for (int i = 0; i < 40; i++)
             {
-                string a = k1[r.Next(k1.Length)], b = k2[r.Next(k2.Length)];
-                if (r.Next(3) == 0) JogoEmTeste.Pressionar(r.Next(1, 8), a, b, k1[r.Next(4)]);
-                else JogoEmTeste.Pressionar(r.Next(1, 8), a, b);
-                if (JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual.Id) != "TelaLuta") break;
+                JogoEmTeste.Pressionar(3, "f");
+                JogoEmTeste.EsperarFrames(6);
+                saida.WriteLine(JogoEmTeste.Executar(j => luta.PersonagemUm.ControladorEstados.EstadoAtual.Id + " " + luta.PersonagemUm.Posicao.X + " | " + luta.PersonagemDois.ControladorEstados.EstadoAtual.Id + " " + luta.PersonagemDois.Posicao.X + " v=" + luta.PersonagemDois.Vida + " cam=" + Zalvovo.Engine.Servicos.Get<Zalvovo.Engine.Video.Camera>().Posicao));
             }
-            saida.WriteLine(JogoEmTeste.Executar(j => luta.PersonagemUm.Nome + " " + luta.PersonagemUm.Vida + " x " + luta.PersonagemDois.Nome + " " + luta.PersonagemDois.Vida + " " + luta.Estado + " " + luta.VitoriasUm + ":" + luta.VitoriasDois));
+            JogoEmTeste.Xdotool("keyup d");
         }
     }
 }

@@ -138,16 +138,5 @@ namespace Zalvovo.Tests.Jogo
             Assert.Equal((paletaUm + 1) % paletasLucy, JogoEmTeste.Executar(j => telaLuta.PersonagemUm.Sprite.ControladorPaletas.IndiceAtual));
             Assert.Equal((paletaDois + 1) % paletasLourenco, JogoEmTeste.Executar(j => telaLuta.PersonagemDois.Sprite.ControladorPaletas.IndiceAtual));
         }
-            [Fact]
-        public void ZZDiagTelaCheia()
-        {
-            IrParaTitulo();
-            string antes = JogoEmTeste.Executar(j => j.GraphicsDevice.Viewport.ToString() + " | " + j.GraphicsDevice.ScissorRectangle + " | " + j.GraphicsDevice.PresentationParameters.BackBufferWidth + "x" + j.GraphicsDevice.PresentationParameters.BackBufferHeight + " | " + Servicos.Get<Zalvovo.Engine.Video.GerenciadorVideoJogo>().MatrizProjecao);
-            JogoEmTeste.Executar(j => Servicos.Get<Zalvovo.Engine.Video.GerenciadorVideoJogo>().FullScreen = true);
-            JogoEmTeste.EsperarFrames(10);
-            string depois = JogoEmTeste.Executar(j => j.GraphicsDevice.Viewport.ToString() + " | " + j.GraphicsDevice.ScissorRectangle + " | " + j.GraphicsDevice.PresentationParameters.BackBufferWidth + "x" + j.GraphicsDevice.PresentationParameters.BackBufferHeight + " | " + Servicos.Get<Zalvovo.Engine.Video.GerenciadorVideoJogo>().MatrizProjecao + " | " + j.Window.ClientBounds);
-            JogoEmTeste.Executar(j => Servicos.Get<Zalvovo.Engine.Video.GerenciadorVideoJogo>().FullScreen = false);
-            Assert.Equal(antes, depois);
-        }
     }
 }

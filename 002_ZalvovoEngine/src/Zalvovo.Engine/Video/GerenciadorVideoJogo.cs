@@ -374,6 +374,7 @@ namespace Zalvovo.Engine.Video
             this.AtualizarProporcaoResolucaoPadrao();
 
             /// --> Cria um retângulo temporário que representa o tamanho da janela de renderização.
+            this.GraphicsDevice.ScissorRectangle = new Rectangle(0, 0, this.GraphicsDevice.PresentationParameters.BackBufferWidth, this.GraphicsDevice.PresentationParameters.BackBufferHeight);
             Rectangle finalRectangle = new Rectangle()
             {
                 X = 0,

@@ -244,7 +244,7 @@ namespace Zalvovo.TrafMinimal.Telas
             this.spriteBatch.DrawString(this.fonteNomePersonagem, this.NomePersonagem, this.posicaoNomePersonagem, this.corTexto);
             this.spriteBatch.End();
 
-            this.spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
+            this.spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, null, null, matrizProjecao);
             Paleta8Bits paletaAtual = this.DepositoPaletas8Bits.PaletasOriginais[this.IndicePaletaSelecionada];
             this.aplicaPaleta.Parameters["PaletaAtual"].SetValue(esquerda ? paletaAtual.TexturaViradaParaEsquerda : paletaAtual.TexturaViradaParaDireita);
             this.aplicaPaleta.Techniques[0].Passes[0].Apply();
