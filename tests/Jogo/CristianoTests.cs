@@ -32,7 +32,7 @@ namespace Zalvovo.Tests.Jogo
             { "EscaparAgarrao", Tuple.Create("AgarraoLeva", 0) },
             { "LevantarTrafFrente", Tuple.Create("DanoCaindo", 28) },
             { "LevantarTrafTras", Tuple.Create("DanoCaindo", 28) },
-            { "Especial2EmPeAtaque", Tuple.Create("Especial2EmPe", 0) },
+            { "Especial2EmPeAtaque", Tuple.Create("Especial2EmPe", 30) },
             { "ImpulsoVoo", Tuple.Create("Voando", 0) },
             { "InterromperAbaixar", Tuple.Create("Abaixando", 0) },
             { "LevantarAbaixado", Tuple.Create("Abaixado", 0) },
@@ -56,6 +56,8 @@ namespace Zalvovo.Tests.Jogo
         {
             public readonly HashSet<string> Vistos = new HashSet<string>();
             public bool AdversarioAtacando;
+            public string Golpe;
+            public int VidaAoComecarGolpe;
 
             public Observador(Game jogo) : base(jogo) { }
 
@@ -63,7 +65,9 @@ namespace Zalvovo.Tests.Jogo
             {
                 TelaLuta luta = Servicos.Get<TelaLuta>();
                 if (luta.PersonagemUm == null || luta.PersonagemUm.ControladorEstados.EstadoAtual == null) return;
-                Vistos.Add(luta.PersonagemUm.ControladorEstados.EstadoAtual.Id);
+                string id = luta.PersonagemUm.ControladorEstados.EstadoAtual.Id;
+                if (id == Golpe && !Vistos.Contains(id)) VidaAoComecarGolpe = luta.PersonagemDois.Vida;
+                Vistos.Add(id);
                 if (AdversarioAtacando && !((EstadoPersonagem)luta.PersonagemDois.ControladorEstados.EstadoAtual).DeAtaque)
                     luta.PersonagemDois.ControladorEstados.TrocarEstado("TrafEmPe");
             }
@@ -116,19 +120,21 @@ namespace Zalvovo.Tests.Jogo
                 cris.ViradoParaDireita = (lucy.Posicao.X > x) != atras;
                 cris.ControladorEstados.TrocarEstado(partida, Partidas.ContainsKey(acao.Id) ? Partidas[acao.Id].Item2 : 8 * (partida == "PulandoRetoAlto" ? 1 : 0));
                 if (partida == "Dano02") cris.AplicarFisica(0, 0, 0, 0, 0, 0.5f); // caindo, a um instante do chão
+                if (partida == "Voando") ((PersonagemCristiano)cris).FramesSoltouTraf = 1; // voando, já soltou o Traf
                 if (acao.Id == "ContraAtacar") // bloqueou um golpe, como o ProcessadorColisoes faz
                 {
                     ((EstadoPersonagem)cris.ControladorEstados.EstadoAtual).Defendendo();
                     cris.SuspenderAtualizar(12);
                 }
                 observador.Vistos.Clear();
+                observador.Golpe = estadoEsperado;
                 return cris.ViradoParaDireita;
             });
             var sequencia = JogoEmTeste.Executar(j => Servicos.Get<ContainerDepositos>().SequenciasPassos(cris.Nome).ObterSequencia(acao.IdSequenciaPassos));
             try
             {
-                // Teclas seguradas juntas (Cima e Frente...) chegam no mesmo frame, sem o intervalo padrão do xdotool.
-                var juntas = (sequencia.Condicoes ?? new List<Condicao>()).Select(c => Tecla(c.Comando, sequencia.ConsideraLadoHorizontal && !direita)).ToList();
+                // Teclas seguradas juntas chegam sem o intervalo padrão do xdotool, Cima por último (senão seria o pulo reto).
+                var juntas = (sequencia.Condicoes ?? new List<Condicao>()).Select(c => Tecla(c.Comando, sequencia.ConsideraLadoHorizontal && !direita)).OrderBy(t => t == "w").ToList();
                 if (juntas.Count > 1 && sequencia.Passos.Count == 0) JogoEmTeste.Xdotool("keydown --delay 0 " + string.Join(" ", juntas));
                 else PersonagemEmTeste.Digitar(sequencia, direita);
                 JogoEmTeste.EsperarAte(j => observador.Vistos.Contains(estadoEsperado), 30);
@@ -175,12 +181,13 @@ namespace Zalvovo.Tests.Jogo
             var estados = JogoEmTeste.Executar(j => PersonagemEmTeste.Estados(luta.PersonagemUm));
             var falhas = new List<string>();
             foreach (Acao acao in JogoEmTeste.Executar(j => PersonagemEmTeste.Acoes(luta.PersonagemUm)).Values
-                         .Where(a => a.IdEstado != null && ((EstadoPersonagem)estados[a.IdEstado]).DeAtaque))
+                         .Where(a => a.Id == "Agarrar" || a.IdEstado != null && ((EstadoPersonagem)estados[a.IdEstado]).DeAtaque))
             {
-                bool acertou = Executa(luta, acao, acao.IdEstado, 100);
+                // Frente e Traf de perto (o passo à frente conta) é o agarrão; o golpe para frente fica além do alcance dele.
+                bool acertou = Executa(luta, acao, acao.IdEstado, acao.Id == "Agarrar" ? 60 : acao.Id == "TrafFrenteEmPe" ? 120 : 100);
                 try
                 {
-                    JogoEmTeste.EsperarAte(j => luta.PersonagemDois.Vida < 100, 90);
+                    JogoEmTeste.EsperarAte(j => observador.Vistos.Contains(acao.IdEstado) && luta.PersonagemDois.Vida < observador.VidaAoComecarGolpe, 90);
                 }
                 catch (Xunit.Sdk.XunitException)
                 {

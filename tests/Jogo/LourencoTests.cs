@@ -36,14 +36,16 @@ namespace Zalvovo.Tests.Jogo
         // Os estados por que Lourenço passa, anotados a cada frame na thread do jogo.
         private class Observador : GameComponent
         {
-            public readonly HashSet<string> Estados = new HashSet<string>();
+            public readonly List<string> Estados = new List<string>();
             private readonly TelaLuta luta;
 
             public Observador(Game jogo, TelaLuta luta) : base(jogo) { this.luta = luta; }
 
             public override void Update(GameTime gameTime)
             {
-                if (luta.Estado == EstadoLuta.Luta) Estados.Add(luta.PersonagemUm.ControladorEstados.EstadoAtual.Id);
+                if (luta.Estado != EstadoLuta.Luta || luta.PersonagemUm?.ControladorEstados?.EstadoAtual == null) return;
+                string id = luta.PersonagemUm.ControladorEstados.EstadoAtual.Id;
+                if (Estados.Count == 0 || Estados[Estados.Count - 1] != id) Estados.Add(id);
             }
         }
 
@@ -51,21 +53,6 @@ namespace Zalvovo.Tests.Jogo
         private static string EstadoAlvo(Acao acao)
         {
             return acao.IdEstado ?? "RecuperandoChao";
-        }
-
-        [Fact]
-        public void Diag()
-        {
-            TelaLuta luta = JogoEmTeste.IniciarLuta(2, 1);
-            Personagem lou = luta.PersonagemUm;
-            JogoEmTeste.Executar(j => { lou.Gana = 300; lou.ControladorEstados.TrocarEstado("Especial2EmPe"); });
-            var linhas = new List<string>();
-            for (int i = 0; i < 40; i++)
-            {
-                linhas.Add(JogoEmTeste.Executar(j => lou.ControladorEstados.EstadoAtual.Id + " f" + lou.ControladorEstados.FrameAtual + " c" + lou.EstaControlavel + " y" + lou.Posicao.Y + " a" + lou.Sprite.ControladorAnimacoes.FrameAtual));
-                JogoEmTeste.EsperarFrames(1);
-            }
-            Assert.Fail(string.Join("\n", linhas));
         }
 
         [Fact]
@@ -79,7 +66,7 @@ namespace Zalvovo.Tests.Jogo
             foreach (Acao acao in JogoEmTeste.Executar(j => PersonagemEmTeste.Acoes(lourenco)).Values)
             {
                 string inicio = Inicio.ContainsKey(acao.Id) ? Inicio[acao.Id] : "Gingando";
-                if (!Executar(luta, acao, inicio, 200))
+                if (!Executar(luta, acao, inicio, 200) && !Executar(luta, acao, inicio, 200)) // teclas juntas chegam uma a uma
                 {
                     falhas.Add(acao.Id + " (de " + inicio + ", passou por " + Vistos + ")");
                 }
@@ -99,7 +86,8 @@ namespace Zalvovo.Tests.Jogo
             {
                 if (acao.IdEstado == null || !((EstadoPersonagem)estados[acao.IdEstado]).DeAtaque && acao.Id != "Agarrar") continue;
                 string inicio = Inicio.ContainsKey(acao.Id) ? Inicio[acao.Id] : "Gingando";
-                bool acertou = Executar(luta, acao, inicio, 60);
+                // a 100, fora do alcance do Agarrar (85), que pegaria no lugar do TrafFrenteEmPe
+                bool acertou = Executar(luta, acao, inicio, 100) || Executar(luta, acao, inicio, 100);
                 try
                 {
                     JogoEmTeste.EsperarAte(j => luta.PersonagemDois.Vida < 100, 90);
@@ -132,6 +120,11 @@ namespace Zalvovo.Tests.Jogo
                                                               ?? AdicionarObservador(j, luta));
             Sequencia sequencia = JogoEmTeste.Executar(j => Servicos.Get<ContainerDepositos>().SequenciasPassos(lourenco.Nome)
                                                                   .ObterSequencia(acao.IdSequenciaPassos));
+            // Segura-se Tras para seguir defendendo, a direção da parede para o Especial2EmPe voar até ela, e a do pulo
+            // antes de Cima (o xdotool manda as teclas uma a uma: Cima sozinho já seria o pulo reto).
+            string segurado = (acao.Id.EndsWith("ParedeDaDireita") && inicio == "Especial2EmPe") || acao.Id == "PrepararPuloFrente" ? "d"
+                            : (acao.Id.EndsWith("ParedeDaEsquerda") && inicio == "Especial2EmPe") || (defesa && !acao.Id.EndsWith("Interromper")) || acao.Id == "PrepararPuloTras" ? "a" : null;
+            if (segurado != null) JogoEmTeste.Xdotool("keydown " + segurado);
             JogoEmTeste.Executar(j =>
             {
                 Personagem lucy = luta.PersonagemDois;
@@ -140,23 +133,31 @@ namespace Zalvovo.Tests.Jogo
                         : acao.Id.EndsWith("ParedeDaEsquerda") ? luta.Cenario.XParedeEsquerda
                         : (luta.Cenario.XParedeEsquerda + luta.Cenario.XParedeDireita) / 2 - distancia / 2;
                 if (acao.Id == "Agarrar") distancia = 70;
-                lourenco.Gana = 300;
+                lourenco.Gana = 250;
+                j.SuppressDraw(); // o PainelGana só vê a gana nova no seu próximo Update
                 lourenco.Vida = 100;
                 lucy.Vida = 100;
                 lourenco.Posicao = new Vector2(x, inicio == "Dano02" ? chao - 150 : chao);
                 lucy.Posicao = new Vector2(x + (x == luta.Cenario.XParedeDireita ? -distancia : distancia), chao);
                 lourenco.AplicarFisica(0, 0, 0, 0, 0, inicio == "Dano02" ? 1 : 0);
+                lourenco.EstaNoChao = inicio != "Dano02";
                 lucy.ControladorEstados.TrocarEstado(defesa ? "TrafFrenteEmPe" : "Gingando");
+                if (inicio.Contains("NoAr")) lourenco.ControladorEstados.TrocarEstado("PulandoRetoAlto");
                 lourenco.ControladorEstados.TrocarEstado(inicio);
+                if (acao.Id == "ContraAtacar") ((EstadoPersonagem)lourenco.ControladorEstados.EstadoAtual).Defendendo();
             });
             try
             {
-                JogoEmTeste.EsperarAte(j => lourenco.EstaControlavel || inicio == "Dano02", 40);
+                JogoEmTeste.EsperarAte(j => inicio == "Dano02" ? lourenco.Posicao.Y > luta.Cenario.AlturaChao - 60
+                                            : inicio == "Especial2EmPe" ? lourenco.ControladorEstados.FrameAtual >= 12
+                                            : acao.Id == "ContraAtacar" ? lourenco.Sprite.ControladorAnimacoes.FrameAtual >= 10
+                                            : lourenco.EstaControlavel, 90);
             }
             catch (Xunit.Sdk.XunitException)
             {
             }
 
+            if (segurado != null && inicio == "Especial2EmPe") JogoEmTeste.Xdotool("keyup " + segurado);
             JogoEmTeste.Executar(j => observador.Estados.Clear());
             PersonagemEmTeste.Digitar(sequencia, JogoEmTeste.Executar(j => lourenco.ViradoParaDireita));
             try

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -73,10 +74,16 @@ namespace Zalvovo.Tests.Jogo
             JogoEmTeste.EsperarFrames(2);
             JogoEmTeste.Pressionar("f");
             JogoEmTeste.EsperarAte(j => luta.PersonagemDois.Vida == 0, 120, "o golpe final");
+            EsperarSemPausas(j => luta.VitoriasUm > vitorias, "a vitória de Lucy");
+        }
+
+        // As poses e anúncios levam segundos: o jogo corre sem o passo fixo enquanto isso.
+        private static void EsperarSemPausas(Func<TrajesFataisMinimal, bool> condicao, string descricao)
+        {
             JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
             try
             {
-                JogoEmTeste.EsperarAte(j => luta.VitoriasUm > vitorias, 3000, "a vitória de Lucy");
+                JogoEmTeste.EsperarAte(condicao, 3000, descricao);
             }
             finally
             {
@@ -100,14 +107,10 @@ namespace Zalvovo.Tests.Jogo
             TelaLuta luta = LutaCorpoACorpo();
             int totalVitorias = JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorJogadores>().JogadorUm.TotalVitorias);
             Nocautear(luta);
-            JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
-            JogoEmTeste.EsperarAte(j => luta.RoundAtual == 2 && luta.Estado == EstadoLuta.Luta, 3000, "o segundo round");
-            JogoEmTeste.Executar(j => j.IsFixedTimeStep = true);
+            EsperarSemPausas(j => luta.RoundAtual == 2 && luta.Estado == EstadoLuta.Luta, "o segundo round");
             Assert.Equal("TelaLuta", JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual.Id));
             Nocautear(luta);
-            JogoEmTeste.Executar(j => j.IsFixedTimeStep = false);
-            JogoEmTeste.EsperarAte(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual is TelaSelecao, 3000, "a volta à seleção");
-            JogoEmTeste.Executar(j => j.IsFixedTimeStep = true);
+            EsperarSemPausas(j => SystemsManager.Get<GerenciadorTelas>().TelaAtual is TelaSelecao, "a volta à seleção");
             Assert.Equal(2, JogoEmTeste.Executar(j => luta.VitoriasUm));
             Assert.Equal(totalVitorias + 1, JogoEmTeste.Executar(j => SystemsManager.Get<GerenciadorJogadores>().JogadorUm.TotalVitorias));
         }

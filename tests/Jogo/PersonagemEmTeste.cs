@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Microsoft.Xna.Framework;
-using Zalvovo.Engine;
 using Zalvovo.Engine.ManuseioEntrada.Controles;
 using Zalvovo.Engine.ManuseioEntrada.ExecucaoSequencias;
 using Zalvovo.TrafMinimal;
 using Zalvovo.TrafMinimal.Jogabilidade;
-using Zalvovo.TrafMinimal.Personagens;
 
 namespace Zalvovo.Tests.Jogo
 {
     /// <summary>
-    /// O personagem do jogador um numa luta: os seus depósitos de estados e ações, e as ações executadas digitando as
-    /// suas sequências com as teclas do jogador um (Configuracoes.xml: W S A D, F).
+    /// O personagem do jogador um numa luta: os seus depósitos de estados e ações, e as sequências digitadas com as
+    /// teclas do jogador um (Configuracoes.xml: W S A D, F).
     /// </summary>
     internal static class PersonagemEmTeste
     {
@@ -41,36 +38,6 @@ namespace Zalvovo.Tests.Jogo
             faltam.AddRange(acoes.Values.Where(a => a.IdEstado != null && !estados.ContainsKey(a.IdEstado))
                                  .Select(a => "estado " + a.IdEstado + " (da ação " + a.Id + ")"));
             return faltam;
-        }
-
-        /// <summary>
-        /// Põe o personagem no estado inicial, digita a sequência da ação e diz se ele chegou ao estado que a ação nomeia.
-        /// </summary>
-        public static bool AcaoAlcancaSeuEstado(Personagem personagem, Acao acao, string idEstadoInicial, int framesEsperando = 30)
-        {
-            Sequencia sequencia = JogoEmTeste.Executar(j => Servicos.Get<ContainerDepositos>().SequenciasPassos(personagem.Nome)
-                                                                 .ObterSequencia(acao.IdSequenciaPassos));
-            bool viradoParaDireita = JogoEmTeste.Executar(j =>
-            {
-                personagem.ControladorEstados.TrocarEstado(idEstadoInicial);
-                return personagem.ViradoParaDireita;
-            });
-            JogoEmTeste.EsperarFrames(2);
-
-            Digitar(sequencia, viradoParaDireita);
-            try
-            {
-                JogoEmTeste.EsperarAte(j => personagem.ControladorEstados.EstadoAtual.Id == acao.IdEstado, framesEsperando);
-                return true;
-            }
-            catch (Xunit.Sdk.XunitException)
-            {
-                return false;
-            }
-            finally
-            {
-                JogoEmTeste.Xdotool("keyup w s a d f");
-            }
         }
 
         public static void Digitar(Sequencia sequencia, bool viradoParaDireita)
