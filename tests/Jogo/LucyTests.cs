@@ -135,7 +135,8 @@ namespace Zalvovo.Tests.Jogo
                 .Concat(sequencia.Passos.SelectMany(p => p.Comandos))
                 .Select(c => c == Comando.Cima ? "w" : c == Comando.Baixo ? "s" : c == Comando.Traf ? "f" : (c == Comando.Frente) != inverter ? "d" : "a")
                 .OrderBy(t => t == "w").ToArray(); // se ainda assim chegarem em frames diferentes, o Cima por último
-            if (teclas.Length > 0) JogoEmTeste.Xdotool("keydown --delay 0 " + string.Join(" ", teclas));
+            // Enviadas com o jogo parado entre dois frames, chegam todas no mesmo frame.
+            if (teclas.Length > 0) JogoEmTeste.Executar(j => JogoEmTeste.Xdotool("keydown --delay 0 " + string.Join(" ", teclas)));
         }
 
         public static void NenhumaFalha(List<string> falhas)

@@ -102,6 +102,21 @@ namespace Zalvovo.Tests.Jogo
         }
 
         [Fact]
+        public void FimDoTempoEncerraORoundParaQuemTemMaisVida()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(1, 2);
+            JogoEmTeste.Executar(j =>
+            {
+                luta.PersonagemDois.Vida = 40;
+                luta.FramesRestantes = 3;
+            });
+            EsperarSemPausas(j => luta.VitoriasUm > 0, "a vitória de Lucy no tempo");
+            Assert.Equal(0, JogoEmTeste.Executar(j => luta.VitoriasDois));
+            Assert.Equal("PerderTempo", JogoEmTeste.Executar(j => luta.PersonagemDois.ControladorEstados.EstadoAtual.Id));
+            Assert.False(JogoEmTeste.Executar(j => luta.PersonagemUm.EstaMorto));
+        }
+
+        [Fact]
         public void PartidaAcabaComAsVitoriasNecessariasEVoltaASelecao()
         {
             TelaLuta luta = LutaCorpoACorpo();

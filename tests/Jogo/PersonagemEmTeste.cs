@@ -64,7 +64,7 @@ namespace Zalvovo.Tests.Jogo
                     continue;
                 }
 
-                JogoEmTeste.Xdotool("keydown " + teclas);
+                JogoEmTeste.Executar(j => JogoEmTeste.Xdotool("keydown " + teclas));
                 JogoEmTeste.EsperarFrames(2);
                 bool seraSolto = sequencia.Passos.Skip(i + 1).Any(p => p.Tipo == TipoPasso.Soltar && p.Comandos.Intersect(passo.Comandos).Any());
                 if (!seraSolto && i < sequencia.Passos.Count - 1)

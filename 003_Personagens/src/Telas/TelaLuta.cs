@@ -39,6 +39,10 @@ namespace Zalvovo.TrafMinimal.Telas
 
         public const int TotalRounds = 2;
 
+        public const int DuracaoRound = 99 * 60;
+        public int FramesRestantes { get; set; }
+        public int TempoRestante { get { return (FramesRestantes + 59) / 60; } }
+
         private ProcessadorColisoes processadorColisoes;
         private GerenciadorTelas gerenciadorTelas;
         private GerenciadorJogadores gerenciadorJogadores;
@@ -140,6 +144,7 @@ namespace Zalvovo.TrafMinimal.Telas
             personagemDoisTerminouApresentacao = false;
 
             EscurerTela = false;
+            FramesRestantes = DuracaoRound;
 
             SparksFrente.Clear();
             SparksTras.Clear();
@@ -303,6 +308,24 @@ namespace Zalvovo.TrafMinimal.Telas
                 Estado = EstadoLuta.Traf;
                 FramesEstado = 0;
             }
+            else if (--FramesRestantes <= 0)
+            {
+                // Fim do tempo: perde quem tem menos vida (os dois, se empatados).
+                PersonagemUm.ControleDesativado = true;
+                PersonagemDois.ControleDesativado = true;
+                PersonagemUm.EstaMorto = PersonagemUm.Vida <= PersonagemDois.Vida;
+                PersonagemDois.EstaMorto = PersonagemDois.Vida <= PersonagemUm.Vida;
+                Estado = EstadoLuta.CameraCentralizando;
+                FramesEstado = 0;
+            }
+        }
+
+        private void PerderTempo(Personagem personagem)
+        {
+            if (personagem.EstaMorto && personagem.Vida > 0 && personagem.EstaNoChao && personagem.EstaControlavel)
+            {
+                personagem.ControladorEstados.TrocarEstado(personagem.IdEstadoPerderTempo(this), 0);
+            }
         }
 
         private void Traf()
@@ -405,6 +428,9 @@ namespace Zalvovo.TrafMinimal.Telas
                 reiniciouRound = false;
                 mudouParaPoseDeVitoria = false;
             }
+
+            PerderTempo(PersonagemUm);
+            PerderTempo(PersonagemDois);
 
             if (!mudouParaPoseDeVitoria)
             {

@@ -97,6 +97,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             painelLifeEsquerda.Draw();
             painelLifeDireita.Draw();
             termometro.Draw();
+            RenderizarTempo();
             indicadorRoundsEsquerda.Draw();
             indicadorRoundsDireita.Draw();
             nomePersonagemEsquerda.Draw();
@@ -137,6 +138,12 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
         private void RenderizarHits(Personagem personagem, Vector2 posicao)
         {
             spriteBatch.DrawString(fonteHits, personagem.IdentificadorCombos.QuantidadeAcertos + " Hits", posicao, Color.White);
+        }
+
+        private void RenderizarTempo()
+        {
+            var tempo = telaLuta.TempoRestante.ToString("00");
+            spriteBatch.DrawString(fonteHits, tempo, new Vector2(320, 47), Color.White, 0f, fonteHits.MeasureString(tempo) / 2, 1f, SpriteEffects.None, 0);
         }
 
         public void Reiniciar()
