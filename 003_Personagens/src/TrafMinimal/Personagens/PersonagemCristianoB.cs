@@ -146,7 +146,7 @@ namespace Zalvovo.TrafMinimal.Personagens
 			        { "DefenderEmPeCiclo", new EstadoDefenderEmPeCiclo(this) },
 			        { "DefenderEmPeFim", new EstadoDefenderEmPeFim(this) },
 			        { "DefenderEmPeQuebrando", new EstadoDefenderEmPeQuebrando(this) },
-			        { "DefenderNoArInicio", new EstadoDefenderNoArInicio(this) },
+			        { "DefenderNoArInicio", new Cristiano.Estados.EstadoDefenderNoArInicio(this) },
 			        { "DefenderNoArCiclo", new EstadoDefenderNoArCiclo(this) },
 			        { "DefenderNoArFim", new EstadoDefenderNoArFim(this) },
 			        { "DefenderNoArQuebrando", new Cristiano.Estados.EstadoDefenderNoArQuebrando(this) },
