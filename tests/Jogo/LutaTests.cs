@@ -116,6 +116,46 @@ namespace Zalvovo.Tests.Jogo
             Assert.False(JogoEmTeste.Executar(j => luta.PersonagemUm.EstaMorto));
         }
 
+        // Lucy acerta os golpes um após o outro, cada um antes de Lourenço voltar a ser controlável: um só combo
+        // (TrafCimaEmPe o lança; no ar, o Dano02 do golpe seguinte não o derruba).
+        private static ControleAntiLoop AcertarEmCombo(TelaLuta luta, params string[] golpes)
+        {
+            Personagem lucy = luta.PersonagemUm, lourenco = luta.PersonagemDois;
+            foreach (string golpe in golpes)
+            {
+                int acertos = JogoEmTeste.Executar(j =>
+                {
+                    lourenco.Posicao = new Vector2(lucy.Posicao.X + 70, lourenco.Posicao.Y);
+                    lourenco.Vida = 100; // nenhuma esfera de vida se quebra no meio do combo
+                    lucy.ControladorEstados.TrocarEstado(golpe);
+                    return lourenco.IdentificadorCombos.QuantidadeAcertos;
+                });
+                JogoEmTeste.EsperarAte(j => lourenco.IdentificadorCombos.QuantidadeAcertos > acertos, 90, golpe + " no combo");
+            }
+            return JogoEmTeste.Executar(j => lourenco.IdentificadorCombos.ControleAntiLoop);
+        }
+
+        [Fact]
+        public void OsMesmosGolpesRepetidosNoComboSomamLoopsAteOLimite()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            ControleAntiLoop controle = AcertarEmCombo(luta, "TrafCimaEmPe", "TrafEmPe", "TrafCimaEmPe", "TrafEmPe");
+            Assert.Equal(new[] { 2 }, JogoEmTeste.Executar(j => controle.SequenciasLoops.Select(s => s.Loops.Count).ToArray()));
+
+            AcertarEmCombo(luta, "TrafCimaEmPe", "TrafEmPe"); // o terceiro loop: o limite
+            Assert.Equal(6, JogoEmTeste.Executar(j => luta.PersonagemDois.IdentificadorCombos.QuantidadeAcertos));
+            Assert.Empty(JogoEmTeste.Executar(j => controle.SequenciasLoops.ToArray()));
+        }
+
+        [Fact]
+        public void ComboDeGolpesDiferentesNaoFormaLoop()
+        {
+            TelaLuta luta = LutaCorpoACorpo();
+            ControleAntiLoop controle = AcertarEmCombo(luta, "TrafCimaEmPe", "TrafEmPe", "TrafFrenteEmPe", "TrafTrasEmPe");
+            Assert.Equal(4, JogoEmTeste.Executar(j => luta.PersonagemDois.IdentificadorCombos.QuantidadeAcertos));
+            Assert.Empty(JogoEmTeste.Executar(j => controle.SequenciasLoops.ToArray()));
+        }
+
         [Fact]
         public void PartidaAcabaComAsVitoriasNecessariasEVoltaASelecao()
         {

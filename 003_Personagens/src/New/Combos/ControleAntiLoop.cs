@@ -24,7 +24,7 @@ namespace Zalvovo.TrafMinimal
             }
         }
 
-        private readonly List<ReacaoGolpeCombo> nomesGolpesDoCombo = new List<ReacaoGolpeCombo>();
+        private readonly List<string> nomesGolpesDoCombo = new List<string>();
 
         public ControleAntiLoop()
         {
@@ -33,6 +33,54 @@ namespace Zalvovo.TrafMinimal
 
         public void NovoGolpe(string nomeGolpe)
         {
+            nomesGolpesDoCombo.Add(nomeGolpe);
+
+            if (nomesGolpesDoCombo.Count % QuantidadeGolpesSeguidosPorLoop != 0)
+            {
+                return;
+            }
+
+            var loop = CriarLoop(nomesGolpesDoCombo.Count - QuantidadeGolpesSeguidosPorLoop);
+
+            foreach (var sequenciaLoops in SequenciasLoops)
+            {
+                if (sequenciaLoops.LoopBase.Equivalentes(loop))
+                {
+                    sequenciaLoops.Loops.Add(loop);
+                    return;
+                }
+            }
+
+            if (SequenciasLoops.Count == QuantidadeMaximaDeSequencias)
+            {
+                return;
+            }
+
+            for (int i = 0; i < loop.Golpes[0].IndiceGolpe; i += QuantidadeGolpesSeguidosPorLoop)
+            {
+                var loopAnterior = CriarLoop(i);
+
+                if (loopAnterior.Equivalentes(loop))
+                {
+                    var sequenciaLoops = new SequenciaLoops { LoopBase = loopAnterior };
+                    sequenciaLoops.Loops.Add(loopAnterior);
+                    sequenciaLoops.Loops.Add(loop);
+                    SequenciasLoops.Add(sequenciaLoops);
+                    return;
+                }
+            }
+        }
+
+        private Loop CriarLoop(int indicePrimeiroGolpe)
+        {
+            var loop = new Loop();
+
+            for (int i = indicePrimeiroGolpe; i < indicePrimeiroGolpe + QuantidadeGolpesSeguidosPorLoop; i++)
+            {
+                loop.Golpes.Add(new GolpeLoop { NomeGolpe = nomesGolpesDoCombo[i], IndiceGolpe = i });
+            }
+
+            return loop;
         }
 
         public void Resetar()

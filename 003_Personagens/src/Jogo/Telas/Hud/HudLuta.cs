@@ -132,6 +132,8 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             {
                 RenderizarHits(telaLuta.PersonagemUm, new Vector2(550, 100));
             }
+            renderizadorLoopsCombosEsquerda.Draw();
+            renderizadorLoopsCombosDireita.Draw();
             spriteBatch.End();
         }
 
