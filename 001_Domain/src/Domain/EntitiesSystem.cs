@@ -21,7 +21,7 @@ namespace Zalvovo.Ecs
             {
                 if (!space.UpdateEnabled) continue;
 
-                UpdateEntities(space.EntitiesInThisSystem(this), space);
+                UpdateEntities(space.EntitiesInThisSystem(this) ?? new List<Entity>(), space);
             }
         }
 
@@ -31,7 +31,7 @@ namespace Zalvovo.Ecs
             {
                 if (!space.DrawEnabled) continue;
 
-                DrawEntities(space.EntitiesInThisSystem(this), space);
+                DrawEntities(space.EntitiesInThisSystem(this) ?? new List<Entity>(), space);
             }
         }
 
