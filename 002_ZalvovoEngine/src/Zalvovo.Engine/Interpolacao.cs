@@ -147,7 +147,7 @@ namespace Zalvovo.Engine
         {
             var deslocamento = DeslocamentoAtual(iteracaoAtual, totalIteracoes);
             
-            deslocamento = (deslocamento * (fatorDesaceleracao - 1) + pontoDestino) / fatorDesaceleracao;
+            deslocamento = (deslocamento * (fatorDesaceleracao - 1) + 1f) / fatorDesaceleracao;
             
             var destino = Final(deslocamento, pontoPartida, pontoDestino);
 
