@@ -135,6 +135,7 @@ namespace Zalvovo.Engine.ManuseioAnimacao.Animacoes
 			referenciaCelula = quadroChaveAnimacao.ReferenciaCelula;
 			TipoEspelhamento = quadroChaveAnimacao.TipoEspelhamento;
 			TipoRotacao = quadroChaveAnimacao.TipoRotacao;
+			Alpha = quadroChaveAnimacao.Alpha;
 		}
 
 		#endregion
