@@ -159,7 +159,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
                 botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoUmBaixo);
 
             // é possível que haja somente o primeiro eixo analógico (ou seja, primeiro stick)
-            if (caps.AxisCount < 3)
+            if (caps.AxisCount < 4)
                 return;
             
             // o segundo stick no X é Rz, e no Y é Z
@@ -167,13 +167,13 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
             
             // escaneando direções do segundo stick para alimentar botoesPressionados
             if (StickDois.X <= -0.5f)
-                botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisCima);
-            else if (StickDois.X >= 0.5f)
-                botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisBaixo);
-            if (StickDois.Y <= -0.5f)
                 botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisEsquerda);
-            else if (StickDois.Y >= 0.5f)
+            else if (StickDois.X >= 0.5f)
                 botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisDireita);
+            if (StickDois.Y <= -0.5f)
+                botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisCima);
+            else if (StickDois.Y >= 0.5f)
+                botoesPressionados = botoesPressionados.AdicionarFlag(BotoesGenericos.AnalogicoDoisBaixo);
         }
         
         #endregion
