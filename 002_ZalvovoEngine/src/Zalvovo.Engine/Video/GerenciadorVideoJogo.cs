@@ -411,14 +411,14 @@ namespace Zalvovo.Engine.Video
                     break;
                 case PosicaoViewPort.Direita:
                     finalRectangle.Width = finalRectangle.Width / 2;
-                    finalRectangle.X = finalRectangle.Width;
+                    finalRectangle.X += finalRectangle.Width;
                     break;
                 case PosicaoViewPort.Cima:
                     finalRectangle.Height = finalRectangle.Height / 2;
                     break;
                 case PosicaoViewPort.Baixo:
                     finalRectangle.Height = finalRectangle.Height / 2;
-                    finalRectangle.Y = finalRectangle.Height;
+                    finalRectangle.Y += finalRectangle.Height;
                     break;
                 case PosicaoViewPort.SuperiorEsquerda:
                     finalRectangle.Width = finalRectangle.Width / 2;
@@ -427,18 +427,18 @@ namespace Zalvovo.Engine.Video
                 case PosicaoViewPort.SuperiorDireita:
                     finalRectangle.Width = finalRectangle.Width / 2;
                     finalRectangle.Height = finalRectangle.Height / 2;
-                    finalRectangle.X = finalRectangle.Width;
+                    finalRectangle.X += finalRectangle.Width;
                     break;
                 case PosicaoViewPort.InferiorEsquerda:
                     finalRectangle.Width = finalRectangle.Width / 2;
                     finalRectangle.Height = finalRectangle.Height / 2;
-                    finalRectangle.Y = finalRectangle.Height;
+                    finalRectangle.Y += finalRectangle.Height;
                     break;
                 case PosicaoViewPort.InferiorDireita:
                     finalRectangle.Width = finalRectangle.Width / 2;
                     finalRectangle.Height = finalRectangle.Height / 2;
-                    finalRectangle.Y = finalRectangle.Height;
-                    finalRectangle.X = finalRectangle.Width;
+                    finalRectangle.Y += finalRectangle.Height;
+                    finalRectangle.X += finalRectangle.Width;
                     break;
             }
 
