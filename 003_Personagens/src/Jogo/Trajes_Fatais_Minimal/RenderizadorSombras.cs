@@ -317,7 +317,7 @@ namespace Zalvovo.TrafMinimal
         {
             var distanciaHorizontalDaFonteLuz = (entidade.Posicao.X - fonteLuz.Posicao.X) * fonteLuz.FatorProjecao;
 
-            var anguloFontePermitido = MathHelper.Clamp(distanciaHorizontalDaFonteLuz / 10, -90, 90);
+            var anguloFontePermitido = MathHelper.Clamp(distanciaHorizontalDaFonteLuz / 10, -89, 89);
 
             var tangenteHorizontal = (float)(System.Math.Tan(MathHelper.ToRadians(anguloFontePermitido))
                                              * retanguloAreaSombra.Height);
