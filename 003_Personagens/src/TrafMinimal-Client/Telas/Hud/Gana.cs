@@ -26,7 +26,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
         private readonly Sprite spriteTextoGana;
         private readonly Vector2 posicaoTextoGana = new Vector2(59, 248);
         private readonly Vector2 posicaoBaseBarrasEsquerda = new Vector2(59, 257);
-        private readonly Vector2 posicaoBaseBarrasDireita = new Vector2(581, 357);
+        private readonly Vector2 posicaoBaseBarrasDireita = new Vector2(581, 257);
         private readonly Vector2 posicaoTextoMaximum = new Vector2(90, 255);
         private readonly Sprite spriteTextoMaximum;
         private readonly bool esquerda;
@@ -57,6 +57,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             }
 
             this.barrasGana.Clear();
+            this.ganaExcedente = 0;
             personagem.GanhouGana += this.PersonagemGanhouGana;
             personagem.GastouGana += this.PersonagemGastouGana;
             this.personagem = personagem;
