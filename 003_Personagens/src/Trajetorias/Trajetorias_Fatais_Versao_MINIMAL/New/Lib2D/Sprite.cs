@@ -101,6 +101,7 @@ namespace Zalvovo.TrafMinimal.New
 
             MeioHozintal = (Celula.Superficie.Width - 1) / (float)2;
             MeioVertical = (Celula.Superficie.Height - 1) / (float)2;
+            AplicarOrigemAutomatica();
         }
 
         private void AplicarOrigemAutomatica()
