@@ -1,4 +1,6 @@
+using System;
 using Xunit;
+using Zalvovo.TrafMinimal;
 using Zalvovo.TrafMinimal.Telas;
 
 namespace Zalvovo.Tests.Jogo
@@ -17,6 +19,25 @@ namespace Zalvovo.Tests.Jogo
         public void CadaAtaqueAcertaOAdversarioEmPe()
         {
             GolpesEmTeste.NenhumaFalha(GolpesEmTeste.AtaquesQueNaoAcertam(0));
+        }
+
+        [Fact]
+        public void TrafFrenteNoArDepoisDoComplementoCustaGana()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(0, 2);
+            Personagem lucyB = luta.PersonagemUm;
+            Func<int, ExecucaoAcao> comGana = gana => JogoEmTeste.Executar(j =>
+            {
+                lucyB.ControladorEstados.TrocarEstado("TrafFrenteNoArComplemento");
+                lucyB.EstaNoChao = false;
+                lucyB.EstaControlavel = true; // passou do FrameControlavel
+                lucyB.Gana = gana;
+                j.SuppressDraw(); // o PainelGana só vê a gana nova no seu próximo Update
+                return PersonagemEmTeste.Acoes(lucyB)["TrafFrenteNoAr"].ExecucaoAcaoNesteFrame();
+            });
+            Assert.False(comGana(0).FoiExecutada);
+            ExecucaoAcao execucao = comGana(100);
+            Assert.True(execucao.FoiExecutada && execucao.OcorreuCancelamento);
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
                         execucaoAcao.FoiExecutada = true;
                         execucaoAcao.OcorreuCancelamento = true;
                     }
-                    else
+                    else if (this.EstadoPersonagem.Id != "TrafFrenteNoArComplemento")
                     {
                         execucaoAcao.FoiExecutada = true;    
                     }
