@@ -175,6 +175,19 @@ namespace Zalvovo.Tests.Jogo
         }
 
         [Fact]
+        public void PousoDoEspecial2EmPeSoDevolveOControleNoFrameControlavel()
+        {
+            TelaLuta luta = Luta();
+            Personagem cris = luta.PersonagemUm;
+            Assert.False(JogoEmTeste.Executar(j =>
+            {
+                cris.ControladorEstados.TrocarEstado("Especial2EmPePousando"); // como o Especial2EmPe ao tocar o chão
+                return cris.EstaControlavel;
+            }));
+            JogoEmTeste.EsperarAte(j => cris.EstaControlavel, 30, "o controle voltar");
+        }
+
+        [Fact]
         public void CadaGolpeAcertaAdversarioEmPe()
         {
             TelaLuta luta = Luta();

@@ -56,7 +56,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
         protected override void OnInicializar()
         {
             personagem.EstaNoChao = true;
-            personagem.EstaControlavel = true;
+            personagem.EstaControlavel = false;
             personagem.Velocidade = new Microsoft.Xna.Framework.Vector2(personagem.Velocidade.X, 0);
             personagem.Aceleracao = new Microsoft.Xna.Framework.Vector2(personagem.Aceleracao.X, 0);
             personagem.Atrito = new Microsoft.Xna.Framework.Vector2(AtritoHorizontal, 0);
