@@ -12,7 +12,7 @@ namespace Zalvovo.TrafMinimal.New
         {
             var intervaloAconteceSlow = fimPausa - inicioPausa + 1;
 
-            if (intervaloAconteceSlow < totalFrames) return;
+            if (intervaloAconteceSlow <= totalFrames) return;
 
             var comecoDislocado = fimPausa - totalFrames;
             var comecoAvancaPausa = comecoDislocado - inicioPausa + 1;
