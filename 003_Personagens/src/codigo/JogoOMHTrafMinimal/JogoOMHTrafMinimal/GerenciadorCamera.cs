@@ -407,7 +407,7 @@ namespace Zalvovo.TrafMinimal
                 }
                 else
                 {
-                    return camera.Posicao.Y - distanciaVerticalEntidadeMaisAlta;
+                    return distanciaVerticalEntidadeMaisBaixa + camera.Posicao.Y;
                 }
             }
             else if (distanciaVerticalEntidadeMaisBaixaMaisDistanciaEntreEntidades > 0)
