@@ -256,7 +256,7 @@ namespace Zalvovo.TrafMinimal
             }
 
             Aceleracao = new Vector2(aceleracaoHorizontal * xNegativoSeVirado, aceleracaoVertical);
-            Velocidade = new Vector2((velocidadeInicial.X + (Aceleracao.X / 2)) * xNegativoSeVirado,
+            Velocidade = new Vector2((velocidadeInicial.X + (aceleracaoHorizontal / 2)) * xNegativoSeVirado,
                                      velocidadeInicial.Y + (Aceleracao.Y / 2));
         }
 
