@@ -58,7 +58,7 @@ namespace Zalvovo.TrafMinimal
             }
             set
             {
-                int valorAtribuido = (int) MathHelper.Clamp(value, 0, 400);
+                int valorAtribuido = MathHelper.Clamp(value, 0, 400);
                 if (gana == valorAtribuido)
                 {
                     return;

@@ -19,7 +19,7 @@ namespace Zalvovo.TrafMinimal.New {
 			EscalaParallax = 0.5f;
 		}
 
-		public override void Renderizar(){ renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, ((QuadroChave)quadroChave).OrigemFinal, 1f, 0.0f, quadroChave.TipoEspelhamento, quadroChave.TipoRotacao, localizacao2D.Posicao, localizacao2D.ViradoParaDireita, new Color(255, 255, 255, (int)quadroChave.Alpha));	}
+		public override void Renderizar(){ renderizador2D.DesenharSprite(quadroChave.Celula.SpriteSheet.Textura, quadroChave.Celula.Superficie, quadroChave.OrigemFinal, 1f, 0.0f, quadroChave.TipoEspelhamento, quadroChave.TipoRotacao, localizacao2D.Posicao, localizacao2D.ViradoParaDireita, new Color(255, 255, 255, (int)quadroChave.Alpha));	}
 		
 		readonly Renderizador2D renderizador2D;
 		readonly QuadroChaveAnimacao quadroChave;

@@ -98,7 +98,7 @@ namespace Zalvovo.Engine.ManuseioEntrada.GamePadsGenericos
 
             // limitando quais serão os limites a serem escaneados
             int quantidadeBotoesControle = botoesDoControle.Length;
-            int cap = (int)Math.Min(quantidadeBotoesControle, QuantidadeBotoesComuns);
+            int cap = Math.Min(quantidadeBotoesControle, QuantidadeBotoesComuns);
 
             // escaneando
             for (int i = 0; i < cap; ++i)

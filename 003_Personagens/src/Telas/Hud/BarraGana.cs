@@ -105,7 +105,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
             {
                 renderizador2D.DesenharSprite(celulaMoldeBarra.SpriteSheet.Textura, celulaMoldeBarra.Superficie, celulaMoldeBarra.OrigemPadrao, 1, 0, SpriteEffects.None, TipoRotacao.Nula, Posicao, esquerda, Color.White);
             }
-            QuadroChaveAnimacao quadro = (QuadroChaveAnimacao)((Plano)spriteBarra.ControladorAnimacoes.AnimacaoAtual.PlanoMeio).Camadas.First().QuadroChavePorFrame(spriteBarra.ControladorAnimacoes.FrameAtual);
+            QuadroChaveAnimacao quadro = (QuadroChaveAnimacao)spriteBarra.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas.First().QuadroChavePorFrame(spriteBarra.ControladorAnimacoes.FrameAtual);
             Rectangle superficie = quadro.Celula.Superficie;
             Vector2 posicao = Posicao;
             if (Estado == EstadoBarraGana.Enchendo)

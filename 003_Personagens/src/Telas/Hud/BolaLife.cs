@@ -266,7 +266,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
         {
             var quadroChave =
                (Zalvovo.Engine.ManuseioAnimacao.Animacoes.QuadroChaveAnimacao)
-               ((Plano)sprite.ControladorAnimacoes.AnimacaoAtual.PlanoMeio).Camadas.First()
+               sprite.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas.First()
                    .QuadroChavePorFrame(sprite.ControladorAnimacoes.FrameAtual);
 
             if (quadroChave.EstaVazio)

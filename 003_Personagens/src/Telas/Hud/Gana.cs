@@ -244,7 +244,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
         {
             var quadroChaveAnimacao = (QuadroChaveAnimacao)this.spriteTextoGana.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas.First().QuadroChavePorFrame(this.spriteTextoGana.ControladorAnimacoes.FrameAtual);
             var posicaoFinal = this.esquerda ? this.posicaoTextoGana : new Vector2(this.gerenciadorVideoJogo.LarguraResolucaoNativa - LarguraTextoGana - this.posicaoTextoGana.X, this.posicaoTextoGana.Y);
-            this.renderizador2D.DesenharSprite(quadroChaveAnimacao.Celula.SpriteSheet.Textura, quadroChaveAnimacao.Celula.Superficie, ((QuadroChave)quadroChaveAnimacao).OrigemFinal, 1f, 0f, quadroChaveAnimacao.TipoEspelhamento, quadroChaveAnimacao.TipoRotacao, posicaoFinal, true, Color.White);
+            this.renderizador2D.DesenharSprite(quadroChaveAnimacao.Celula.SpriteSheet.Textura, quadroChaveAnimacao.Celula.Superficie, quadroChaveAnimacao.OrigemFinal, 1f, 0f, quadroChaveAnimacao.TipoEspelhamento, quadroChaveAnimacao.TipoRotacao, posicaoFinal, true, Color.White);
             foreach (var barraGana in this.barrasGana)
             {
                 barraGana.Draw();
@@ -257,7 +257,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 
             quadroChaveAnimacao = (QuadroChaveAnimacao)this.spriteTextoMaximum.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas.First().QuadroChavePorFrame(this.spriteTextoMaximum.ControladorAnimacoes.FrameAtual);
             posicaoFinal = this.esquerda ? this.posicaoTextoMaximum : new Vector2(this.gerenciadorVideoJogo.LarguraResolucaoNativa - LarguraTextoMaximum - this.posicaoTextoMaximum.X, this.posicaoTextoMaximum.Y);
-            this.renderizador2D.DesenharSprite(quadroChaveAnimacao.Celula.SpriteSheet.Textura, quadroChaveAnimacao.Celula.Superficie, ((QuadroChave)quadroChaveAnimacao).OrigemFinal, 1f, 0f, quadroChaveAnimacao.TipoEspelhamento, quadroChaveAnimacao.TipoRotacao, posicaoFinal, true, Color.White);
+            this.renderizador2D.DesenharSprite(quadroChaveAnimacao.Celula.SpriteSheet.Textura, quadroChaveAnimacao.Celula.Superficie, quadroChaveAnimacao.OrigemFinal, 1f, 0f, quadroChaveAnimacao.TipoEspelhamento, quadroChaveAnimacao.TipoRotacao, posicaoFinal, true, Color.White);
         }
     }
 }

@@ -119,7 +119,7 @@ namespace Zalvovo.TrafMinimal.Telas.Hud
 
         private void DesenharSprite(Sprite sprite)
         {
-            QuadroChaveAnimacao quadroChaveAnimacao = (QuadroChaveAnimacao)((Plano)sprite.ControladorAnimacoes.AnimacaoAtual.PlanoMeio).Camadas.First().QuadroChavePorFrame(sprite.ControladorAnimacoes.FrameAtual);
+            QuadroChaveAnimacao quadroChaveAnimacao = (QuadroChaveAnimacao)sprite.ControladorAnimacoes.AnimacaoAtual.PlanoMeio.Camadas.First().QuadroChavePorFrame(sprite.ControladorAnimacoes.FrameAtual);
             this.renderizador2D.DesenharSprite(quadroChaveAnimacao.Celula.SpriteSheet.Textura, quadroChaveAnimacao.Celula.Superficie, quadroChaveAnimacao.OrigemFinal, 1, 0, SpriteEffects.None, TipoRotacao.Nula, this.posicao, this.esquerda, Color.White);
         }
     }

@@ -22,9 +22,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
     protected override void OnInicializar()
     {
       this.personagem.EstaControlavel = false;
-      if ( this.personagem.Posicao.Y < (float) this.cenario.AlturaChao )
+      if ( this.personagem.Posicao.Y < this.cenario.AlturaChao )
         this.personagem.EstaNoChao = false;
-      if ( !this.personagem.EstaNoChao || (double) this.personagem.Velocidade.Y <= 0.0 || (double) this.personagem.Aceleracao.Y <= 0.0 )
+      if ( !this.personagem.EstaNoChao || this.personagem.Velocidade.Y <= 0.0 || this.personagem.Aceleracao.Y <= 0.0 )
         return;
       this.personagem.Velocidade = new Vector2( this.personagem.Velocidade.X, 0.0f );
       this.personagem.Aceleracao = new Vector2( this.personagem.Aceleracao.X, 0.0f );
@@ -33,15 +33,15 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
     public override void Update( int frameAtual)
     {
       this.personagem.AtualizarFisica();
-      if ( (double) this.personagem.Posicao.Y < (double) this.cenario.AlturaChao )
+      if ( this.personagem.Posicao.Y < this.cenario.AlturaChao )
         this.personagem.EstaNoChao = false;
-      if ( (double) this.personagem.Posicao.Y >= (double) this.cenario.AlturaChao && !this.personagem.EstaNoChao && frameAtual < 19 )
+      if ( this.personagem.Posicao.Y >= this.cenario.AlturaChao && !this.personagem.EstaNoChao && frameAtual < 19 )
       {
         this.personagem.EstaNoChao = true;
         Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom( "Aterrissagem" ).Play();
-        this.telaLuta.InserirSpark( (Spark) new Arrastar( this.personagem.Posicao, this.personagem.ViradoParaDireita ), PosicaoNaCamada.Frente );
+        this.telaLuta.InserirSpark( new Arrastar( this.personagem.Posicao, this.personagem.ViradoParaDireita ), PosicaoNaCamada.Frente );
         this.personagem.AplicarFisica( 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, true );
-        this.personagem.Posicao = new Vector2( this.personagem.Posicao.X, (float) this.cenario.AlturaChao );
+        this.personagem.Posicao = new Vector2( this.personagem.Posicao.X, this.cenario.AlturaChao );
       }
       if ( frameAtual == 18)
         this.personagem.EstaControlavel = true;
@@ -52,12 +52,12 @@ namespace Zalvovo.TrafMinimal.Personagens.Cristiano.Estados
       if ( this.personagem.EstaNoChao )
       {
         this.personagem.Velocidade = new Vector2( this.personagem.Velocidade.X, 0.0f );
-        this.personagem.Posicao = new Vector2( this.personagem.Posicao.X, (float) this.cenario.AlturaChao );
+        this.personagem.Posicao = new Vector2( this.personagem.Posicao.X, this.cenario.AlturaChao );
       }
-      if ( this.personagem.EstaNoChao || (double) this.personagem.Posicao.Y < (double) this.cenario.AlturaChao || frameAtual < 19 )
+      if ( this.personagem.EstaNoChao || this.personagem.Posicao.Y < this.cenario.AlturaChao || frameAtual < 19 )
         return;
       this.personagem.ControladorEstados.TrocarEstado("Pousando");
-      this.telaLuta.InserirSpark( (Spark) new Pouso( this.personagem ), PosicaoNaCamada.Frente );
+      this.telaLuta.InserirSpark( new Pouso( this.personagem ), PosicaoNaCamada.Frente );
       Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom( "Aterrissagem" ).Play();
       }
     }

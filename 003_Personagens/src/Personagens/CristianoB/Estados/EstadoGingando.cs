@@ -10,7 +10,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
     protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
     {
-      return (ICollection<string>) new List<string>
+      return new List<string>
       {
         "Especial2EmPe", "Especial1EmPe", "TrafBaixoTrasEmPe", "TrafBaixoEmPe", "TrafCimaEmPe", "Agarrar", 
         "TrafFrenteEmPe", "TrafTrasEmPe", "TrafEmPe",

@@ -10,7 +10,7 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
     public EstadoPreparandoPuloTras( Personagem personagem )
       : base( "PreparandoPuloTras", "PulaAntecipa", personagem ) {}
 
-    protected override ICollection<string> GerarIdsProximasAcoesPossiveis() => ( ICollection<string> ) new List<string>{ "TrafCimaEmPe" };
+    protected override ICollection<string> GerarIdsProximasAcoesPossiveis() => new List<string>{ "TrafCimaEmPe" };
 
     protected override void OnInicializar()
     {

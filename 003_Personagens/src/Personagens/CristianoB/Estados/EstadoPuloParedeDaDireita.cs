@@ -20,11 +20,11 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
 
     private int FrameImpulso => Constantes.CristianoB.Int( "PuloParedeDaDireita.FrameImpulso");
 
-    protected override IList<FalaEstado> GerarFalasEstado() => ( IList<FalaEstado> ) new List<FalaEstado>{ new FalaEstado( "UH6", 2 ) };
+    protected override IList<FalaEstado> GerarFalasEstado() => new List<FalaEstado>{ new FalaEstado( "UH6", 2 ) };
 
     protected override ICollection<string> GerarIdsProximasAcoesPossiveis()
     {
-      return ( ICollection<string> ) new List<string>
+      return new List<string>
       {
         "Especial1NoAr", "TrafBaixoNoAr", "TrafFrenteNoAr", "TrafTrasNoAr", "IniciarVoo", "TrafNoAr"
       };
@@ -46,14 +46,14 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
         this.personagem.Sprite.ControladorAnimacoes.TrocarAnimacao( "PulaForte", false, 0);
         this.personagem.EstaControlavel = true;
         this.personagem.AplicarFisica( this.ImpulsoHorizontal, this.ImpulsoVertical, 0.0f, 0.0f, 0.0f, this.Gravidade, true );
-        this.telaLuta.InserirSpark( (Spark) new PuloParede( this.personagem.Posicao, false ), PosicaoNaCamada.Frente);
+        this.telaLuta.InserirSpark( new PuloParede( this.personagem.Posicao, false ), PosicaoNaCamada.Frente);
         Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom( "Pulo Forte" ).Play();
       }
       this.personagem.AtualizarFisica();
-      if ( (double) this.personagem.Posicao.Y < (double) this.cenario.AlturaChao )
+      if ( this.personagem.Posicao.Y < this.cenario.AlturaChao )
         return;
       this.personagem.ControladorEstados.TrocarEstado("Pousando");
-      this.telaLuta.InserirSpark( (Spark) new Pouso( this.personagem ), PosicaoNaCamada.Frente);
+      this.telaLuta.InserirSpark( new Pouso( this.personagem ), PosicaoNaCamada.Frente);
       Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom( "Aterrissagem" ).Play();
     }
   }

@@ -28,11 +28,11 @@ namespace Zalvovo.TrafMinimal.Personagens.CristianoB.Estados
     protected override void OnInicializar()
     {
       this.personagem.EstaControlavel = false;
-      this.telaLuta.InserirSpark( (Spark) new Pouso( this.personagem ), PosicaoNaCamada.Frente);
+      this.telaLuta.InserirSpark( new Pouso( this.personagem ), PosicaoNaCamada.Frente);
       Servicos.Get<ContainerDepositos>().DepositoSons.ObterSom( "Aterrissagem" ).Play();
       this.personagem.EstaNoChao = true;
       this.personagem.AplicarFisica( 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, true );
-      this.personagem.Posicao = new Microsoft.Xna.Framework.Vector2( this.personagem.Posicao.X, (float) this.cenario.AlturaChao );
+      this.personagem.Posicao = new Microsoft.Xna.Framework.Vector2( this.personagem.Posicao.X, this.cenario.AlturaChao );
     }
 
     public override void Update( int frameAtual)

@@ -35,7 +35,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             personagem.EstaControlavel = false;
             personagem.EstaNoChao = true;
             personagem.AplicarFisica(0f, 0f, 0f, 0f, 0f, 0f, true);
-            personagem.Posicao = new Vector2(personagem.Posicao.X, (float)cenario.AlturaChao);
+            personagem.Posicao = new Vector2(personagem.Posicao.X, cenario.AlturaChao);
         }
 
         public override void Update(int frameAtual)

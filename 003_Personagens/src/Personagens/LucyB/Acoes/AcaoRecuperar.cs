@@ -6,7 +6,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
   public class AcaoRecuperar : AcaoPersonagem
   {
     public AcaoRecuperar(Personagem personagem )
-      : base( "Recuperar", (string) null, "TrafRecuperar", personagem ) {}
+      : base( "Recuperar", null, "TrafRecuperar", personagem ) {}
 
     public override ExecucaoAcao ExecucaoAcaoNesteFrame()
     {

@@ -14,7 +14,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Acoes
       {
         if ( this.personagem.EstaControlavel )
           execucaoAcao.FoiExecutada = true;
-        else if ( this.PodeCancelarNesteFrame() && ( !EstadoPersonagem.DeAtaque || this.PegouAlgumHit ) && ( EstadoPersonagem.CancelamentoGratis || (double) this.personagem.Gana >= 100.0 ) )
+        else if ( this.PodeCancelarNesteFrame() && ( !EstadoPersonagem.DeAtaque || this.PegouAlgumHit ) && ( EstadoPersonagem.CancelamentoGratis || this.personagem.Gana >= 100.0 ) )
         {
           execucaoAcao.FoiExecutada = true;
           execucaoAcao.OcorreuCancelamento = !EstadoPersonagem.CancelamentoGratis;

@@ -20,7 +20,7 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
     public override void Update( int frameAtual )
     {
-      if ( (double) frameAtual == (double) this.FrameFala )
+      if ( frameAtual == (double) this.FrameFala )
       {
         if ( this.adversario is PersonagemCristiano )
           this.personagem.ControladorFalas.ReproduzirFala(this.falaCristiano);

@@ -22,11 +22,11 @@ namespace Zalvovo.TrafMinimal.Personagens.LucyB.Estados
 
     public override bool DeAtaque => true;
 
-    protected override ICollection<string> GerarIdsProximasAcoesPossiveis() => (ICollection<string>) new List<string>{ "TrafEmPe" };
+    protected override ICollection<string> GerarIdsProximasAcoesPossiveis() => new List<string>{ "TrafEmPe" };
 
     protected override IList<FalaEstado> GerarFalasEstado()
     {
-      return (IList<FalaEstado>) new List<FalaEstado>() { new FalaEstado("005", 2) };
+      return new List<FalaEstado>() { new FalaEstado("005", 2) };
     }
 
     public override bool PodeCancelarNesteFrame( int frame ) => frame > this.PrimeiroFrameCancel && frame < this.UltimoFrameCancel;
