@@ -26,16 +26,16 @@ namespace Zalvovo.TrafMinimal.Sparks
         {
             if (personagem.ControladorEstados.FrameAtual > 5 && Sprite.ControladorAnimacoes.AnimacaoAtual.Id == "XAmarelo")
             {
-                bool flag = false;
+                bool temCaixaCorpoAtiva = false;
                 foreach (CaixaColisao caixaColisao in personagem.CaixasColisaoCorpo)
                 {
                     if (!caixaColisao.AreaAtual.IsEmpty)
                     {
-                        flag = true;
+                        temCaixaCorpoAtiva = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!temCaixaCorpoAtiva)
                     Sprite.ControladorAnimacoes.TrocarAnimacao("XVermelho", false, 1);
             }
             this.Posicao = personagem.Posicao;

@@ -13,10 +13,9 @@ namespace Zalvovo.TrafMinimal.Personagens.Lucy.Acoes
 
         public override ExecucaoAcao ExecucaoAcaoNesteFrame()
         {
-            bool flag = personagem.EstaControlavel && personagem.EstaNoChao;
             return new ExecucaoAcao()
             {
-                FoiExecutada = flag,
+                FoiExecutada = personagem.EstaControlavel && personagem.EstaNoChao,
                 IdEstado = IdEstado
             };
         }
