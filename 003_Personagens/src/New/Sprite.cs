@@ -19,7 +19,7 @@ namespace Zalvovo.TrafMinimal.New
         public string IdSpriteSheet { get; private set; }
         public string IdCelula { get; private set; }
         public Celula Celula { get; private set; }
-        public float MeioHozintal { get; private set; }
+        public float MeioHorizontal { get; private set; }
         public float MeioVertical { get; private set; }
         public SpriteEffects Espelhamento { get; set; }
         public TipoRotacao Rotacao { get; set; }
@@ -99,7 +99,7 @@ namespace Zalvovo.TrafMinimal.New
                 .ObterSpriteSheet(IdSpriteSheet)
                 .ObterCelula(IdCelula);
 
-            MeioHozintal = (Celula.Superficie.Width - 1) / (float)2;
+            MeioHorizontal = (Celula.Superficie.Width - 1) / (float)2;
             MeioVertical = (Celula.Superficie.Height - 1) / (float)2;
             AplicarOrigemAutomatica();
         }
@@ -112,7 +112,7 @@ namespace Zalvovo.TrafMinimal.New
                     origem = Vector2.Zero;
                     break;
                 case PosicaoOrigem.TopoCentro:
-                    origem = new Vector2(MeioHozintal, 0);
+                    origem = new Vector2(MeioHorizontal, 0);
                     break;
                 case PosicaoOrigem.TopoDireita:
                     origem = new Vector2(Celula.Superficie.Width - 1, 0);
@@ -121,7 +121,7 @@ namespace Zalvovo.TrafMinimal.New
                     origem = new Vector2(0, MeioVertical);
                     break;
                 case PosicaoOrigem.Centro:
-                    origem = new Vector2(MeioHozintal, MeioVertical);
+                    origem = new Vector2(MeioHorizontal, MeioVertical);
                     break;
                 case PosicaoOrigem.CentroDireita:
                     origem = new Vector2(Celula.Superficie.Width - 1, MeioVertical);
@@ -130,7 +130,7 @@ namespace Zalvovo.TrafMinimal.New
                     origem = new Vector2(0, Celula.Superficie.Height - 1);
                     break;
                 case PosicaoOrigem.BaixoCentro:
-                    origem = new Vector2(MeioHozintal, Celula.Superficie.Height - 1);
+                    origem = new Vector2(MeioHorizontal, Celula.Superficie.Height - 1);
                     break;
                 case PosicaoOrigem.BaixoDireita:
                     origem = new Vector2(Celula.Superficie.Width - 1, Celula.Superficie.Height - 1);
