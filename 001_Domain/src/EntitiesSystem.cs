@@ -21,7 +21,7 @@ namespace Zalvovo.Ecs
             {
                 if (!space.UpdateEnabled) continue;
 
-                UpdateEntities(space.EntitiesInThisSystem(this) ?? new List<Entity>(), space);
+                UpdateEntities(space.EntitiesInThisSystem(this) ?? Array.Empty<Entity>(), space);
             }
         }
 
@@ -31,7 +31,7 @@ namespace Zalvovo.Ecs
             {
                 if (!space.DrawEnabled) continue;
 
-                DrawEntities(space.EntitiesInThisSystem(this) ?? new List<Entity>(), space);
+                DrawEntities(space.EntitiesInThisSystem(this) ?? Array.Empty<Entity>(), space);
             }
         }
 
