@@ -101,6 +101,20 @@ namespace Zalvovo.Tests.Jogo
             Assert.True(falhas.Count == 0, string.Join("; ", falhas));
         }
 
+        [Fact]
+        public void DashTrasLongoSoDaOControleNoFrameControlavel()
+        {
+            TelaLuta luta = JogoEmTeste.IniciarLuta(2, 1);
+            Personagem lourenco = luta.PersonagemUm;
+            Assert.False(JogoEmTeste.Executar(j =>
+            {
+                lourenco.ControladorEstados.TrocarEstado("DashTrasLongo"); // como o PreparandoDashTras longo
+                return lourenco.EstaControlavel;
+            }));
+            JogoEmTeste.EsperarAte(j => lourenco.EstaControlavel && lourenco.ControladorEstados.EstadoAtual.Id == "DashTrasLongo",
+                                   30, "o controle no meio do dash");
+        }
+
         private static string Vistos;
 
         private static Observador AdicionarObservador(Game jogo, TelaLuta luta)

@@ -56,7 +56,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
 
         protected override void OnInicializar()
         {
-            personagem.EstaControlavel = true;
+            personagem.EstaControlavel = false;
             personagem.AplicarFisica(ImpulsoHorizontal, 0, Atrito, 0, 0, 0, true);
             telaLuta.InserirSpark(new Dash(personagem.Posicao, personagem.ViradoParaDireita), PosicaoNaCamada.Frente);
 
@@ -68,7 +68,7 @@ namespace Zalvovo.TrafMinimal.Personagens.Lourenco.Estados
             personagem.AtualizarFisica();
 
             if (frameAtual == FrameControlavel)
-                personagem.EstaControlavel = false;
+                personagem.EstaControlavel = true;
 
             if (AnimacaoChegouAoFim())
             {
