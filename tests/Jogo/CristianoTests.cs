@@ -188,6 +188,17 @@ namespace Zalvovo.Tests.Jogo
         }
 
         [Fact]
+        public void CristianoBTemOEstadoDePerderTempo()
+        {
+            TelaLuta luta = Luta();
+            Assert.True(JogoEmTeste.Executar(j =>
+            {
+                var cristianoB = new PersonagemCristianoB();
+                return PersonagemEmTeste.Estados(cristianoB).ContainsKey(cristianoB.IdEstadoPerderTempo(luta));
+            }));
+        }
+
+        [Fact]
         public void CadaGolpeAcertaAdversarioEmPe()
         {
             TelaLuta luta = Luta();

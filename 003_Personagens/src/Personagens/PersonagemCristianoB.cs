@@ -72,6 +72,7 @@ namespace Zalvovo.TrafMinimal.Personagens
                     { "Levantando", new Cristiano.Estados.EstadoLevantando(this) },
                     { "Vitoria1", new EstadoVitoria1(this) },
                     { "Vitoria2", new EstadoVitoria2(this) },
+                    { "PerderTempo", new Lucy.Estados.EstadoPerderTempo(this) },
 			        { "Apresentacao1", new EstadoApresentacao1(this) },
 			        { "Apresentacao2", new EstadoApresentacao2(this) },
                     { "Gingando", new EstadoGingando(this) },
